@@ -1,0 +1,22 @@
+namespace Quariro.Net.Model.Mx {
+  /// <summary>
+  /// Shear check results, all in float precision.
+  /// </summary>
+  public interface IMvtShearResults {
+    float Lever { get; }
+    float ProvidedArea { get; }
+    float RequiredArea { get; }
+    float CompressiveStrutState { get; }
+    float CracksReductionTension { get; }
+    float SizeFactor { get; }
+    float CracksReductionTensionLoding { get; }
+    float StrengthReductionForCrackedConcrete { get; }
+    float ReinforcementRatio { get; }
+    float MinimalCapacityWithoutReinforcement { get; }
+    float DesignCapacityWithoutReinforcment { get; }
+    float DesignCapacityWithReinforcment { get; }
+    float ShearResistanceOfConcreteStrut { get; }
+    float DistanceZ { get; }
+    bool CheckOk { get; }
+  }
+}

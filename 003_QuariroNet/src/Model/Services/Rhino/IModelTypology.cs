@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+
+namespace Quariro.Net.Model.Services.Rhino
+{
+    /// <summary>
+    /// Both dictionaries are keyed by instance Guid, which IModelTypologyPart.Inputs and Outputs
+    /// refer to.
+    /// </summary>
+    public interface IModelTypology
+    {
+        Dictionary<Guid, IModelTypologyPart> Parts { get; set; }
+        Dictionary<Guid, IModelTypologyParameter> Params { get; set; }
+    }
+}

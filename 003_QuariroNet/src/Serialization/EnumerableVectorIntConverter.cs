@@ -1,0 +1,83 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Quariro.Net.Serialization;
+
+/// <summary>
+/// Same as the double version but for int tuples, such as [[1, 2], [3, 4]] for (int, int) pairs.
+/// </summary>
+public class EnumerableVectorIntConverter<T> : JsonConverter
+{
+	public override bool CanConvert(Type type)
+	{
+		return false;
+	}
+
+	public override object ReadJson(JsonReader reader, Type objectType, object? existingValue, Newtonsoft.Json.JsonSerializer serializer)
+	{
+		if (reader.TokenType == JsonToken.Null)
+		{
+			return null!;
+		}
+
+		// Fractional values in the JSON must convert to int here; each inner array's length sets
+		// the tuple arity.
+		var result = serializer.Deserialize<JArray>(reader)!
+			.Cast<JArray>()
+			.Select(jarr => ArrayToTuple(jarr.ToObject<int[]>()!))
+			.Cast<T>()
+			.ToArray();
+
+		return result;
+	}
+
+	public override void WriteJson(JsonWriter writer, object? value, Newtonsoft.Json.JsonSerializer serializer)
+	{
+		// Strings are enumerable, so they would otherwise be written as a list of chars.
+		if (value is string asString)
+		{
+			throw new Exception("Received invalid value type $" + value.GetType().Name);
+		}
+
+		if (value is not System.Collections.IEnumerable asEnumerable)
+		{
+			throw new Exception("Received invalid value type $" + value.GetType().Name);
+		}
+
+		List<object> newList = new List<object>();
+		foreach (var element in asEnumerable)
+		{
+			newList.Add(TupleToArray<int>(element));
+		}
+		serializer.Serialize(writer, newList.ToArray());
+	}
+
+	private V[] TupleToArray<V>(object value)
+	{
+		return value switch
+		{
+			ValueTuple<V> t => [t.Item1],
+			ValueTuple<V, V> t => [t.Item1, t.Item2],
+			ValueTuple<V, V, V> t => [t.Item1, t.Item2, t.Item3],
+			ValueTuple<V, V, V, V> t => [t.Item1, t.Item2, t.Item3, t.Item4],
+			ValueTuple<V, V, V, V, V> t => [t.Item1, t.Item2, t.Item3, t.Item4, t.Item5],
+			_ => throw new NotImplementedException($"Tuple type {value.GetType()}"),
+		};
+	}
+
+	/// <summary>
+	/// Length 1 yields the bare element and length 5 throws, so reads accept fewer shapes than
+	/// writes produce.
+	/// </summary>
+	private object ArrayToTuple<V>(V[] value)
+	{
+		return value.Count() switch
+		{
+			1 => value[0],
+			2 => new ValueTuple<V, V>(value[0], value[1]),
+			3 => new ValueTuple<V, V, V>(value[0], value[1], value[2]),
+			4 => new ValueTuple<V, V, V, V>(value[0], value[1], value[2], value[3]),
+			_ => throw new NotImplementedException($"Tuple length {value.Count()}"),
+		};
+	}
+}

@@ -1,0 +1,53 @@
+using Newtonsoft.Json;
+using Quariro.Net.Model.Geometry;
+using Quariro.Net.Model.Services.Matrix.Mxml;
+using Quariro.Net.Model.Services.Matrix.Mxsvml;
+using Rhino.Geometry;
+using System.Reflection.Emit;
+
+namespace Quariro.Net.GH.Types.Mx
+{
+    using Grasshopper.Kernel.Types;
+    using Newtonsoft.Json;
+    using Quariro.Net.Model.Services.Matrix.Mxml;
+
+    /// <summary>
+    /// Wrapper for INodalForce; the only validity rule is a non-null value, with "No data" as the
+    /// reason.
+    /// </summary>
+    public class NodalForceGoo : CaltalorGoo<INodalForce>
+    {
+        public NodalForceGoo() : base()
+        {
+        }
+
+        public NodalForceGoo(INodalForce def) : base(def)
+        {
+        }
+
+        public NodalForceGoo(NodalForceGoo other) : base((GH_Goo<INodalForce>)other)
+        {
+        }
+
+        public override bool IsValid => m_value is not null;
+
+        /// <summary>
+        /// Empty whenever a value exists.
+        /// </summary>
+        public override string IsValidWhyNot => m_value is null ? "No data" : string.Empty;
+        public override IGH_Goo Duplicate()
+        {
+            return new NodalForceGoo(this);
+        }
+
+        public override string ToString()
+        {
+            if (!IsValid)
+            {
+                return "InvalidNodalForce";
+            }
+
+            return "NodalForce";
+        }
+    }
+}

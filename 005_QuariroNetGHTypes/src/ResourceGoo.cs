@@ -1,0 +1,43 @@
+using Grasshopper.Kernel.Types;
+using Newtonsoft.Json.Linq;
+
+namespace Quariro.Net.GH.Types
+{
+    /// <summary>
+    /// JSON resource; same storage as JSONObjectGoo with its own label and copy type.
+    /// </summary>
+    public class ResourceGoo : JSONObjectGoo
+    {
+        public ResourceGoo() : base()
+        {
+        }
+
+        public ResourceGoo(JObject def) : base(def)
+        {
+        }
+
+        /// <summary>
+        /// Rebuilds the JObject so the copy does not share tokens.
+        /// </summary>
+        public ResourceGoo(ResourceGoo other) : base(JObject.FromObject(other.m_value))
+        { }
+
+        public override string ToString()
+        {
+            if (!IsValid)
+            {
+                return "null";
+            }
+            return $"Resource<{m_value}>";
+        }
+
+
+        /// <summary>
+        /// Returns a ResourceGoo so the copy keeps its resource type.
+        /// </summary>
+        public override IGH_Goo Duplicate()
+        {
+            return new ResourceGoo(this);
+        }
+    }
+}

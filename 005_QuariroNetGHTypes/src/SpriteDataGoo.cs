@@ -1,0 +1,80 @@
+using System;
+using Quariro.Net.Extensions;
+using Quariro.Net.GH.Engine.Resolve;
+using Quariro.Net.Model.Geometry;
+using Rhino.Geometry;
+
+
+
+namespace Quariro.Net.GH.Types
+{
+    using Grasshopper.Kernel.Types;
+    using Newtonsoft.Json;
+    using Quariro.Net.GH.Types.Augment;
+    using Quariro.Net.Model;
+    using System;
+
+    /// <summary>
+    /// Sprite wrapper that also holds the render settings of IAugmentedMaterialGoo, so they travel
+    /// with the sprite value.
+    /// </summary>
+    public class SpriteDataGoo : CaltalorGoo<SpriteData>, IAugmentedMaterialGoo
+    {
+        public string Material { get; set; }
+        public int? Id { get; set; }
+        public string Key { get; set; }
+        public int[] Layers { get; set; }
+        public Matrix Matrix { get; set; }
+        public bool? Visible { get; set; }
+        public bool? CastShadow { get; set; }
+        public bool? ReceiveShadow { get; set; }
+
+        public SpriteDataGoo()
+        {
+        }
+
+        public SpriteDataGoo(SpriteData def) : base(def)
+        {
+        }
+
+        /// <summary>
+        /// The cast selects the GH_Goo copy constructor, so the copy is built from the other goo's
+        /// value.
+        /// </summary>
+        public SpriteDataGoo(SpriteDataGoo other) : base((GH_Goo<SpriteData>)other)
+        {
+        }
+
+        public override string ToString()
+        {
+            // An invalid sprite is reported before the text check, because the label cast below
+            // must not run on mismatched data.
+            if(!IsValid)
+            {
+                return "InvalidSprite";
+            }
+            if (!IsTextSprite)
+            {
+                return "InvalidTextSprite";
+            }
+
+            // Safe cast by this point: IsTextSprite guarantees Data is SpriteTextData.
+            return $"TextSprite({((SpriteTextData)m_value.Data).Label})";
+        }
+        public override bool IsValid
+        {
+            // A null value and non-text sprites count as valid; only a text sprite whose Data is
+            // not SpriteTextData fails.
+            get => m_value is null || m_value.Type != SpriteDataType.Text || m_value.Data is SpriteTextData;
+        }
+        public bool IsTextSprite
+        {
+            // With a null value IsValid is true, so the Type read here throws on an empty goo.
+            get => IsValid && m_value.Type == SpriteDataType.Text;
+        }
+        public override IGH_Goo Duplicate()
+        {
+            return new SpriteDataGoo(this);
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using Grasshopper.Kernel;
+using GH_IO.Types;
+using log4net;
+using Quariro.Net.Abstraction.RhinoWrappers;
+using System;
+using System.Collections.Generic;
+
+namespace Quariro.Net.Abstractions.RhinoWrappers
+{
+    /// <summary>
+    /// Adds solution state, timing, messages and lock status on top of the document object wrapper.
+    /// </summary>
+    public class GH_ActiveObjectWrapper : GH_DocumentObjectWrapper, IIGH_ActiveObject
+    {
+        private readonly IGH_ActiveObject _instance;
+        /// <summary>
+        /// All members read the live host object, so values reflect its current state and are never
+        /// cached.
+        /// </summary>
+        public TimeSpan ProcessorTime
+        {
+            get { return _instance.ProcessorTime; }
+        }
+
+        /// <summary>
+        /// The host enum is returned directly as the wrapper type, so that type must convert
+        /// implicitly from it.
+        /// </summary>
+        public GH_SolutionPhaseWrapper Phase
+        {
+            get { return _instance.Phase; }
+        }
+        public GH_RuntimeMessageLevelWrapper RuntimeMessageLevel
+        {
+            get { return _instance.RuntimeMessageLevel; }
+        }
+
+        public IList<string> RuntimeMessages(GH_RuntimeMessageLevelWrapper level)
+        {
+            return _instance.RuntimeMessages(level);
+        }
+
+        public bool Locked
+        {
+            get
+            {
+                return _instance.Locked;
+            }
+        }
+        public GH_ActiveObjectWrapper(IGH_ActiveObject existing) : base(existing)
+        {
+            _instance = existing;
+        }
+        /// <summary>
+        /// Hides the base Wrap so active objects come back typed as active objects; clusters,
+        /// params and components still get their specific wrapper.
+        /// </summary>
+        internal static new IIGH_ActiveObject Wrap(IGH_ActiveObject source)
+        {
+            DocumentObjectTypeConverter converter = GetDocumentObjectTypeConverter(source);
+            if (converter != null)
+            {
+                var result = converter.Invoke(source);
+                return result;
+            }
+            // Fallback when no converter matches the source type.
+            IIGH_ActiveObject wrapper = new GH_ActiveObjectWrapper(source);
+            return wrapper;
+        }
+    }
+}
