@@ -27,5 +27,10 @@ namespace DependencyInjection.Abstractions
         /// The factory runs at most once per built provider, since the registration is a singleton.
         /// </summary>
         IServiceCollection AddSingleton(Type serviceType, Func<IServiceProvider, object> implementationFactory);
+
+        /// <summary>
+        /// Hands the wrapped Microsoft collection to registrations written against it.
+        /// </summary>
+        IServiceCollection AddExtension(Func<Microsoft.Extensions.DependencyInjection.IServiceCollection, Microsoft.Extensions.DependencyInjection.IServiceCollection> extension);
     }
 }

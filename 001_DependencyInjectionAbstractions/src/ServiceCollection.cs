@@ -56,6 +56,11 @@ namespace DependencyInjection.Abstractions
             return new ServiceCollection(_serviceCollection.AddTransient<TService>());
         }
 
+        IServiceCollection IServiceCollection.AddExtension(Func<Microsoft.Extensions.DependencyInjection.IServiceCollection, Microsoft.Extensions.DependencyInjection.IServiceCollection> extension)
+        {
+            return new ServiceCollection(extension(_serviceCollection));
+        }
+
         /// <summary>
         /// Registrations added after this call do not reach the built provider.
         /// </summary>

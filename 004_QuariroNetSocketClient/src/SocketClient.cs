@@ -123,7 +123,7 @@ public class SocketClient : ISocketClient, IDisposable {
 
 		// Add an event handler for the reply event with the given ID
 		client.Once(reference, context => {
-			var response = context.GetValue<SocketResponseDTO>();
+			var response = context.GetValue<SocketResponseDTO>(0);
 			// A reply that cannot be read as a response fails the request instead of hanging.
 			if(response == null) {
 				tcs.TrySetException(new SocketClientException($"Failed to parse response with reference {reference}. Got: {context.RawText}"));
@@ -163,7 +163,7 @@ public class SocketClient : ISocketClient, IDisposable {
 		// The request is sent as a one-element argument array, and the ack callback resolves the
 		// status.
 		await client.EmitAsync(eventName, new[] { request }, (context) => {
-			var response = context.GetValue<SocketStatusDTO>();
+			var response = context.GetValue<SocketStatusDTO>(0);
 			if(response == null) {
 				tcs.TrySetException(new SocketClientException($"Failed to parse ack response with reference {request.Reference}. Got: {context.RawText}"));
 			} else {
