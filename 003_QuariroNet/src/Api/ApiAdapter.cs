@@ -21,7 +21,7 @@ public class ApiAdapter : IApiAdapter
     /// <summary>
     /// This adapter adds no extra headers.
     /// </summary>
-    public IEnumerable<(string Key, string Value)> AdditionalHeaders => Array.Empty<(string Key, string Value)>();
+    public IEnumerable<(string Name, string Value)> AdditionalHeaders => Array.Empty<(string Name, string Value)>();
 
     /// <summary>
     /// Only the environment picks the host; path is not used here.

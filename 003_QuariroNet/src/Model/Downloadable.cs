@@ -50,7 +50,7 @@ namespace Quariro.Net.Model
         public async ValueTask<string> DownloadToFile(string path)
         {
             // An existing file at path is kept as is and its path returned without downloading.
-            if (false == File.Exists(path))
+            if (false == System.IO.File.Exists(path))
             {
                 using Stream downloadStream = await _client.GetStreamAsync(DownloadUrl);
                 using FileStream fileStream = new(path, FileMode.CreateNew);

@@ -1,5 +1,4 @@
 using System.Net.Http;
-using Quariro.Net.Api.Services;
 using Quariro.Net.Model;
 
 namespace Quariro.Net.Api.Abstractions {

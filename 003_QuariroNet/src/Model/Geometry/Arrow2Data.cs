@@ -41,7 +41,7 @@ public class Arrow2Data : GenericColorObject, IWrappedFlatbuffers<Serialization.
     /// Text is written with builder.CreateString, so it cannot be null at this point. All offsets
     /// are created as arguments before the table itself is built, which FlatBuffers requires.
     /// </summary>
-    public FlatBuffers.Offset<Serialization.Flatbuffers.Arrow2Data> ToFlatbuffers(FlatBuffers.FlatBufferBuilder builder)
+    public Google.FlatBuffers.Offset<Serialization.Flatbuffers.Arrow2Data> ToFlatbuffers(Google.FlatBuffers.FlatBufferBuilder builder)
         => Serialization.Flatbuffers.Arrow2Data.CreateArrow2Data(builder, 
             Serialization.Flatbuffers.Arrow2Data.CreateFromVector(builder, new [] {From.x, From.y, From.z}), 
             Serialization.Flatbuffers.Arrow2Data.CreateToVector(builder, new [] {To.x, To.y, To.z}), 

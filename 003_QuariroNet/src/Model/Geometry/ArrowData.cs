@@ -37,7 +37,7 @@ public class ArrowData : GenericColorObject, IWrappedFlatbuffers<Serialization.F
     /// The vector and the sub-tables are built in the argument list, which runs before
     /// CreateArrowData starts the table.
     /// </summary>
-    public FlatBuffers.Offset<Serialization.Flatbuffers.ArrowData> ToFlatbuffers(FlatBuffers.FlatBufferBuilder builder)
+    public Google.FlatBuffers.Offset<Serialization.Flatbuffers.ArrowData> ToFlatbuffers(Google.FlatBuffers.FlatBufferBuilder builder)
         => Serialization.Flatbuffers.ArrowData.CreateArrowData(
             builder,
             Serialization.Flatbuffers.ArrowData.CreateDirectionVector(builder, new[] {Direction.x, Direction.y, Direction.z}), 

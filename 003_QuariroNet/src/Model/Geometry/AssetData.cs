@@ -25,7 +25,7 @@ public class AssetData : GenericMaterialObject, IWrappedFlatbuffers<Serializatio
     /// <summary>
     /// Resource goes through builder.CreateString and so must not be null.
     /// </summary>
-    public FlatBuffers.Offset<Serialization.Flatbuffers.AssetData> ToFlatbuffers(FlatBuffers.FlatBufferBuilder builder)
+    public Google.FlatBuffers.Offset<Serialization.Flatbuffers.AssetData> ToFlatbuffers(Google.FlatBuffers.FlatBufferBuilder builder)
         => Serialization.Flatbuffers.AssetData.CreateAssetData(
             builder, 
             builder.CreateString(Resource), 

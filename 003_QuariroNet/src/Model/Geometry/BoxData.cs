@@ -39,7 +39,7 @@ public class BoxData : GenericMaterialObject, IWrappedFlatbuffers<Serialization.
     /// All three interval vectors are created before the table starts, because FlatBuffers does not
     /// allow nested creation once a table has begun.
     /// </summary>
-    public FlatBuffers.Offset<Serialization.Flatbuffers.BoxData> ToFlatbuffers(FlatBuffers.FlatBufferBuilder builder)
+    public Google.FlatBuffers.Offset<Serialization.Flatbuffers.BoxData> ToFlatbuffers(Google.FlatBuffers.FlatBufferBuilder builder)
         => Serialization.Flatbuffers.BoxData.CreateBoxData(
             builder, 
             Serialization.Flatbuffers.BoxData.CreateXIntervalVector(builder, new[] {XInterval.min, XInterval.max}), 

@@ -4,6 +4,7 @@ using Quariro.Net.Model.Geometry.Abstractions;
 using Quariro.Net.Model.Geometry.Internal;
 using Quariro.Net.Serialization.Flatbuffers;
 using Quariro.Net.Serialization.Flatbuffers.Abstractions;
+using BrepFaceData = Quariro.Net.Model.Geometry.Internal.BrepFaceData;
 
 namespace Quariro.Net.Model.Geometry;
 
@@ -37,7 +38,7 @@ public class BrepData : GenericMaterialObject, IWrappedFlatbuffers<Serialization
             FromFlatbuffers(fbBrep.WithMaterial.Value);
     }
 
-    public FlatBuffers.Offset<Serialization.Flatbuffers.BrepData> ToFlatbuffers(FlatBuffers.FlatBufferBuilder builder)
+    public Google.FlatBuffers.Offset<Serialization.Flatbuffers.BrepData> ToFlatbuffers(Google.FlatBuffers.FlatBufferBuilder builder)
     {
         // An empty Faces array writes a default offset instead of an empty vector. On reading, a
         // buffer without faces then keeps whatever Faces already holds.

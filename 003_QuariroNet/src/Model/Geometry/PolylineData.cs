@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using Quariro.Net.Model.Geometry.Abstractions;
 using Quariro.Net.Serialization;
 using Quariro.Net.Serialization.Flatbuffers.Abstractions;
-using FlatBuffers;
+using Google.FlatBuffers;
 using System.Collections.Generic;
 using System.Linq;
 using System;

@@ -1,6 +1,6 @@
 using Quariro.Net.Model.Geometry.Abstractions;
 using Quariro.Net.Serialization.Flatbuffers.Abstractions;
-using FlatBuffers;
+using Google.FlatBuffers;
 
 namespace Quariro.Net.Model.Geometry
 {

@@ -3,7 +3,7 @@ using Quariro.Net.Model.Abstractions;
 using Quariro.Net.Model.Geometry.Abstractions;
 using Quariro.Net.Serialization;
 using Quariro.Net.Serialization.Flatbuffers.Abstractions;
-using FlatBuffers;
+using Google.FlatBuffers;
 using System;
 
 namespace Quariro.Net.Model.Geometry

@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Quariro.Net.Model.Geometry.Abstractions;
 using Quariro.Net.Serialization.Flatbuffers.Abstractions;
-using FlatBuffers;
+using Google.FlatBuffers;
 
 namespace Quariro.Net.Model.Geometry
 {

@@ -1,4 +1,4 @@
-using FlatBuffers;
+using Google.FlatBuffers;
 using Quariro.Net.Model.Structures;
 using Quariro.Net.Serialization.Flatbuffers.Abstractions;
 using Newtonsoft.Json;

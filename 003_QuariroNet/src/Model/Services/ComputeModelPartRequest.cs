@@ -66,11 +66,11 @@ public class ComputeModelPartRequest : IFlatbuffersRhinoRequest
     /// Child vectors and strings are built before CreateComputeModelPart because FlatBuffers
     /// requires nested objects to be finished before the table that refers to them starts.
     /// </summary>
-    public FlatBuffers.Offset<RhinoRequest> ToFlatbuffers(FlatBuffers.FlatBufferBuilder builder)
+    public Google.FlatBuffers.Offset<RhinoRequest> ToFlatbuffers(Google.FlatBuffers.FlatBufferBuilder builder)
     {
-        var input = ComputeByModelPayload.CreateInputsVector(builder,
+        var input = FbComputeModelPart.CreateInputsVector(builder,
             Input.Select(dataTarget => dataTarget.ToFlatbuffers(builder)).ToArray());
-        var output = ComputeByModelPayload.CreateOutputsVector(builder,
+        var output = FbComputeModelPart.CreateOutputsVector(builder,
             Output.Select(output => builder.CreateString(output)).ToArray());
         var payload = FbComputeModelPart.CreateComputeModelPart(builder, Id, input, output, Strict);
 

@@ -29,11 +29,11 @@ public class ComputeModelSuccess: IComputeModelSuccess,
         set { }
     }
 
-    public FlatBuffers.Offset<Serialization.Flatbuffers.ComputeModelResponse> ToFlatbuffers(FlatBuffers.FlatBufferBuilder builder)
+    public Google.FlatBuffers.Offset<Serialization.Flatbuffers.ComputeModelResponse> ToFlatbuffers(Google.FlatBuffers.FlatBufferBuilder builder)
     {
         var status = RhinoResponseStatus.Success;
 
-        var result = default(FlatBuffers.VectorOffset);
+        var result = default(Google.FlatBuffers.VectorOffset);
         // An empty Result leaves the vector offset at default, so no vector is written and readers
         // see a length of zero.
         if (Result.Count() > 0)
@@ -73,7 +73,7 @@ public class ComputeModelSuccess: IComputeModelSuccess,
     /// </summary>
     public byte[] Serialize()
     {
-        var builder = new FlatBuffers.FlatBufferBuilder(1);
+        var builder = new Google.FlatBuffers.FlatBufferBuilder(1);
         builder.Finish(ToFlatbuffers(builder).Value);
         return builder.SizedByteArray();
     }

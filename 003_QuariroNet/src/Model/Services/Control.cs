@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FlatBuffers;
+using Google.FlatBuffers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Quariro.Net.Model.Abstractions;
@@ -85,12 +85,12 @@ public class Control : Serialization.Flatbuffers.Abstractions.IWrappedFlatbuffer
             }
         };
 
-    public FlatBuffers.Offset<Serialization.Flatbuffers.Control> ToFlatbuffers(FlatBuffers.FlatBufferBuilder builder)
+    public Google.FlatBuffers.Offset<Serialization.Flatbuffers.Control> ToFlatbuffers(Google.FlatBuffers.FlatBufferBuilder builder)
     {
         return Serialization.Flatbuffers.Control.CreateControl(builder,
-            input: builder.CreateString(Input),
-            propsType: (ControlPropsType)(byte)Type,
-            props: SerializersByType[Type](builder, Data)
+            inputOffset: builder.CreateString(Input),
+            props_type: (ControlPropsType)(byte)Type,
+            propsOffset: SerializersByType[Type](builder, Data)
         );
     }
 

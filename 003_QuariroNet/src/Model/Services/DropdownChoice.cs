@@ -1,4 +1,4 @@
-using FlatBuffers;
+using Google.FlatBuffers;
 using Newtonsoft.Json;
 using Quariro.Net.Serialization;
 using Quariro.Net.Serialization.Flatbuffers;
@@ -28,8 +28,8 @@ public class DropdownChoice : Serialization.Flatbuffers.Abstractions.IWrappedFla
         // CreateString.
         return Serialization.Flatbuffers.DropdownChoice.CreateDropdownChoice(
             builder,
-            value: builder.CreateString(Value),
-            label: builder.CreateString(Label)
+            valueOffset: builder.CreateString(Value),
+            labelOffset: builder.CreateString(Label)
         );
 
     }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using FlatBuffers;
+using Google.FlatBuffers;
 using Newtonsoft.Json;
 using Quariro.Net.Serialization;
 using Quariro.Net.Serialization.Flatbuffers;
@@ -46,9 +46,9 @@ public class DropdownInputProps : Serialization.Flatbuffers.Abstractions.IWrappe
     {
         return Serialization.Flatbuffers.DropdownInputProps.CreateDropdownInputProps(
             builder,
-            label: builder.CreateString(Label),
-            value: builder.CreateString(Value),
-            choices: Serialization.Flatbuffers.DropdownInputProps.CreateChoicesVector(
+            labelOffset: builder.CreateString(Label),
+            valueOffset: builder.CreateString(Value),
+            choicesOffset: Serialization.Flatbuffers.DropdownInputProps.CreateChoicesVector(
                 builder,
                 Choices
                     .Select(choice => choice.ToFlatbuffers(builder))

@@ -15,7 +15,7 @@ public class GetModelInfoRequest : IFlatbuffersRhinoRequest
     public int ModelId { get; set; }
     public bool Strict { get; set; }
 
-    public FlatBuffers.Offset<RhinoRequest> ToFlatbuffers(FlatBuffers.FlatBufferBuilder builder)
+    public Google.FlatBuffers.Offset<RhinoRequest> ToFlatbuffers(Google.FlatBuffers.FlatBufferBuilder builder)
     {
         var payload = GetModelInfoPayload.CreateGetModelInfoPayload(builder, ModelId, Strict);
         return RhinoRequest.CreateRhinoRequest(builder, RequestPayloadType.GetModelInfoPayload, payload.Value);

@@ -32,7 +32,7 @@ public class GetModelInfoSuccess : IGetModelInfoSuccess,
     /// <summary>
     /// Result must be set, or the call throws before any table is written.
     /// </summary>
-    public FlatBuffers.Offset<Serialization.Flatbuffers.GetModelInfoResponse> ToFlatbuffers(FlatBuffers.FlatBufferBuilder builder)
+    public Google.FlatBuffers.Offset<Serialization.Flatbuffers.GetModelInfoResponse> ToFlatbuffers(Google.FlatBuffers.FlatBufferBuilder builder)
     {
         var success = Serialization.Flatbuffers.GetModelInfoSuccess.CreateGetModelInfoSuccess(builder, RhinoResponseStatus.Success,
             Result.ToFlatbuffers(builder));
@@ -43,7 +43,7 @@ public class GetModelInfoSuccess : IGetModelInfoSuccess,
 
     public byte[] Serialize()
     {
-        var builder = new FlatBuffers.FlatBufferBuilder(1);
+        var builder = new Google.FlatBuffers.FlatBufferBuilder(1);
         builder.Finish(ToFlatbuffers(builder).Value);
         return builder.SizedByteArray();
     }

@@ -1,5 +1,5 @@
 using System;
-using FlatBuffers;
+using Google.FlatBuffers;
 using Newtonsoft.Json;
 using Quariro.Net.Serialization;
 using Quariro.Net.Serialization.Flatbuffers;
@@ -25,7 +25,7 @@ public class InputInfo : Serialization.Flatbuffers.Abstractions.IWrappedFlatbuff
         Enabled = fbParameterInfo.Enabled;
     }
 
-    public Offset<Serialization.Flatbuffers.InputParameterInfo> ToFlatbuffers(FlatBuffers.FlatBufferBuilder builder)
+    public Offset<Serialization.Flatbuffers.InputParameterInfo> ToFlatbuffers(Google.FlatBuffers.FlatBufferBuilder builder)
     {
         // All three strings are written before the table, as FlatBuffers needs.
         var keyOffset = builder.CreateString(Key);
@@ -34,9 +34,9 @@ public class InputInfo : Serialization.Flatbuffers.Abstractions.IWrappedFlatbuff
 
         var offset = Serialization.Flatbuffers.InputParameterInfo.CreateInputParameterInfo(
             builder,
-            key: keyOffset,
-            nickname: nicknameOffset,
-            guid: guidOffset,
+            keyOffset: keyOffset,
+            nicknameOffset: nicknameOffset,
+            guidOffset: guidOffset,
             enabled: Enabled
         );
 

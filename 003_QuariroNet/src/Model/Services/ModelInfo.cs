@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using FlatBuffers;
+using Google.FlatBuffers;
 using Newtonsoft.Json;
 using Quariro.Net.Serialization;
 using Quariro.Net.Serialization.Flatbuffers;
@@ -18,7 +18,7 @@ public class ModelInfo: Serialization.Flatbuffers.Abstractions.IWrappedFlatbuffe
     [JsonProperty("controls")]
     public List<Control> Controls = new ();
 
-    public FlatBuffers.Offset<Serialization.Flatbuffers.ModelInfo> ToFlatbuffers(FlatBuffers.FlatBufferBuilder builder)
+    public Google.FlatBuffers.Offset<Serialization.Flatbuffers.ModelInfo> ToFlatbuffers(Google.FlatBuffers.FlatBufferBuilder builder)
     {
         // Copies each dictionary key onto the entry's Key so the binary form keeps it; the
         // dictionary built here is discarded, and only the side effect matters.

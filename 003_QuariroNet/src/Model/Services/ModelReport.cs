@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Quariro.Net.Serialization;
 using Quariro.Net.Serialization.Flatbuffers;
-using ReportLevel = Quariro.Net.Model.Structures.ReportLevel;
 
 namespace Quariro.Net.Model.Services;
 

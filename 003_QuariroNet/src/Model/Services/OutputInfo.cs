@@ -1,5 +1,5 @@
 using System;
-using FlatBuffers;
+using Google.FlatBuffers;
 using Newtonsoft.Json;
 using Quariro.Net.Serialization;
 using Quariro.Net.Serialization.Flatbuffers;
@@ -31,7 +31,7 @@ public class OutputInfo : Serialization.Flatbuffers.Abstractions.IWrappedFlatbuf
         TypeHint = (TypeHint)fbParameterInfo.TypeHint;
     }
 
-    public Offset<Serialization.Flatbuffers.OutputParameterInfo> ToFlatbuffers(FlatBuffers.FlatBufferBuilder builder)
+    public Offset<Serialization.Flatbuffers.OutputParameterInfo> ToFlatbuffers(Google.FlatBuffers.FlatBufferBuilder builder)
     {
         var keyOffset = builder.CreateString(Key);
         var nicknameOffset = builder.CreateString(Nickname);
@@ -39,11 +39,11 @@ public class OutputInfo : Serialization.Flatbuffers.Abstractions.IWrappedFlatbuf
 
         var offset = Serialization.Flatbuffers.OutputParameterInfo.CreateOutputParameterInfo(
             builder,
-            key: keyOffset,
-            nickname: nicknameOffset,
-            guid: guidOffset,
+            keyOffset: keyOffset,
+            nicknameOffset: nicknameOffset,
+            guidOffset: guidOffset,
             enabled: Enabled,
-            typeHint: (OutputTypeHint)TypeHint
+            type_hint: (OutputTypeHint)TypeHint
         );
 
         return offset;

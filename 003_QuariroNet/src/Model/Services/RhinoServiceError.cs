@@ -2,7 +2,7 @@ namespace Quariro.Net.Model.Services;
 
 using System.Linq;
 
-using FlatBuffers;
+using Google.FlatBuffers;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

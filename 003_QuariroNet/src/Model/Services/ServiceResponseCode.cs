@@ -20,6 +20,7 @@ namespace Quariro.Net.Model.Services {
     Unprocessable,
 
     ClientTimeout,
+    MultipleErrors,
     MaxRequestSizeExceeded,
     MaxResponseSizeExceeded,
 

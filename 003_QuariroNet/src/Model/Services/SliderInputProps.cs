@@ -1,4 +1,4 @@
-using FlatBuffers;
+using Google.FlatBuffers;
 using Newtonsoft.Json;
 using Quariro.Net.Serialization;
 using Quariro.Net.Serialization.Flatbuffers;
@@ -47,8 +47,8 @@ public class SliderInputProps : Serialization.Flatbuffers.Abstractions.IWrappedF
     {
         return Serialization.Flatbuffers.SliderInputProps.CreateSliderInputProps(
             builder,
-            label: builder.CreateString(Label),
-            unit: builder.CreateString(Unit),
+            labelOffset: builder.CreateString(Label),
+            unitOffset: builder.CreateString(Unit),
             value: Value,
             min: Min,
             max: Max,

@@ -1,4 +1,4 @@
-using FlatBuffers;
+using Google.FlatBuffers;
 using Newtonsoft.Json;
 using Quariro.Net.Serialization;
 using Quariro.Net.Serialization.Flatbuffers;
@@ -26,7 +26,7 @@ public class ToggleInputProps : Serialization.Flatbuffers.Abstractions.IWrappedF
     {
         return Serialization.Flatbuffers.ToggleInputProps.CreateToggleInputProps(
             builder,
-            label: builder.CreateString(Label),
+            labelOffset: builder.CreateString(Label),
             value: Value
         );
     }

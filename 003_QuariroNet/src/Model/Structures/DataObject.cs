@@ -3,7 +3,7 @@ using Newtonsoft.Json.Linq;
 using Quariro.Net.Model.Geometry;
 using Quariro.Net.Model.Abstractions;
 using Quariro.Net.Serialization.Flatbuffers.Abstractions;
-using FlatBuffers;
+using Google.FlatBuffers;
 
 namespace Quariro.Net.Model.Structures;
 
@@ -11,6 +11,7 @@ namespace Quariro.Net.Model.Structures;
 /// Wraps one typed value: Type selects the wire union member and how Data is converted, so Data
 /// must hold the runtime type that the matching table entry casts or deserializes to.
 /// </summary>
+[JsonConverter(typeof(DataObjectConverter))]
 public class DataObject : IDataObject, IContainer<DataObjectType>, IWrappedFlatbuffers<Quariro.Net.Serialization.Flatbuffers.DataObject>
 {
     public DataObjectType Type { get; set; }
@@ -46,109 +47,109 @@ public class DataObject : IDataObject, IContainer<DataObjectType>, IWrappedFlatb
     /// </summary>
     private static readonly Dictionary<Quariro.Net.Serialization.Flatbuffers.DataObjectType, Func<Quariro.Net.Serialization.Flatbuffers.DataObject, object>> DeserializersByType = new Dictionary<Quariro.Net.Serialization.Flatbuffers.DataObjectType, Func<Quariro.Net.Serialization.Flatbuffers.DataObject, object>>()
     {
-        [Serialization.Flatbuffers.DataObjectType.Integer] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => fbObject.ObjectAsIntegerData().Value,
-        [Serialization.Flatbuffers.DataObjectType.Double] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => fbObject.ObjectAsDoubleData().Value,
-        [Serialization.Flatbuffers.DataObjectType.Boolean] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => fbObject.ObjectAsBooleanData().Value,
-        [Serialization.Flatbuffers.DataObjectType.String] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => fbObject.ObjectAsStringData().Value,
-        [Serialization.Flatbuffers.DataObjectType.Point3D] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.IntegerData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => fbObject.ObjectAsIntegerData().Value,
+        [Serialization.Flatbuffers.DataObjectType.DoubleData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => fbObject.ObjectAsDoubleData().Value,
+        [Serialization.Flatbuffers.DataObjectType.BooleanData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => fbObject.ObjectAsBooleanData().Value,
+        [Serialization.Flatbuffers.DataObjectType.StringData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => fbObject.ObjectAsStringData().Value,
+        [Serialization.Flatbuffers.DataObjectType.Point3DData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.Point3DData data = new Quariro.Net.Model.Geometry.Point3DData();
             data.FromFlatbuffers(fbObject.ObjectAsPoint3DData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Asset] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.AssetData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.AssetData data = new Quariro.Net.Model.Geometry.AssetData();
             data.FromFlatbuffers(fbObject.ObjectAsAssetData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Sphere] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.SphereData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.SphereData data = new Quariro.Net.Model.Geometry.SphereData();
             data.FromFlatbuffers(fbObject.ObjectAsSphereData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Text3D] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.Text3DData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.Text3DData data = new Quariro.Net.Model.Geometry.Text3DData();
             data.FromFlatbuffers(fbObject.ObjectAsText3DData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Line] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.LineData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.LineData data = new Quariro.Net.Model.Geometry.LineData();
             data.FromFlatbuffers(fbObject.ObjectAsLineData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Box] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.BoxData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.BoxData data = new Quariro.Net.Model.Geometry.BoxData();
             data.FromFlatbuffers(fbObject.ObjectAsBoxData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Rectangle] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.RectangleData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.RectangleData data = new Quariro.Net.Model.Geometry.RectangleData();
             data.FromFlatbuffers(fbObject.ObjectAsRectangleData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Polyline] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.PolylineData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.PolylineData data = new Quariro.Net.Model.Geometry.PolylineData();
             data.FromFlatbuffers(fbObject.ObjectAsPolylineData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Arrow] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.ArrowData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.ArrowData data = new Quariro.Net.Model.Geometry.ArrowData();
             data.FromFlatbuffers(fbObject.ObjectAsArrowData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Sprite] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.SpriteData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.SpriteData data = new Quariro.Net.Model.Geometry.SpriteData();
             data.FromFlatbuffers(fbObject.ObjectAsSpriteData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.NURBSCurve] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.NURBSCurveData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.NURBSCurveData data = new Quariro.Net.Model.Geometry.NURBSCurveData();
             data.FromFlatbuffers(fbObject.ObjectAsNURBSCurveData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.NURBSSurface] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.NURBSSurfaceData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.NURBSSurfaceData data = new Quariro.Net.Model.Geometry.NURBSSurfaceData();
             data.FromFlatbuffers(fbObject.ObjectAsNURBSSurfaceData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Mesh] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.MeshData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.MeshData data = new Quariro.Net.Model.Geometry.MeshData();
             data.FromFlatbuffers(fbObject.ObjectAsMeshData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Brep] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.BrepData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.BrepData data = new Quariro.Net.Model.Geometry.BrepData();
             data.FromFlatbuffers(fbObject.ObjectAsBrepData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.RhinoJson] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.RhinoJsonData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.RhinoJsonData data = new Quariro.Net.Model.Geometry.RhinoJsonData();
             data.FromFlatbuffers(fbObject.ObjectAsRhinoJsonData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.JsonObject] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => JsonConvert.DeserializeObject(fbObject.ObjectAsJsonObjectData().Json),
-        [Serialization.Flatbuffers.DataObjectType.JsonArray] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => JsonConvert.DeserializeObject(fbObject.ObjectAsJsonArrayData().Json),
-        [Serialization.Flatbuffers.DataObjectType.Null] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => null,
-        [Serialization.Flatbuffers.DataObjectType.DimensionLine] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.JsonObjectData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => JsonConvert.DeserializeObject(fbObject.ObjectAsJsonObjectData().Json),
+        [Serialization.Flatbuffers.DataObjectType.JsonArrayData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => JsonConvert.DeserializeObject(fbObject.ObjectAsJsonArrayData().Json),
+        [Serialization.Flatbuffers.DataObjectType.NullData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) => null,
+        [Serialization.Flatbuffers.DataObjectType.DimensionLineData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.DimensionLineData data = new Quariro.Net.Model.Geometry.DimensionLineData();
             data.FromFlatbuffers(fbObject.ObjectAsDimensionLineData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Tag] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.TagData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.TagData data = new Quariro.Net.Model.Geometry.TagData();
             data.FromFlatbuffers(fbObject.ObjectAsTagData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Arrow2] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.Arrow2Data] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.Arrow2Data data = new Quariro.Net.Model.Geometry.Arrow2Data();
             data.FromFlatbuffers(fbObject.ObjectAsArrow2Data()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.DimensionAngular] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.DimensionAngularData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.DimensionAngularData data = new Quariro.Net.Model.Geometry.DimensionAngularData();
             data.FromFlatbuffers(fbObject.ObjectAsDimensionAngularData()); return data;
         },
-        [Serialization.Flatbuffers.DataObjectType.Legend] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
+        [Serialization.Flatbuffers.DataObjectType.LegendData] = (Quariro.Net.Serialization.Flatbuffers.DataObject fbObject) =>
         {
             Quariro.Net.Model.Geometry.LegendData data = new Quariro.Net.Model.Geometry.LegendData();
             data.FromFlatbuffers(fbObject.ObjectAsLegendData()); return data;

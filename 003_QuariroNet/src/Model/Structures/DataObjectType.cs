@@ -1,5 +1,4 @@
 using System;
-using System.Text.Json;
 
 namespace Quariro.Net.Model.Structures
 {

@@ -1,5 +1,5 @@
 using Quariro.Net.Serialization.Flatbuffers.Abstractions;
-using FlatBuffers;
+using Google.FlatBuffers;
 using Quariro.Net.Model.Geometry;
 
 namespace Quariro.Net.Model.Structures;

@@ -6,13 +6,13 @@ namespace Quariro.Net.Serialization.Flatbuffers {
 
 using global::System;
 using global::System.Collections.Generic;
-using global::FlatBuffers;
+using global::Google.FlatBuffers;
 
 public struct Arrow2Data : IFlatbufferObject
 {
   private Table __p;
   public ByteBuffer ByteBuffer { get { return __p.bb; } }
-  public static void ValidateVersion() { FlatBufferConstants.FLATBUFFERS_2_0_0(); }
+  public static void ValidateVersion() { FlatBufferConstants.FLATBUFFERS_25_2_10(); }
   public static Arrow2Data GetRootAsArrow2Data(ByteBuffer _bb) { return GetRootAsArrow2Data(_bb, new Arrow2Data()); }
   public static Arrow2Data GetRootAsArrow2Data(ByteBuffer _bb, Arrow2Data obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
   public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }

@@ -7,7 +7,7 @@ namespace Quariro.Net.Serialization.Flatbuffers
 
 using global::System;
 using global::System.Collections.Generic;
-using global::FlatBuffers;
+using global::Google.FlatBuffers;
 
 public struct Vertex : IFlatbufferObject
 {

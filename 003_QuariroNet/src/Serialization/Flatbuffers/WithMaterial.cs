@@ -7,13 +7,13 @@ namespace Quariro.Net.Serialization.Flatbuffers
 
 using global::System;
 using global::System.Collections.Generic;
-using global::FlatBuffers;
+using global::Google.FlatBuffers;
 
 public struct WithMaterial : IFlatbufferObject
 {
   private Table __p;
   public ByteBuffer ByteBuffer { get { return __p.bb; } }
-  public static void ValidateVersion() { FlatBufferConstants.FLATBUFFERS_2_0_0(); }
+  public static void ValidateVersion() { FlatBufferConstants.FLATBUFFERS_25_2_10(); }
   public static WithMaterial GetRootAsWithMaterial(ByteBuffer _bb) { return GetRootAsWithMaterial(_bb, new WithMaterial()); }
   public static WithMaterial GetRootAsWithMaterial(ByteBuffer _bb, WithMaterial obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
   public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }

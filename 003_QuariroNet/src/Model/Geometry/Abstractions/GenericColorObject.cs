@@ -7,7 +7,7 @@ using Color = Quariro.Net.Model.Geometry.Internal.Color;
 using ColorType = Quariro.Net.Model.Geometry.Internal.ColorType;
 using FBColor = Quariro.Net.Serialization.Flatbuffers.Color;
 using FBColorType = Quariro.Net.Serialization.Flatbuffers.ColorType;
-using FlatBuffers;
+using Google.FlatBuffers;
 
 namespace Quariro.Net.Model.Geometry.Abstractions;
 

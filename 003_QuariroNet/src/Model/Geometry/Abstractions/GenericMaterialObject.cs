@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using Quariro.Net.Model.Geometry.Internal;
 using Quariro.Net.Serialization.Flatbuffers;
-using FlatBuffers;
+using Google.FlatBuffers;
 
 namespace Quariro.Net.Model.Geometry.Abstractions;
 

@@ -5,7 +5,7 @@ using Quariro.Net.Model.Geometry.Abstractions;
 using Quariro.Net.Model.Geometry.Internal;
 using Quariro.Net.Serialization.Flatbuffers;
 using FBGeometryCommon = Quariro.Net.Serialization.Flatbuffers.GeometryCommon;
-using FlatBuffers;
+using Google.FlatBuffers;
 
 namespace Quariro.Net.Model.Geometry.Abstractions;
 
@@ -95,7 +95,7 @@ public class GenericObject : IGenericObject
     /// </summary>
     private int[]? LayersFromFlatbuffers(FBGeometryCommon fbPoint3D)
         => fbPoint3D.LayersLength > 0
-            ? Enumerable.Range(0, fbPoint3D.LayersLength).Select(index => fbPoint3D.Layers(index)).ToArray()
+            ? Enumerable.Range(0, fbPoint3D.LayersLength).Select(index => (int)fbPoint3D.Layers(index)).ToArray()
             : null;
 
     /// <summary>

@@ -1,4 +1,4 @@
-using FlatBuffers;
+using Google.FlatBuffers;
 using Quariro.Net.Serialization.Flatbuffers.Abstractions;
 using System;
 using System.Collections.Generic;

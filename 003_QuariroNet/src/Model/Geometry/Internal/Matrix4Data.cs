@@ -1,4 +1,4 @@
-using FlatBuffers;
+using Google.FlatBuffers;
 using Newtonsoft.Json;
 using Quariro.Net.Serialization;
 using Quariro.Net.Serialization.Flatbuffers.Abstractions;

@@ -1,0 +1,7 @@
+namespace Quariro.Net.Model {
+  /// <summary>
+  /// A downloadable link to a model.
+  /// </summary>
+  public interface IModelLink : IDownloadable {
+  }
+}
