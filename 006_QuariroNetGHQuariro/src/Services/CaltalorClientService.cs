@@ -21,7 +21,7 @@ namespace Quariro.Net.GH.Quariro.Services
         public CaltalorClientService(ICaltalorConfigService caltalorConfigService): this(
             caltalorConfigService,
             (adapter, context, handler) => new Client(adapter, context, handler),
-            () => new ApiAdapter())
+            () => PluginEnvironment.TestSocketUri is null ? new ApiAdapter() : new TestHostApiAdapter())
         {
             
         }
@@ -69,5 +69,14 @@ namespace Quariro.Net.GH.Quariro.Services
         {
             _client = null;
         }
+    }
+
+    /// <summary>
+    /// Sends REST calls of every environment to the test host (non-Release builds with TEST_HOST set),
+    /// where one service stand-in serves both REST and the socket.
+    /// </summary>
+    internal class TestHostApiAdapter : ApiAdapter, IApiAdapter
+    {
+        public new string CreateEndpoint(AuthEnvironment environment, string path) => PluginEnvironment.TestSocketUri;
     }
 }
