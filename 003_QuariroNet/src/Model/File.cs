@@ -15,6 +15,8 @@ namespace Quariro.Net.Model
             get { return null == Data ? 0 : Data.Length; }
         }
 
+        public string Encoding { get; set; }
+
         public File()
         {
         }

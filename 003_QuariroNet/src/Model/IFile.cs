@@ -14,6 +14,11 @@ namespace Quariro.Net.Model {
     public int Size { get; }
 
     /// <summary>
+    /// The web name of the text encoding, such as "utf-8"; null when not known.
+    /// </summary>
+    public string Encoding { get; }
+
+    /// <summary>
     /// Converts the file to its base64 string representation.
     /// </summary>
     public string ToBase64String();

@@ -5,9 +5,9 @@ using Google.FlatBuffers;
 namespace Quariro.Net.Model.Geometry
 {
 	/// <summary>
-	/// A point with optional common geometry data and colour.
+	/// A point with optional common geometry data and material.
 	/// </summary>
-	public class Point3DData : GenericColorObject, IWrappedFlatbuffers<Serialization.Flatbuffers.Point3DData>
+	public class Point3DData : GenericMaterialObject, IWrappedFlatbuffers<Serialization.Flatbuffers.Point3DData>
 	{
 		public double X { get; set; }
 
@@ -22,8 +22,8 @@ namespace Quariro.Net.Model.Geometry
 			Z = fbPoint.Z;
 			if (fbPoint.GeometryCommon != null)
 				FromFlatbuffers(fbPoint.GeometryCommon.Value);
-			if (fbPoint.WithColor != null)
-				FromFlatbuffers(fbPoint.WithColor.Value);
+			if (fbPoint.WithMaterial != null)
+				FromFlatbuffers(fbPoint.WithMaterial.Value);
 		}
 
 		public Offset<Serialization.Flatbuffers.Point3DData> ToFlatbuffers(FlatBufferBuilder builder)
@@ -33,7 +33,7 @@ namespace Quariro.Net.Model.Geometry
 				Y,
 				Z,
 				GeometryCommonToFlatbuffers(builder),
-				WithColorToFlatbuffers(builder));
+				WithMaterialToFlatbuffers(builder));
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace Quariro.Net.Model.Geometry
 	public class PolylineData : GenericMaterialObject, IWrappedFlatbuffers<Serialization.Flatbuffers.PolylineData>
 	{
 		[JsonConverter(typeof(EnumerableVectorConverter<(double, double, double)>))]
-		public IEnumerable<(double, double, double)> Points = new List<(double, double, double)>();
+		public IEnumerable<(double X, double Y, double Z)> Points = new List<(double, double, double)>();
 		public bool Closed { get; set; }
 
 		/// <summary>

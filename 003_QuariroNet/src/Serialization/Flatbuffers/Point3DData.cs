@@ -23,19 +23,19 @@ public struct Point3DData : IFlatbufferObject
   public double Y { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetDouble(o + __p.bb_pos) : (double)0.0; } }
   public double Z { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetDouble(o + __p.bb_pos) : (double)0.0; } }
   public Quariro.Net.Serialization.Flatbuffers.GeometryCommon? GeometryCommon { get { int o = __p.__offset(10); return o != 0 ? (Quariro.Net.Serialization.Flatbuffers.GeometryCommon?)(new Quariro.Net.Serialization.Flatbuffers.GeometryCommon()).__assign(__p.__indirect(o + __p.bb_pos), __p.bb) : null; } }
-  public Quariro.Net.Serialization.Flatbuffers.WithColor? WithColor { get { int o = __p.__offset(12); return o != 0 ? (Quariro.Net.Serialization.Flatbuffers.WithColor?)(new Quariro.Net.Serialization.Flatbuffers.WithColor()).__assign(__p.__indirect(o + __p.bb_pos), __p.bb) : null; } }
+  public Quariro.Net.Serialization.Flatbuffers.WithMaterial? WithMaterial { get { int o = __p.__offset(12); return o != 0 ? (Quariro.Net.Serialization.Flatbuffers.WithMaterial?)(new Quariro.Net.Serialization.Flatbuffers.WithMaterial()).__assign(__p.__indirect(o + __p.bb_pos), __p.bb) : null; } }
 
   public static Offset<Quariro.Net.Serialization.Flatbuffers.Point3DData> CreatePoint3DData(FlatBufferBuilder builder,
       double x = 0.0,
       double y = 0.0,
       double z = 0.0,
       Offset<Quariro.Net.Serialization.Flatbuffers.GeometryCommon> geometry_commonOffset = default(Offset<Quariro.Net.Serialization.Flatbuffers.GeometryCommon>),
-      Offset<Quariro.Net.Serialization.Flatbuffers.WithColor> with_colorOffset = default(Offset<Quariro.Net.Serialization.Flatbuffers.WithColor>)) {
+      Offset<Quariro.Net.Serialization.Flatbuffers.WithMaterial> with_materialOffset = default(Offset<Quariro.Net.Serialization.Flatbuffers.WithMaterial>)) {
     builder.StartTable(5);
     Point3DData.AddZ(builder, z);
     Point3DData.AddY(builder, y);
     Point3DData.AddX(builder, x);
-    Point3DData.AddWithColor(builder, with_colorOffset);
+    Point3DData.AddWithMaterial(builder, with_materialOffset);
     Point3DData.AddGeometryCommon(builder, geometry_commonOffset);
     return Point3DData.EndPoint3DData(builder);
   }
@@ -45,7 +45,7 @@ public struct Point3DData : IFlatbufferObject
   public static void AddY(FlatBufferBuilder builder, double y) { builder.AddDouble(1, y, 0.0); }
   public static void AddZ(FlatBufferBuilder builder, double z) { builder.AddDouble(2, z, 0.0); }
   public static void AddGeometryCommon(FlatBufferBuilder builder, Offset<Quariro.Net.Serialization.Flatbuffers.GeometryCommon> geometryCommonOffset) { builder.AddOffset(3, geometryCommonOffset.Value, 0); }
-  public static void AddWithColor(FlatBufferBuilder builder, Offset<Quariro.Net.Serialization.Flatbuffers.WithColor> withColorOffset) { builder.AddOffset(4, withColorOffset.Value, 0); }
+  public static void AddWithMaterial(FlatBufferBuilder builder, Offset<Quariro.Net.Serialization.Flatbuffers.WithMaterial> withMaterialOffset) { builder.AddOffset(4, withMaterialOffset.Value, 0); }
   public static Offset<Quariro.Net.Serialization.Flatbuffers.Point3DData> EndPoint3DData(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<Quariro.Net.Serialization.Flatbuffers.Point3DData>(o);
