@@ -114,9 +114,10 @@ namespace Eto.Headless
         /// <summary>
         /// Calls the widget's callback method of that name, if it has one, with the widget and args.
         /// </summary>
-        private EventArgs Callback(string methodName, EventArgs args)
+        private EventArgs Callback(string methodName, EventArgs args) => Raise(Widget, methodName, args);
+
+        internal static EventArgs Raise(Widget widget, string methodName, EventArgs args)
         {
-            var widget = Widget;
             var callback = (widget as ICallbackSource)?.Callback;
             if (callback == null)
                 return null;

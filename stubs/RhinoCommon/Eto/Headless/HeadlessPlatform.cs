@@ -47,6 +47,11 @@ namespace Eto.Headless
         }
 
         /// <summary>
+        /// Clicks the control (a Button, LinkButton...) as the user does: the control's Click is raised.
+        /// </summary>
+        public static void Click(Control control) => HeadlessHandler.Raise(control, "OnClick", EventArgs.Empty);
+
+        /// <summary>
         /// Installs this platform and creates Eto's Application on it, once; later calls do nothing.
         /// </summary>
         public static void Initialize()
