@@ -10,6 +10,7 @@ using Eto.Forms;
 
 namespace Eto.Headless
 {
+    // Public because the proxy type generated at run time derives from it.
     public class HeadlessHandler : DispatchProxy
     {
         private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
