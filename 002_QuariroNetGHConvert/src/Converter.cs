@@ -7,14 +7,11 @@ using Quariro.Net.GH.Convert.Converters;
 using Quariro.Net.GH.Types;
 using Quariro.Net.GH.Types.Augment;
 using Quariro.Net.Model.Geometry;
-using Quariro.Net.Model.Materials;
 using Quariro.Net.Model.Services;
 using Quariro.Net.Model.Structures;
 using Rhino.Geometry;
-using Attributes = Quariro.Net.GH.Types.Augment.Attributes;
 using Line = Rhino.Geometry.Line;
 using Point = Rhino.Geometry.Point;
-using Spring = Quariro.Net.Model.Geometry.Spring;
 
 namespace Quariro.Net.GH.Convert
 {
@@ -26,9 +23,9 @@ namespace Quariro.Net.GH.Convert
         IGH_Goo DataObjectToGoo(DataObject dataObject);
 
         /// <summary>
-        /// The target picks the output schema; calls that omit it get CaltalorConnect2.
+        /// The target picks the output schema; calls that omit it get External.
         /// </summary>
-        DataObject GooToDataObject(IGH_Goo goo, ExportTarget target = ExportTarget.CaltalorConnect2);
+        DataObject GooToDataObject(IGH_Goo goo, ExportTarget target = ExportTarget.External);
     }
 
     /// <summary>
@@ -38,6 +35,6 @@ namespace Quariro.Net.GH.Convert
     public interface IGrasshopperStructureConverter
     {
         IGH_Structure DictionaryToGHStructure(Dictionary<string, List<DataObject>> structure);
-        Dictionary<string, List<DataObject>> GHStructureToDictionary(IGH_Structure ghStructure, ExportTarget target = ExportTarget.CaltalorConnect2);
+        Dictionary<string, List<DataObject>> GHStructureToDictionary(IGH_Structure ghStructure, ExportTarget target = ExportTarget.External);
     }
 }

@@ -43,7 +43,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.Int
+                Type = oft.Integer
             };
         }
 
@@ -73,7 +73,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.Bool
+                Type = oft.Boolean
             };
         }
 
@@ -142,7 +142,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = d,
-                Type = oft.PointArray
+                Type = oft.Points
             };
         }
 
@@ -172,7 +172,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.Operation
+                Type = oft.TeklaOperation
             };
         }
 
@@ -182,7 +182,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.OperationArray
+                Type = oft.TeklaOperationArray
             };
         }
 
@@ -205,7 +205,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.ComponentAttributeArray
+                Type = oft.ComponentAttribute
             };
         }
 

@@ -50,7 +50,7 @@ namespace Quariro.Net.GH.Convert
         }
 
         /// <summary>
-        /// Turns one DataObject into goo. Returns null for NULL, hands line, polyline, box,
+        /// Turns one DataObject into goo. Returns null for Null, hands line, polyline, box,
         /// rectangle, dimension, tag, arrow and legend types to their own converters, and throws
         /// GrasshopperTypeError for any type without a case.
         /// </summary>
@@ -63,53 +63,53 @@ namespace Quariro.Net.GH.Convert
             // converter alone decides validity.
             switch (dataObject.Type)
             {
-                case DataObjectType.NULL:
+                case DataObjectType.Null:
                     return null;
-                case DataObjectType.BOOLEAN:
+                case DataObjectType.Boolean:
                     goo =  new GH_Boolean();
                     break;
-                case DataObjectType.STRING:
+                case DataObjectType.String:
                     goo =  new GH_String();
                     break;
-                case DataObjectType.NUMBER:
+                case DataObjectType.Double:
                     goo =  new GH_Number();
                     break;
-                case DataObjectType.INTEGER:
+                case DataObjectType.Integer:
                     goo =  new GH_Integer();
                     break;
-                case DataObjectType.POINT:
+                case DataObjectType.Point3D:
                     // Augment fields such as id, layers, shadows and matrix are copied onto the
                     // goo first; CastFrom below then sets only its value from the imported
                     // geometry.
                     goo = IGenericObjectToAugmentIGH_Goo(new AugmentedPointGoo(),dataObject.Data);
                     obj = RhinoTypeConverter.ImportGeometry(dataObject.Data);
                     break;
-                case DataObjectType.LINE:
+                case DataObjectType.Line:
                     return _lineConverter.ToGrasshopper(dataObject);
-                case DataObjectType.CURVE:
+                case DataObjectType.NURBSCurve:
                     goo = IGenericObjectToAugmentIGH_Goo(new AugmentedCurveGoo(),dataObject.Data);
                     obj = RhinoTypeConverter.ImportGeometry(dataObject.Data);
                     break;
-                case DataObjectType.SURFACE:
+                case DataObjectType.NURBSSurface:
                     goo = IGenericObjectToAugmentIGH_Goo(new AugmentedSurfaceGoo(),dataObject.Data);
                     obj = RhinoTypeConverter.ImportGeometry(dataObject.Data);
                     break;
-                case DataObjectType.BREP:
+                case DataObjectType.Brep:
                     goo = IGenericObjectToAugmentIGH_Goo(new AugmentedBrepGoo(),dataObject.Data);
                     obj = RhinoTypeConverter.ImportGeometry(dataObject.Data);
                     break;
-                case DataObjectType.MESH:
+                case DataObjectType.Mesh:
                     goo = IGenericObjectToAugmentIGH_Goo(new AugmentedMeshGoo(),dataObject.Data);
                     obj = RhinoTypeConverter.ImportGeometry(dataObject.Data);
                     break;
-                case DataObjectType.POLYLINE:
+                case DataObjectType.Polyline:
                     return _polylineConverter.ToGrasshopper(dataObject);
-                case DataObjectType.BOX:
+                case DataObjectType.Box:
                     return Converters.BoxConverter.ToGrasshopper(dataObject);
-                case DataObjectType.RECTANGLE:
+                case DataObjectType.Rectangle:
                     return  _rectangleConverter.ToGrasshopper(dataObject);
-                case DataObjectType.RHINO_JSON_DATA:
-                    // RHINO_JSON_DATA carries the real geometry kind in its own Type, which picks
+                case DataObjectType.RhinoJson:
+                    // RhinoJson carries the real geometry kind in its own Type, which picks
                     // the goo class; any other payload under this tag cannot be imported.
                     if (dataObject.Data is  RhinoJsonData rhinoJsonData)
                     {
@@ -123,43 +123,42 @@ namespace Quariro.Net.GH.Convert
                             throw new GrasshopperTypeError(dataObject, "Notimplemented");
                     }
                     break;
-                case DataObjectType.JSON_OBJECT:
+                case DataObjectType.JsonObject:
                     goo = new JSONObjectGoo();
-                    // JSON goo casts from the whole DataObject, not from its Data, and its cast
-                    // result is not checked.
-                    goo.CastFrom(dataObject);
+                    // JSON goo casts from the DataObject's Data, and its cast result is not checked.
+                    goo.CastFrom(dataObject.Data);
                     return goo;
-                case DataObjectType.JSON_ARRAY:
+                case DataObjectType.JsonArray:
                     goo = new JSONArrayGoo();
-                    goo.CastFrom(dataObject);
+                    goo.CastFrom(dataObject.Data);
                     return goo;
-                 case DataObjectType.DIMENSION:
+                 case DataObjectType.DimensionLine:
                     return DimensionConverter.ToGrasshopper(dataObject);
  
-                 case DataObjectType.DIMENSION_ANGLE:
+                 case DataObjectType.DimensionAngular:
                     return new DimensionAngularConverter().ToGrasshopper(dataObject);
-                case DataObjectType.TAG:
+                case DataObjectType.Tag:
                     return new  TagConverter().ToGrasshopper(dataObject);
 
-                case DataObjectType.ARROW:
+                case DataObjectType.Arrow2:
                     return new ArrowConverter().ToGrasshopper(dataObject);
-                case DataObjectType.LEGEND:
+                case DataObjectType.Legend:
                         return new LegendConverter().ToGrasshopper(dataObject);
 
-                case DataObjectType.ARROW_DATA:
+                case DataObjectType.Arrow:
                     goo = IGenericObjectToAugmentIGH_Goo(new ArrowDataGoo(),dataObject.Data);
                     // Display data goes to CastFrom as is, with no geometry import.
                     obj = dataObject.Data;
                     break;
-                case DataObjectType.TEXT_3D_DATA:
+                case DataObjectType.Text3D:
                     goo = IGenericObjectToAugmentIGH_Goo(new Text3DDataGoo(),dataObject.Data);
                     obj = dataObject.Data;
                     break;
-                case DataObjectType.SPRITE_DATA:
+                case DataObjectType.Sprite:
                     goo = IGenericObjectToAugmentIGH_Goo(new SpriteDataGoo(),dataObject.Data);
                     obj = dataObject.Data;
                     break;
-                case DataObjectType.ASSET_DATA:
+                case DataObjectType.Asset:
                     goo = IGenericObjectToAugmentIGH_Goo(new AssetDataGoo(),dataObject.Data);
                     obj = dataObject.Data;
                     break;
@@ -179,18 +178,18 @@ namespace Quariro.Net.GH.Convert
         }
 
         /// <summary>
-        /// Turns goo into a DataObject. Only CALTALOR yields the model's own geometry form; other
+        /// Turns goo into a DataObject. Only External yields the model's own geometry form; other
         /// targets get raw geometry JSON for curves, meshes, surfaces and breps. Null goo maps to a
-        /// NULL DataObject, and unknown goo throws GrasshopperTypeError.
+        /// Null DataObject, and unknown goo throws GrasshopperTypeError.
         /// </summary>
-        public DataObject GooToDataObject(IGH_Goo goo, ExportTarget target = ExportTarget.CALTALOR)
+        public DataObject GooToDataObject(IGH_Goo goo, ExportTarget target = ExportTarget.External)
         {
 
             if (goo is null)
             {
                 return new DataObject
                 {
-                    Type = DataObjectType.NULL,
+                    Type = DataObjectType.Null,
                     Data = null
                 };
             }
@@ -200,12 +199,12 @@ namespace Quariro.Net.GH.Convert
             // Happens most likely if this function already have been called to properly handle object.
             if (goo is DataObjectGoo already)
             {
-                // An invalid wrapper is reported as NULL rather than passing on its stored value.
+                // An invalid wrapper is reported as Null rather than passing on its stored value.
                 if (!goo.IsValid)
                 {
                     return new DataObject
                     {
-                        Type = DataObjectType.NULL
+                        Type = DataObjectType.Null
                     };
                 }
                 return already.Value;
@@ -224,7 +223,7 @@ namespace Quariro.Net.GH.Convert
             {
                 return new DataObject
                 {
-                    Type = DataObjectType.BOOLEAN,
+                    Type = DataObjectType.Boolean,
                     Data = boolGoo.Value
                 };
             }
@@ -233,7 +232,7 @@ namespace Quariro.Net.GH.Convert
             {
                 return new DataObject
                 {
-                    Type = DataObjectType.STRING,
+                    Type = DataObjectType.String,
                     Data = stringGoo.Value
                 };
             }
@@ -242,7 +241,7 @@ namespace Quariro.Net.GH.Convert
             {
                 return new DataObject
                 {
-                    Type = DataObjectType.NUMBER,
+                    Type = DataObjectType.Double,
                     Data = numberGoo.Value
                 };
             }
@@ -251,7 +250,7 @@ namespace Quariro.Net.GH.Convert
             {
                 return new DataObject
                 {
-                    Type = DataObjectType.INTEGER,
+                    Type = DataObjectType.Integer,
                     Data =  intGoo.Value
                 };
             }
@@ -262,7 +261,7 @@ namespace Quariro.Net.GH.Convert
             {
                 return new DataObject
                 {
-                    Type = DataObjectType.POINT,
+                    Type = DataObjectType.Point3D,
                     Data =  AugmentIGH_GooToGenericObject(pointGoo,  RhinoTypeConverter.ExportToQuariro(pointGoo.Value))
                 };
             }
@@ -290,28 +289,28 @@ namespace Quariro.Net.GH.Convert
             }
             if (goo is GH_Curve curveGoo)
             {
-                // For non-CALTALOR targets, polyline curves are also exported as generic curve JSON
+                // For non-External targets, polyline curves are also exported as generic curve JSON
                 // and are not sent to the polyline converter.
-                if (target != ExportTarget.CALTALOR)
+                if (target != ExportTarget.External)
                 {
                     return new DataObject
                         {
-                            Type = DataObjectType.RHINO_JSON_DATA,
+                            Type = DataObjectType.RhinoJson,
                             Data = new RhinoJsonData{
-                                    Type = DataObjectType.CURVE, 
+                                    Type = DataObjectType.NURBSCurve, 
                                     RawJson = RhinoTypeConverter.ExportToRhino(curveGoo.Value)
                                 }
                         };
                 }
                 // A polyline curve gets its own model type; any other curve falls back to generic
-                // CURVE.
+                // NURBSCurve.
                 if (curveGoo.Value is Rhino.Geometry.PolylineCurve)
                 {
                     return  _polylineConverter.ToCaltalor(curveGoo);
                 }
                 return new DataObject
                         {
-                            Type =DataObjectType.CURVE,
+                            Type =DataObjectType.NURBSCurve,
                             Data =  AugmentIGH_GooToGenericObject(curveGoo,  RhinoTypeConverter.ExportToQuariro(curveGoo.Value))
                         };
             }
@@ -322,7 +321,7 @@ namespace Quariro.Net.GH.Convert
             }
             if (goo is GH_Surface surfaceGoo)
             {
-                if (target != ExportTarget.CALTALOR)
+                if (target != ExportTarget.External)
                 {
                     // Surfaces and breps share one converter, which builds the whole DataObject
                     // for either target.
@@ -332,7 +331,7 @@ namespace Quariro.Net.GH.Convert
             }
             if (goo is GH_Brep brepGoo)
             {
-                if (target != ExportTarget.CALTALOR)
+                if (target != ExportTarget.External)
                 {
                     return _brepConverter.ExportToRhino(brepGoo);
                 }
@@ -340,13 +339,13 @@ namespace Quariro.Net.GH.Convert
             }
             if (goo is GH_Mesh meshGoo)
             {
-                if (target != ExportTarget.CALTALOR)
+                if (target != ExportTarget.External)
                 {
                     return new DataObject
                         {
-                            Type = DataObjectType.RHINO_JSON_DATA,
+                            Type = DataObjectType.RhinoJson,
                             Data = new RhinoJsonData{
-                                    Type = DataObjectType.MESH, 
+                                    Type = DataObjectType.Mesh, 
                                     RawJson = RhinoTypeConverter.ExportToRhino(meshGoo.Value)
                                 }
                         };
@@ -354,21 +353,21 @@ namespace Quariro.Net.GH.Convert
                 }
                 return new DataObject
                     {
-                        Type = DataObjectType.MESH,
+                        Type = DataObjectType.Mesh,
                         Data =  AugmentIGH_GooToGenericObject(meshGoo,  RhinoTypeConverter.ExportToQuariro(meshGoo.Value))
                     };
             }
             if (goo is GH_SubD subDoo)
             {
-                // SubD is exported only for REVIT. For every other target it falls through each
-                // test below and ends in the Notimplemented error.
-                if (target == ExportTarget.REVIT)
+                // SubD is exported only for Rhino7, the Rhino JSON target (Rhino and Revit). For every
+                // other target it falls through each test below and ends in the Notimplemented error.
+                if (target == ExportTarget.Rhino7)
                 {
                     return new DataObject
                         {
-                            Type = DataObjectType.RHINO_JSON_DATA,
+                            Type = DataObjectType.RhinoJson,
                             Data = new RhinoJsonData{
-                                    Type = DataObjectType.SUBD, 
+                                    Type = DataObjectType.SubD, 
                                     RawJson = RhinoTypeConverter.ExportToRhino(subDoo.Value)
                                 }
                         };
@@ -387,7 +386,7 @@ namespace Quariro.Net.GH.Convert
                 // share the goo's value instance.
                 return new DataObject
                 {
-                    Type = DataObjectType.ARROW_DATA,
+                    Type = DataObjectType.Arrow,
                     Data =  AugmentIGH_GooToGenericObject(arrowGoo,  new ArrowData(){
                         Color = arrowGoo.Value.Color,
                         Direction = arrowGoo.Value.Direction,
@@ -400,7 +399,7 @@ namespace Quariro.Net.GH.Convert
             {
                 return new DataObject
                 {
-                    Type = DataObjectType.TEXT_3D_DATA,
+                    Type = DataObjectType.Text3D,
                     Data =  AugmentIGH_GooToGenericObject(textGoo, new Text3DData(){
                         Text = textGoo.Value.Text, 
                         Font = textGoo.Value.Font, 
@@ -414,7 +413,7 @@ namespace Quariro.Net.GH.Convert
             {
                 return new DataObject
                 {
-                    Type = DataObjectType.SPRITE_DATA,
+                    Type = DataObjectType.Sprite,
                     Data =  AugmentIGH_GooToGenericObject(spriteGoo,  new SpriteData{
                        Center = spriteGoo.Value.Center,
                        Type = spriteGoo.Value.Type,
@@ -440,7 +439,7 @@ namespace Quariro.Net.GH.Convert
             {
                 return new DataObject
                 {
-                    Type = DataObjectType.ASSET_DATA,
+                    Type = DataObjectType.Asset,
                     Data =  AugmentIGH_GooToGenericObject(assetGoo,  new AssetData(){
                         Resource = assetGoo.Value.Resource
                         })
@@ -449,6 +448,14 @@ namespace Quariro.Net.GH.Convert
             if (goo is LegendGoo legendGoo)
             {
                 return new LegendConverter().ToCaltalor(legendGoo);
+            }
+            if (goo is JSONObjectGoo jsonGoo)
+            {
+                return new DataObject
+                {
+                    Type = DataObjectType.JsonObject,
+                    Data = jsonGoo.Value
+                };
             }
 
             throw new GrasshopperTypeError(goo, "Notimplemented");
@@ -462,15 +469,15 @@ namespace Quariro.Net.GH.Convert
         {
             switch(type)
             {
-                 case DataObjectType.CURVE:
+                 case DataObjectType.NURBSCurve:
                         return new GH_Curve();
-                case DataObjectType.SURFACE:
+                case DataObjectType.NURBSSurface:
                         return new GH_Surface();
-                case DataObjectType.BREP:
+                case DataObjectType.Brep:
                         return new GH_Brep();
-                case DataObjectType.MESH:
+                case DataObjectType.Mesh:
                         return new GH_Mesh();
-                case DataObjectType.SUBD:
+                case DataObjectType.SubD:
                         return new GH_SubD();
                 default:
                     throw new NotImplementedException($"Rhino type conversion for '{type}'");

@@ -40,7 +40,7 @@ namespace Quariro.Net.GH.Convert
             return treeStructure;
         }
 
-        public Dictionary<string, List<DataObject>> GHStructureToDictionary(IGH_Structure structure, ExportTarget target = ExportTarget.CALTALOR)
+        public Dictionary<string, List<DataObject>> GHStructureToDictionary(IGH_Structure structure, ExportTarget target = ExportTarget.External)
         {
             // Keys come from GH_Path.ToString, for example "{0;1}", which ToGrasshopperType parses
             // back. Paths must be unique, or ToDictionary throws.

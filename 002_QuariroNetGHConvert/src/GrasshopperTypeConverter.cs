@@ -14,7 +14,6 @@ namespace Quariro.Net.GH.Convert
     using Quariro.Net.Model.Geometry.Internal;
     using Quariro.Net.Model.Services;
     using Quariro.Net.Model.Structures;
-    using Quariro.Net.Model.Structures.PDT;
     using Line = global::Rhino.Geometry.Line;
     using Point3d = global::Rhino.Geometry.Point3d;
     using Vector3d = global::Rhino.Geometry.Vector3d;

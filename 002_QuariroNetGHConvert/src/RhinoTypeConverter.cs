@@ -13,6 +13,7 @@ namespace Quariro.Net.GH.Convert
     using Quariro.Net.Model.Geometry;
     using Quariro.Net.Model.Geometry.Internal;
     using Quariro.Net.Model.Geometry.Abstractions;
+    using Color = System.Drawing.Color;
 
     public static class RhinoTypeConverter
     {

@@ -8,7 +8,6 @@ namespace Quariro.Net.GH.Convert.Converters
     using global::Rhino.Geometry;
     using global::Rhino.Runtime;
     using Quariro.Net.Model.Structures;
-    using Quariro.Net.Model.Structures.PDT;
     using Line = global::Rhino.Geometry.Line;
     using Point3d = global::Rhino.Geometry.Point3d;
     using Vector3d = global::Rhino.Geometry.Vector3d;
@@ -21,7 +20,7 @@ namespace Quariro.Net.GH.Convert.Converters
         /// </summary>
         public static DataObject ToCaltalor(GH_Arc goo) {
             return new DataObject() {
-                Type = DataObjectType.Curve,
+                Type = DataObjectType.NURBSCurve,
                 Data = RhinoTypeConverter.ExportToQuariro(goo.Value.ToNurbsCurve())
             };
         }

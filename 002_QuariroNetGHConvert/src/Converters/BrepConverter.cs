@@ -32,7 +32,7 @@ public class BrepConverter : IBrepConverter
             AugmentData(goo, data);
             return new DataObject
             {
-                Type = DataObjectType.Surface,
+                Type = DataObjectType.NURBSSurface,
                 Data = data
             };
         }

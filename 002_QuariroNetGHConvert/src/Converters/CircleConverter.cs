@@ -14,7 +14,7 @@ public class CircleConverter
     {
         return new DataObject
         {
-            Type = DataObjectType.Curve,
+            Type = DataObjectType.NURBSCurve,
             Data = RhinoTypeConverter.ExportToQuariro(goo.Value.ToNurbsCurve())
         };
     }

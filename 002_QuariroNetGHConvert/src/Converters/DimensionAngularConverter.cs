@@ -63,7 +63,7 @@ public class DimensionAngularConverter
                         new Rhino.Geometry.Vector3d(d.XAxis.Item1, d.XAxis.Item2, d.XAxis.Item3),
                         new Rhino.Geometry.Vector3d(d.YAxis.Item1, d.YAxis.Item2, d.YAxis.Item3)),
                     d.Radius),
-                new(d.MinAngle, d.MaxAngle)),
+                new Rhino.Geometry.Interval(d.MinAngle, d.MaxAngle)),
             d.Size,
             d.Text);
     }

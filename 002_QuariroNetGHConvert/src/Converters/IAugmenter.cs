@@ -2,8 +2,6 @@ using System;
 using Quariro.Net.GH.Types.Augment;
 using Quariro.Net.Model.Geometry;
 using Quariro.Net.Model.Geometry.Abstractions;
-using Quariro.Net.Model.Materials;
-using Attributes = Quariro.Net.Model.Structures.Attributes;
 
 namespace Quariro.Net.GH.Convert.Converters
 {

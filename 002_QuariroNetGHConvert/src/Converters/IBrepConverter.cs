@@ -1,8 +1,6 @@
 using System;
 using Grasshopper.Kernel.Types;
 using log4net;
-using Quariro.Net.GH.Helpers;
-using Quariro.Net.Helpers;
 using Quariro.Net.Model.Geometry;
 using Quariro.Net.Model.Geometry.Abstractions;
 using Quariro.Net.Model.Structures;

@@ -1,5 +1,4 @@
 using Grasshopper.Kernel.Types;
-using Quariro.Net.Helpers;
 using Quariro.Net.Model.Geometry;
 using Quariro.Net.Model.Geometry.Abstractions;
 using Quariro.Net.Model.Structures;

@@ -1,6 +1,5 @@
 using System;
 using Quariro.Net;
-using Quariro.Net.GH.Helpers;
 using Quariro.Net.Model.Geometry;
 using Quariro.Net.Model.Structures;
 using Rhino.Geometry;

@@ -40,7 +40,7 @@ public class RhinoJsonConverter : IRhinoJsonConverter
     {
         if (geometry is SubD)
         {
-            return DataObjectType.RhinoSubD;
+            return DataObjectType.SubD;
         }
 
         if (geometry is Brep brep)
@@ -50,12 +50,12 @@ public class RhinoJsonConverter : IRhinoJsonConverter
                 return DataObjectType.Brep;
             }
 
-            return DataObjectType.Surface;
+            return DataObjectType.NURBSSurface;
         }
 
         if (geometry is Curve)
         {
-            return DataObjectType.Curve;
+            return DataObjectType.NURBSCurve;
         }
 
         if (geometry is Mesh)

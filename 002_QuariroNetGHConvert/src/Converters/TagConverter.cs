@@ -6,7 +6,6 @@ using Quariro.Net.Model.Geometry;
 using Quariro.Net.Model.Services;
 using Quariro.Net.Model.Structures;
 using Rhino.Geometry;
-using Attributes = Quariro.Net.GH.Types.Augment.Attributes;
 
 namespace Quariro.Net.GH.Convert.Converters
 {

@@ -10,7 +10,7 @@ public class TimeConverter : ITimeConverter
 {
     public DataObject ToCaltalor(GH_Time time)
     {
-        DataObject result = new() { Type = DataObjectType.Number };
+        DataObject result = new() { Type = DataObjectType.String };
         // Values with unspecified kind are treated as local time here, so the text always ends in
         // Z.
         var value = time.Value.ToUniversalTime();

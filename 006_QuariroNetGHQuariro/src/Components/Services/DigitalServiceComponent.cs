@@ -179,7 +179,7 @@ namespace Quariro.Net.GH.Quariro.Components.Services
                     return new DataTarget
                     {
                         Name = param.Name,
-                        Struct = _ghConverter.GHStructureToDictionary(structure, ExportTarget.Rhino)
+                        Struct = _ghConverter.GHStructureToDictionary(structure, ExportTarget.Rhino7)
                     };
                 })
                 .ToArray();
@@ -195,7 +195,7 @@ namespace Quariro.Net.GH.Quariro.Components.Services
                 Payload = new ComputeModelPartRequest
                 {
                     Id = GetValue("modelVersionId", -1),
-                    ExportTarget = ExportTarget.Rhino,
+                    ExportTarget = ExportTarget.Rhino7,
                     Output = Params.Output
                     .Select(output => output.Name),
                     Input = input,
