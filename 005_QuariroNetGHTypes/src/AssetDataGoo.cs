@@ -8,7 +8,7 @@ namespace Quariro.Net.GH.Types
     /// <summary>
     /// Display asset data with a material name and the augmented scene properties.
     /// </summary>
-    public class AssetDataGoo : CaltalorGoo<AssetData>, IAugmentedMaterialGoo
+    public class AssetDataGoo : CaltalorGoo<AssetData>, IAugmentedMaterialGoo, IAugmentedGoo
     {
         public string Material { get; set; }
         public int? Id { get; set; }

@@ -1,6 +1,4 @@
 using System;
-using Quariro.Net.Extensions;
-using Quariro.Net.GH.Engine.Resolve;
 using Quariro.Net.Model.Geometry;
 using Rhino.Geometry;
 
@@ -18,7 +16,7 @@ namespace Quariro.Net.GH.Types
     /// Sprite wrapper that also holds the render settings of IAugmentedMaterialGoo, so they travel
     /// with the sprite value.
     /// </summary>
-    public class SpriteDataGoo : CaltalorGoo<SpriteData>, IAugmentedMaterialGoo
+    public class SpriteDataGoo : CaltalorGoo<SpriteData>, IAugmentedMaterialGoo, IAugmentedGoo
     {
         public string Material { get; set; }
         public int? Id { get; set; }
@@ -65,12 +63,12 @@ namespace Quariro.Net.GH.Types
         {
             // A null value and non-text sprites count as valid; only a text sprite whose Data is
             // not SpriteTextData fails.
-            get => m_value is null || m_value.Type != SpriteDataType.Text || m_value.Data is SpriteTextData;
+            get => m_value is null || m_value.Type != SpriteDataType.text || m_value.Data is SpriteTextData;
         }
         public bool IsTextSprite
         {
             // With a null value IsValid is true, so the Type read here throws on an empty goo.
-            get => IsValid && m_value.Type == SpriteDataType.Text;
+            get => IsValid && m_value.Type == SpriteDataType.text;
         }
         public override IGH_Goo Duplicate()
         {

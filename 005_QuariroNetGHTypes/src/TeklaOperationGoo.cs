@@ -1,5 +1,4 @@
 using System;
-using Quariro.Net.Extensions;
 using Quariro.Net.Model.Geometry;
 
 

@@ -1,8 +1,5 @@
 using Grasshopper.Kernel.Types;
 using Newtonsoft.Json;
-using Quariro.Net.Engine;
-using Quariro.Net.Engine.Resolve;
-using Quariro.Net.GH.Engine.Resolve;
 using Quariro.Net.GH.Types.Augment;
 using Quariro.Net.Model;
 using Quariro.Net.Model.Geometry;
@@ -17,7 +14,7 @@ namespace Quariro.Net.GH.Types
     /// 3D text wrapper that also carries the render settings of IAugmentedMaterialGoo alongside the
     /// text value.
     /// </summary>
-    public class Text3DDataGoo : CaltalorGoo<Text3D>, IAugmentedMaterialGoo
+    public class Text3DDataGoo : CaltalorGoo<Text3D>, IAugmentedMaterialGoo, IAugmentedGoo
     {
         public string Material { get; set; }
         public int? Id { get; set; }
@@ -37,8 +34,8 @@ namespace Quariro.Net.GH.Types
         }
 
         /// <summary>
-        /// Builds the copy through the GH_Goo copy constructor; the augmented properties are not
-        /// copied here.
+        /// Builds the copy through the GH_Goo copy constructor; the base copies the augmented
+        /// properties.
         /// </summary>
         public Text3DDataGoo(Text3DDataGoo other) : base((GH_Goo<Text3D>)other)
         {

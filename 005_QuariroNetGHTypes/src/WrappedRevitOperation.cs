@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Quariro.Net.Extensions;
 using Quariro.Net.Model.Geometry;
 
 
