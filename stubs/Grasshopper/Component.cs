@@ -308,11 +308,11 @@ namespace Grasshopper.Kernel
 
         private static void WriteParams(GH_IWriter writer, string side, List<IGH_Param> parameters)
         {
-            writer.SetString(side + "Count", parameters.Count.ToString());
+            writer.SetInt32(side + "Count", parameters.Count);
             for (var i = 0; i < parameters.Count; i++)
             {
                 var chunk = writer.CreateChunk(side + i);
-                chunk.SetString("ComponentGuid", parameters[i].ComponentGuid.ToString());
+                chunk.SetGuid("ComponentGuid", parameters[i].ComponentGuid);
                 parameters[i].Write(chunk);
             }
         }
@@ -328,13 +328,13 @@ namespace Grasshopper.Kernel
 
         private bool ReadParams(GH_IReader reader, string side, List<IGH_Param> parameters)
         {
-            var count = int.Parse(reader.GetString(side + "Count"));
+            var count = reader.GetInt32(side + "Count");
             var variable = this is IGH_VariableParameterComponent;
             var ok = true;
             for (var i = 0; i < count; i++)
             {
                 var chunk = reader.FindChunk(side + i);
-                var guid = new Guid(chunk.GetString("ComponentGuid"));
+                var guid = chunk.GetGuid("ComponentGuid");
                 if (variable && (i >= parameters.Count || parameters[i].ComponentGuid != guid))
                 {
                     var made = Instances.ComponentServer.CreateObject(guid) as IGH_Param;

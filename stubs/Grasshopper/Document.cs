@@ -134,12 +134,12 @@ namespace Grasshopper.Kernel
         /// <summary>Each object by its ComponentGuid with its own chunk; wires are written by the parameters.</summary>
         public bool Write(GH_IWriter writer)
         {
-            writer.SetString("ObjectCount", m_objects.Count.ToString());
+            writer.SetInt32("ObjectCount", m_objects.Count);
             var ok = true;
             for (var i = 0; i < m_objects.Count; i++)
             {
                 var chunk = writer.CreateChunk("Object" + i);
-                chunk.SetString("ComponentGuid", m_objects[i].ComponentGuid.ToString());
+                chunk.SetGuid("ComponentGuid", m_objects[i].ComponentGuid);
                 chunk.SetString("Name", m_objects[i].Name ?? "");
                 ok &= m_objects[i].Write(chunk.CreateChunk("Container"));
             }
@@ -160,10 +160,10 @@ namespace Grasshopper.Kernel
         {
             ok = true;
             var read = new List<IGH_DocumentObject>();
-            for (var i = 0; i < int.Parse(reader.GetString("ObjectCount")); i++)
+            for (var i = 0; i < reader.GetInt32("ObjectCount"); i++)
             {
                 var chunk = reader.FindChunk("Object" + i);
-                var obj = Instances.ComponentServer.CreateObject(new Guid(chunk.GetString("ComponentGuid")));
+                var obj = Instances.ComponentServer.CreateObject(chunk.GetGuid("ComponentGuid"));
                 if (obj == null || !obj.Read(chunk.FindChunk("Container"))) { ok = false; continue; }
                 read.Add(obj);
             }
@@ -234,16 +234,16 @@ namespace Grasshopper.Kernel
         public bool Copy(GH_ClipboardType clipboard, IEnumerable<Guid> ids)
         {
             var ok = true;
-            var writer = new GH_Archive();
+            var archive = new GH_Archive();
             var objects = ids.Select(Document.FindObject).Where(o => o != null).ToList();
-            writer.GetRootNode.SetString("ObjectCount", objects.Count.ToString());
+            archive.GetRootNode.SetInt32("ObjectCount", objects.Count);
             for (var i = 0; i < objects.Count; i++)
             {
-                var chunk = writer.GetRootNode.CreateChunk("Object" + i);
-                chunk.SetString("ComponentGuid", objects[i].ComponentGuid.ToString());
+                var chunk = archive.GetRootNode.CreateChunk("Object" + i);
+                chunk.SetGuid("ComponentGuid", objects[i].ComponentGuid);
                 ok &= objects[i].Write(chunk.CreateChunk("Container"));
             }
-            s_clipboards[clipboard] = writer.Serialize_Xml();
+            s_clipboards[clipboard] = archive.Serialize_Xml();
             return ok && objects.Count > 0;
         }
 
@@ -294,6 +294,7 @@ namespace Grasshopper.Kernel
     {
         private readonly List<GH_AssemblyInfo> m_libraries = new List<GH_AssemblyInfo>();
         private readonly Dictionary<Guid, Type> m_types = new Dictionary<Guid, Type>();
+        private readonly List<(Guid Id, string Name, string NickName)> m_names = new List<(Guid, string, string)>();
 
         internal GH_ComponentServer()
         {
@@ -333,7 +334,9 @@ namespace Grasshopper.Kernel
             {
                 try
                 {
-                    m_types[((IGH_DocumentObject)Activator.CreateInstance(type)).ComponentGuid] = type;
+                    var obj = (IGH_DocumentObject)Activator.CreateInstance(type);
+                    m_types[obj.ComponentGuid] = type;
+                    m_names.Add((obj.ComponentGuid, obj.Name, obj.NickName));
                 }
                 catch (TargetInvocationException)
                 {
@@ -348,8 +351,9 @@ namespace Grasshopper.Kernel
         /// <summary>A new object whose Name (or else NickName) is this, or null.</summary>
         public IGH_DocumentObject CreateObject(string name)
         {
-            var made = m_types.Values.Select(t => (IGH_DocumentObject)Activator.CreateInstance(t)).ToList();
-            return made.FirstOrDefault(o => o.Name == name) ?? made.FirstOrDefault(o => o.NickName == name);
+            var id = m_names.FirstOrDefault(n => n.Name == name).Id;
+            if (id == Guid.Empty) id = m_names.FirstOrDefault(n => n.NickName == name).Id;
+            return id == Guid.Empty ? null : CreateObject(id);
         }
 
         /// <summary>The library whose assembly holds the object's type.</summary>

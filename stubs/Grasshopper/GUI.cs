@@ -236,6 +236,7 @@ namespace Grasshopper.Kernel.Attributes
     public class GH_ComponentAttributes : GH_Attributes<IGH_Component>
     {
         private const float Row = 20;
+        private RectangleF m_body;
 
         public GH_ComponentAttributes(IGH_Component component) : base(component) { }
 
@@ -243,12 +244,14 @@ namespace Grasshopper.Kernel.Attributes
         {
             var inputs = Owner.Params.Input;
             var outputs = Owner.Params.Output;
-            var side = Math.Max(inputs.Concat(outputs).Select(p => GH_Capsule.WidthOf(p.NickName)).DefaultIfEmpty(40).Max(), 40);
+            var left = inputs.Select(p => GH_Capsule.WidthOf(p.NickName)).DefaultIfEmpty(0).Max();
+            var right = outputs.Select(p => GH_Capsule.WidthOf(p.NickName)).DefaultIfEmpty(0).Max();
             var middle = GH_Capsule.WidthOf(Owner.NickName);
             var height = Row * Math.Max(1, Math.Max(inputs.Count, outputs.Count));
-            Bounds = new RectangleF(Pivot.X, Pivot.Y, side + middle + side, height);
-            for (var i = 0; i < inputs.Count; i++) inputs[i].Attributes.Bounds = new RectangleF(Pivot.X, Pivot.Y + i * height / inputs.Count, side, height / inputs.Count);
-            for (var i = 0; i < outputs.Count; i++) outputs[i].Attributes.Bounds = new RectangleF(Pivot.X + side + middle, Pivot.Y + i * height / outputs.Count, side, height / outputs.Count);
+            Bounds = new RectangleF(Pivot.X, Pivot.Y, left + middle + right, height);
+            m_body = new RectangleF(Pivot.X + left, Pivot.Y, middle, height);
+            for (var i = 0; i < inputs.Count; i++) inputs[i].Attributes.Bounds = new RectangleF(Pivot.X, Pivot.Y + i * height / inputs.Count, left, height / inputs.Count);
+            for (var i = 0; i < outputs.Count; i++) outputs[i].Attributes.Bounds = new RectangleF(m_body.Right, Pivot.Y + i * height / outputs.Count, right, height / outputs.Count);
         }
 
         protected override void Render(GH_Canvas canvas, Graphics graphics, GH_CanvasChannel channel)
@@ -261,12 +264,8 @@ namespace Grasshopper.Kernel.Attributes
             }
             if (channel != GH_CanvasChannel.Objects) return;
             new GH_Capsule(Bounds, null).Render(graphics, style);
-            var inputs = Owner.Params.Input;
-            var outputs = Owner.Params.Output;
-            var side = inputs.Count > 0 ? inputs[0].Attributes.Bounds.Width : outputs.Count > 0 ? outputs[0].Attributes.Bounds.Width : 0;
-            var middle = new RectangleF(Bounds.Left + (inputs.Count > 0 || outputs.Count > 0 ? side : 0), Bounds.Top, GH_Capsule.WidthOf(Owner.NickName), Bounds.Height);
-            new GH_Capsule(middle, Owner.NickName).Render(graphics, new GH_PaletteStyle(style.Edge, style.Edge, style.Fill));
-            foreach (var param in inputs.Concat(outputs)) new GH_Capsule(param.Attributes.Bounds, param.NickName).Render(graphics, new GH_PaletteStyle(Color.Transparent, Color.Transparent, style.Text));
+            new GH_Capsule(m_body, Owner.NickName).Render(graphics, new GH_PaletteStyle(style.Edge, style.Edge, style.Fill));
+            foreach (var param in Owner.Params.Input.Concat(Owner.Params.Output)) new GH_Capsule(param.Attributes.Bounds, param.NickName).Render(graphics, new GH_PaletteStyle(Color.Transparent, Color.Transparent, style.Text));
             if (!string.IsNullOrEmpty(Owner.Message))
             {
                 new GH_Capsule(new RectangleF(Bounds.Left, Bounds.Bottom + 2, Bounds.Width, Row), Owner.Message).Render(graphics, new GH_PaletteStyle(Color.White, style.Edge, Color.Black));

@@ -196,7 +196,7 @@ namespace Grasshopper.Kernel
             writer.SetString("Name", Name ?? "");
             writer.SetString("NickName", NickName ?? "");
             writer.SetString("Description", Description ?? "");
-            writer.SetString("InstanceGuid", InstanceGuid.ToString());
+            writer.SetGuid("InstanceGuid", InstanceGuid);
             writer.SetString("Values", string.Join("\n", m_values.Select(v => v.Key + "=" + v.Value)));
             var pivot = m_attributes?.Pivot ?? PointF.Empty;
             writer.SetString("Pivot", GooText.Nums(pivot.X, pivot.Y));
@@ -208,7 +208,7 @@ namespace Grasshopper.Kernel
             Name = reader.GetString("Name");
             NickName = reader.GetString("NickName");
             Description = reader.GetString("Description");
-            NewInstanceGuid(new Guid(reader.GetString("InstanceGuid")));
+            NewInstanceGuid(reader.GetGuid("InstanceGuid"));
             m_values.Clear();
             foreach (var line in (reader.GetString("Values") ?? "").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
             {
@@ -340,13 +340,13 @@ namespace Grasshopper.Kernel
 
         public override bool Write(GH_IWriter writer)
         {
-            writer.SetString("Locked", Locked.ToString());
+            writer.SetBoolean("Locked", Locked);
             return base.Write(writer);
         }
 
         public override bool Read(GH_IReader reader)
         {
-            Locked = bool.Parse(reader.GetString("Locked"));
+            Locked = reader.GetBoolean("Locked");
             return base.Read(reader);
         }
     }

@@ -164,11 +164,11 @@ namespace Grasshopper.Kernel
         public override bool Write(GH_IWriter writer)
         {
             writer.SetString("Access", Access.ToString());
-            writer.SetString("Optional", Optional.ToString());
+            writer.SetBoolean("Optional", Optional);
             writer.SetString("Sources", string.Join(";", m_sources.Select(s => s.InstanceGuid)));
             var data = writer.CreateChunk("PersistentData");
             var items = PersistentData.Paths.SelectMany(path => PersistentData.Branch(path).Select(goo => (path, goo))).Where(i => i.goo != null).ToList();
-            data.SetString("Count", items.Count.ToString());
+            data.SetInt32("Count", items.Count);
             for (var i = 0; i < items.Count; i++)
             {
                 var item = data.CreateChunk("Item" + i);
@@ -182,13 +182,13 @@ namespace Grasshopper.Kernel
         public override bool Read(GH_IReader reader)
         {
             Access = (GH_ParamAccess)Enum.Parse(typeof(GH_ParamAccess), reader.GetString("Access"));
-            Optional = bool.Parse(reader.GetString("Optional"));
+            Optional = reader.GetBoolean("Optional");
             var pending = ((IGH_ParamData)this).PendingSources;
             pending.Clear();
             pending.AddRange(reader.GetString("Sources").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(s => new Guid(s)));
             PersistentData.Clear();
             var data = reader.FindChunk("PersistentData");
-            for (var i = 0; i < int.Parse(data.GetString("Count")); i++)
+            for (var i = 0; i < data.GetInt32("Count"); i++)
             {
                 var item = data.FindChunk("Item" + i);
                 var path = new GH_Path(item.GetString("Path").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray());
