@@ -44,8 +44,9 @@ namespace Grasshopper.Kernel
             SubCategory = subCategory;
         }
 
+        /// <summary>A copy of the other description; without one, every text is empty.</summary>
         public GH_InstanceDescription(IGH_InstanceDescription other)
-            : this(other?.Name, other?.NickName, other?.Description, other?.Category, other?.SubCategory) { }
+            : this(other?.Name ?? "", other?.NickName ?? "", other?.Description ?? "", other?.Category ?? "", other?.SubCategory ?? "") { }
 
         public virtual string Name { get; set; }
         public virtual string NickName { get; set; }
