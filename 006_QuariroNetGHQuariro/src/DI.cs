@@ -1,4 +1,5 @@
 using DependencyInjection.Abstractions;
+using IServiceProvider = DependencyInjection.Abstractions.IServiceProvider;
 using log4net;
 using Quariro.Net.Abstraction;
 using Quariro.Net.Abstraction.FormsWrappers;
@@ -83,13 +84,13 @@ namespace Quariro.Net.GH.Quariro
                         {
                             Path = "/socketio-v2",
                             Transport = SocketIOClient.Common.TransportProtocol.WebSocket,
-                            Key = AuthEnvironment.Prod.ToString()
+                            Key = AuthEnvironment.Production.ToString()
                         })
                         .AddSocketClient(PluginEnvironment.TestSocketUri ?? "https://ws.test-service.example", new()
                         {
                             Path = "/socketio-v2",
                             Transport = SocketIOClient.Common.TransportProtocol.WebSocket,
-                            Key = AuthEnvironment.Test.ToString()
+                            Key = AuthEnvironment.Staging.ToString()
                         });
                 })
                 .BuildServiceProvider();

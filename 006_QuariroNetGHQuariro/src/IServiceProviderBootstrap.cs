@@ -1,4 +1,5 @@
 using DependencyInjection.Abstractions;
+using IServiceProvider = DependencyInjection.Abstractions.IServiceProvider;
 using Grasshopper.Kernel;
 using Quariro.Net.GH.Quariro.Services;
 

@@ -22,7 +22,8 @@ namespace Quariro.Net.GH.Quariro
             Files,
             Display,
             JSON,
-            Services
+            Services,
+            Test
         }
 
         public override string Name => PluginName;

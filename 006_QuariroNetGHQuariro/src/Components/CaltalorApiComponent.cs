@@ -3,7 +3,6 @@ using log4net;
 using Quariro.Net.Adapters;
 using Quariro.Net.Api;
 using Quariro.Net.GH.Inside;
-using Quariro.Net.GH.Inside.Exception;
 using Quariro.Net.GH.Quariro.Services;
 using System.Net.Http;
 

@@ -1,7 +1,6 @@
 using Grasshopper.Kernel;
 using log4net;
 using Quariro.Net.Abstractions.RhinoWrappers;
-using Quariro.Net.GH.Inside.Exception;
 using Quariro.Net.GH.Quariro.Services;
 using System;
 using System.Reflection;

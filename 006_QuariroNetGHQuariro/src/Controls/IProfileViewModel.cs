@@ -1,9 +1,6 @@
 using System.Threading.Tasks;
 
-using global::Quariro.Net.Core.Disposables;
-using global::Quariro.Net.GH.Inside.Services;
 using global::Quariro.Net.GH.Quariro.Services;
-using global::Quariro.Net.Model.Services.Models;
 
 namespace Quariro.Net.GH.Quariro.Controls
 {

@@ -7,11 +7,6 @@ using global::Quariro.Net.Abstractions.EtoWrappers.EtoForms;
 
 namespace Quariro.Net.GH.Quariro.Controls
 {
-    public interface IOrganizationControl
-    {
-        IControl CreateControl();
-    }
-
     /// <summary>
     /// Wraps an async action as a command.
     /// </summary>

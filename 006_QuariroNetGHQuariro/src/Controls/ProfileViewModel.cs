@@ -129,7 +129,7 @@ public class ProfileViewModel : ViewModel, IProfileViewModel
             var profile = _configService.GetCurrentProfile();
             // The key is checked with a temporary client first and saved only once GetUser
             // succeeds, so a bad key is never stored.
-            User = await _clientService.CreateClient(new AuthContext { Environment = profile.Target, Token = ApiKey }).GetUser();
+            User = await _clientService.CreateClient(new AuthContext { Environment = profile.AsAuthEnvironment(), Token = ApiKey }).GetUser();
             _configService.UpdateCurrentProfile(new CaltalorAuth { Value = ApiKey });
             // Drops the cached client so the next GetClient builds one from the newly stored key.
             _clientService.ResetClient();

@@ -9,7 +9,7 @@ using Quariro.Net.Model.Services;
 namespace Quariro.Net.GH.Quariro.Params;
 
 /// <summary>
-/// Generic model output that accepts any goo; the type is inferred, as TypeHint.Auto shows.
+/// Generic model output that accepts any goo, declared to the platform as data.
 /// </summary>
 public class CaltalorOutputParam : CaltalorParam<IGH_Goo>, IQuariroOutput
 {
@@ -53,7 +53,7 @@ Supported types:
     /// </summary>
     public override Guid ComponentGuid => new("{774067b1-02bc-4b23-839f-8364bf2a5bfd}");
 
-    public TypeHint TypeHint => TypeHint.Auto;
+    public TypeHint TypeHint => TypeHint.Data;
 
     public override void CreateAttributes()
     {

@@ -182,5 +182,19 @@ namespace Quariro.Net.GH.Quariro.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        internal static System.Drawing.Bitmap RelPath {
+            get {
+                object obj = ResourceManager.GetObject("RelPath", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap TestTube {
+            get {
+                object obj = ResourceManager.GetObject("TestTube", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

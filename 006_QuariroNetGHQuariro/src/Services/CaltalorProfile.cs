@@ -31,7 +31,7 @@ namespace Quariro.Net.GH.Quariro.Services
 
         /// <summary>
         /// Returns null when there is no auth block, and callers treat null as not logged in.
-        /// Otherwise Target becomes the auth environment.
+        /// Otherwise Target becomes the auth environment, and apikey, the only auth type, ApiKey.
         /// </summary>
         public IAuthContext AsAuthContext()
         {
@@ -41,10 +41,18 @@ namespace Quariro.Net.GH.Quariro.Services
             }
             return new AuthContext
             {
-                Environment = Target,
-                Type = Auth?.Type ?? CaltalorAuthType.None,
+                Environment = AsAuthEnvironment(),
+                Type = AuthType.ApiKey,
                 Token = Auth?.Value
             };
+        }
+
+        /// <summary>
+        /// The SDK's name for Target: prod is Production, stg is Staging.
+        /// </summary>
+        public AuthEnvironment AsAuthEnvironment()
+        {
+            return Target == CaltalorTarget.stg ? AuthEnvironment.Staging : AuthEnvironment.Production;
         }
     }
 

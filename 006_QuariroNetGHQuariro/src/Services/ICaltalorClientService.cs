@@ -3,8 +3,6 @@ using System.Net.Http;
 using global::Quariro.Net.Api;
 using global::Quariro.Net.Api.Abstractions;
 using global::Quariro.Net.Adapters;
-using global::Quariro.Net.Core.Disposables;
-using global::Quariro.Net.GH.Quariro.Types;
 using global::Quariro.Net.Model;
 
 using Newtonsoft.Json;

@@ -191,7 +191,7 @@ namespace Quariro.Net.GH.Quariro.Components.Services
             using var cts = _system.Threading.NewCancellationTokenSource(30 * 1000);
             return await _caltalorService.ComputeModelPart(new RhinoComputeModelPartRequest
             {
-                Type = RhinoRequestType.RequestComputeModelPart,
+                Type = RhinoRequestType.ComputeModelPart,
                 Payload = new ComputeModelPartRequest
                 {
                     Id = GetValue("modelVersionId", -1),

@@ -3,17 +3,9 @@ using System.Threading.Tasks;
 using global::Quariro.Net.Abstractions.EtoWrappers;
 using global::Quariro.Net.Abstractions.EtoWrappers.EtoForms;
 
-using global::Quariro.Net.Core.Disposables;
-using global::Quariro.Net.GH.Inside.Services;
-using global::Quariro.Net.GH.Inside.Threading;
 using global::Quariro.Net.GH.Quariro.Properties;
 using global::Quariro.Net.GH.Quariro.Services;
-using global::Quariro.Net.GH.Quariro.Visitors;
-using global::Quariro.Net.GH.Types.Extensions;
-using global::Quariro.Net.GH.Types.Loads.Services;
-using global::Quariro.Net.GH.Types.Loads.Visitors;
 using global::Quariro.Net.Model.Services;
-using global::Quariro.Net.Model.Services.Models;
 
 using Grasshopper.Kernel;
 
@@ -40,11 +32,6 @@ namespace Quariro.Net.GH.Quariro.Components.Services
     /// Receives the text entered in the dialog and returns the outcome asynchronously.
     /// </summary>
     public delegate ValueTask<IDigitalServicesDialogResult> OnInputHandler(string input);
-
-    public interface IDigitalServicesDialog
-    {
-        ValueTask<IDigitalServicesDialogResult> Open(IControl owner);
-    }
 
     public interface IDigitalServicesDialogResult
     {

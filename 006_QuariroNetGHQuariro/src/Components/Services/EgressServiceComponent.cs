@@ -8,7 +8,6 @@ using Quariro.Net.GH.Params;
 using Quariro.Net.GH.Quariro.Properties;
 using Quariro.Net.GH.Quariro.Services;
 using Quariro.Net.GH.Types;
-using Quariro.Net.GH.Types.Services;
 using Quariro.Net.Model.Services;
 using Rhino;
 using System;
@@ -75,7 +74,7 @@ namespace Quariro.Net.GH.Quariro.Components.Services
         private static readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
         /// Parsing errors are reported as runtime messages rather than thrown, so a request is
-        /// still built with GET and Json as fallbacks.
+        /// still built with GET and json as fallbacks.
         /// </summary>
         protected override EgressHTTPRequest CollectInputParams(IGH_DataAccess DA)
         {
@@ -105,11 +104,11 @@ namespace Quariro.Net.GH.Quariro.Components.Services
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, $"Verb '{verbString}' is not valid. Allowed options are: {string.Join(", ", Enum.GetNames(typeof(HTTPVerb)))}");
             }
 
-            ResponseType responseType = ResponseType.Json;
+            ResponseType responseType = ResponseType.json;
             try
             {
                 // With the ResponseType input unplugged, responseString stays null and the default
-                // Json is kept without an error.
+                // json is kept without an error.
                 if (responseString != null)
                 {
                     responseType = (ResponseType)Enum.Parse(typeof(ResponseType), responseString);

@@ -8,6 +8,7 @@ using Quariro.Net.GH.Quariro.Components;
 using Quariro.Net.GH.Quariro.Properties;
 using Quariro.Net.Model;
 using File = Quariro.Net.Model.File;
+using PluginInfo = Quariro.Net.GH.Quariro.PluginInfo;
 
 namespace Quariro.Net.GH.Plugin.Components.Files
 {

@@ -1,5 +1,3 @@
-using global::Quariro.Net.GH.Inside.Components;
-using global::Quariro.Net.GH.Plugin.Properties;
 
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;

@@ -1,0 +1,11 @@
+using global::Quariro.Net.Abstractions.FormsWrappers;
+
+namespace Quariro.Net.GH.Quariro.Controls
+{
+    /// <summary>
+    /// The Caltalor menu added to the editor's main menu.
+    /// </summary>
+    public interface ICaltalorMenu : IToolStripMenuItem
+    {
+    }
+}
