@@ -23,21 +23,21 @@ namespace Quariro.Net.Abstractions.RhinoWrappers
         }
 
         /// <summary>
-        /// The host enum is returned directly as the wrapper type, so that type must convert
-        /// implicitly from it.
+        /// The host enum is cast by value to the wrapper type, so the two must keep the same
+        /// numbers.
         /// </summary>
         public GH_SolutionPhaseWrapper Phase
         {
-            get { return _instance.Phase; }
+            get { return (GH_SolutionPhaseWrapper)_instance.Phase; }
         }
         public GH_RuntimeMessageLevelWrapper RuntimeMessageLevel
         {
-            get { return _instance.RuntimeMessageLevel; }
+            get { return (GH_RuntimeMessageLevelWrapper)_instance.RuntimeMessageLevel; }
         }
 
         public IList<string> RuntimeMessages(GH_RuntimeMessageLevelWrapper level)
         {
-            return _instance.RuntimeMessages(level);
+            return _instance.RuntimeMessages((GH_RuntimeMessageLevel)level);
         }
 
         public bool Locked

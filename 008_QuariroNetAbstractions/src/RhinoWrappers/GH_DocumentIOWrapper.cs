@@ -34,15 +34,15 @@ namespace Quariro.Net.Abstractions.RhinoWrappers
         /// </summary>
         public bool Copy(GH_ClipboardTypeWrapper clipboard, IEnumerable<Guid> guids)
         {
-            return _instance.Copy(clipboard, guids);
+            return _instance.Copy((GH_ClipboardType)clipboard, guids);
         }
         public bool Paste(GH_ClipboardTypeWrapper clipboard)
         {
-            return _instance.Paste(clipboard);
+            return _instance.Paste((GH_ClipboardType)clipboard);
         }
         public void ClearClipboard(GH_ClipboardTypeWrapper clipboard)
         {
-            _instance.ClearClipboard(clipboard);
+            _instance.ClearClipboard((GH_ClipboardType)clipboard);
         }
         /// <summary>
         /// Saves without host UI interaction; the result tells whether the write succeeded.

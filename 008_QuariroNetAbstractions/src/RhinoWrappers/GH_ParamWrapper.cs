@@ -49,7 +49,7 @@ namespace Quariro.Net.Abstractions.RhinoWrappers
         {
             get
             {
-                return _instance.Kind;
+                return (GH_ParamKindWrapper)_instance.Kind;
             }
         }
 

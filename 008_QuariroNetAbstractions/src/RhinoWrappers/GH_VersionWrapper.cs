@@ -1,5 +1,4 @@
 using Quariro.Net.Abstractions;
-using Quariro.Net.Abstractions.GhWrappers;
 
 namespace Quariro.Net.Abstractions.RhinoWrappers;
 /// <summary>

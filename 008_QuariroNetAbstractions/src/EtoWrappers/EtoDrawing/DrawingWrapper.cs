@@ -10,7 +10,7 @@ public class DrawingWrapper : IDrawing
 
     public IColor Color(string value) => new ColorWrapper(value);
 
-    public IFont Font(SystemFont systemFont) => new FontWrapper(systemFont);
+    public IFont Font(SystemFont systemFont) => new FontWrapper(new Eto.Drawing.Font((Eto.Drawing.SystemFont)systemFont));
 
     /// <summary>
     /// System.Drawing values are converted to Eto through the host's extensions, so this needs the

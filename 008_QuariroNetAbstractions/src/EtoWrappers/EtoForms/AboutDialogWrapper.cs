@@ -47,7 +47,7 @@ public class AboutDialogWrapper : IAboutDialog
     /// </summary>
     public DialogResult ShowModal(IWindow parent)
     {
-        return _instance.ShowDialog((Eto.Forms.Window)parent.Wrapped);
+        return (DialogResult)_instance.ShowDialog((Eto.Forms.Window)parent.Wrapped);
     }
 
     /// <summary>
@@ -55,6 +55,6 @@ public class AboutDialogWrapper : IAboutDialog
     /// </summary>
     public DialogResult ShowModal(IControl parent)
     {
-        return _instance.ShowDialog((Eto.Forms.Control)parent.Wrapped);
+        return (DialogResult)_instance.ShowDialog((Eto.Forms.Control)parent.Wrapped);
     }
 }

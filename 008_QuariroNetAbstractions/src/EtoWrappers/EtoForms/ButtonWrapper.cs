@@ -1,5 +1,6 @@
 using System.Linq.Expressions;
 using System.Windows.Input;
+using Eto.Forms;
 
 namespace Quariro.Net.Abstractions.EtoWrappers.EtoForms;
 public class ButtonWrapper : TextControlWrapper, IButton

@@ -1,4 +1,5 @@
 using System.Linq.Expressions;
+using Eto.Forms;
 
 namespace Quariro.Net.Abstractions.EtoWrappers.EtoForms;
 /// <summary>

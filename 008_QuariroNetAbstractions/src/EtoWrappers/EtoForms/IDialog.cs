@@ -4,6 +4,13 @@ using System.Threading.Tasks;
 namespace Quariro.Net.Abstractions.EtoWrappers.EtoForms
 {
     /// <summary>
+    /// A dialog window, whatever its result type.
+    /// </summary>
+    public interface IDialog : IWindow
+    {
+    }
+
+    /// <summary>
     /// T is the result type, which Close sets and ShowModal returns.
     /// </summary>
     public interface IDialog<T> : IDialog

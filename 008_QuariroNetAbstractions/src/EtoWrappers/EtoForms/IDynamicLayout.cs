@@ -3,6 +3,21 @@ using Quariro.Net.Abstractions.EtoWrappers.EtoDrawing;
 namespace Quariro.Net.Abstractions.EtoWrappers.EtoForms
 {
     /// <summary>
+    /// The row, table and control pieces of a dynamic layout, held and passed as they are.
+    /// </summary>
+    public interface IDynamicRow : IWrapped
+    {
+    }
+
+    public interface IDynamicTable : IWrapped
+    {
+    }
+
+    public interface IDynamicControl : IWrapped
+    {
+    }
+
+    /// <summary>
     /// Rows and groups are built in sequence. Every BeginHorizontal needs a matching EndHorizontal,
     /// and likewise for BeginVertical and EndVertical.
     /// </summary>

@@ -14,12 +14,12 @@ public class LabelWrapper : TextControlWrapper, ILabel
     {
         _instance = existing;
     }
-    public WrapMode Wrap { get => _instance.Wrap; set => _instance.Wrap = value; }
-    public VerticalAlignment VerticalAlignment { get => _instance.VerticalAlignment; set => _instance.VerticalAlignment = value; }
+    public WrapMode Wrap { get => (WrapMode)_instance.Wrap; set => _instance.Wrap = (Eto.Forms.WrapMode)value; }
+    public VerticalAlignment VerticalAlignment { get => (VerticalAlignment)_instance.VerticalAlignment; set => _instance.VerticalAlignment = (Eto.Forms.VerticalAlignment)value; }
     /// <summary>
     /// The getter wraps the current font; setting needs a wrapper around an Eto font.
     /// </summary>
     public IFont Font { get => new FontWrapper(_instance.Font); set => _instance.Font = (Eto.Drawing.Font)value.Wrapped; }
 
-    public TextAlignment TextAlignment { get => _instance.TextAlignment; set => _instance.TextAlignment = value; }
+    public TextAlignment TextAlignment { get => (TextAlignment)_instance.TextAlignment; set => _instance.TextAlignment = (Eto.Forms.TextAlignment)value; }
 }
