@@ -78,7 +78,7 @@ internal static class User
         try
         {
             open();
-            Assert.True(played.Task.Wait(TimeSpan.FromSeconds(60)), "no dialog was shown");
+            Sees(() => played.Task.IsCompleted, "the dialog");
             played.Task.GetAwaiter().GetResult();
         }
         finally
@@ -87,14 +87,18 @@ internal static class User
         }
     }
 
-    /// <summary>Waits (up to 20 s) for what the service's answer brings about.</summary>
+    /// <summary>
+    /// Waits (up to 20 s) for what the service's answer brings about, while the editor's thread goes on handling its
+    /// messages as the host's does (the plug-in's awaits resume there).
+    /// </summary>
     public static void Sees(Func<bool> condition, string what)
     {
         var until = DateTime.UtcNow.AddSeconds(20);
         while (!condition())
         {
             Assert.True(DateTime.UtcNow < until, "the user never saw " + what);
-            Thread.Sleep(50);
+            System.Windows.Forms.Application.DoEvents();
+            Thread.Sleep(20);
         }
     }
 
