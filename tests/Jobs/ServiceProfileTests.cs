@@ -26,14 +26,16 @@ public class ServiceProfileTests
             HeadlessPlatform.Click(dialog.Find<Button>(b => b.Text == "Log in"));
             User.Sees(() => logOut.IsSeen() && dialog.Find<Label>(l => l.Text == "alice@example.com").IsSeen(), "the user's e-mail");
             Assert.False(key.IsSeen());
-            Assert.Equal("alice-key", (string)profile.Current["auth"]["value"]);
 
             // Only the organisations where alice has a role (my-org; not other-org), after the placeholder.
             var orgs = dialog.Find<DropDown>();
             User.Sees(() => orgs.DataStore.Count() == 2, "her organisations");
+            Assert.Equal("alice-key", (string)profile.Current["auth"]["value"]);
             Assert.Equal(new[] { "-- Please choose an organisation --", "My Org (my-org)" }, orgs.DataStore.Select(orgs.ItemTextBinding.GetValue));
+            // She chooses once the login has settled ("Loading.." gone).
+            User.Sees(() => !dialog.Find<Label>(l => l.Text == "Loading..").Visible, "the login settle");
             orgs.SelectedIndex = 1;
-            Assert.Equal("my-org", (string)profile.Current["defaultOrg"]);
+            User.Sees(() => (string)profile.Current["defaultOrg"] == "my-org", "her choice saved");
 
             HeadlessPlatform.Click(logOut);
             Assert.Equal(JTokenType.Null, profile.Current["auth"].Type);

@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Eto;
@@ -50,17 +51,27 @@ internal static class User
     public static ToolStripMenuItem Menu(params string[] path)
     {
         RuntimeHelpers.RunClassConstructor(typeof(PluginHost).TypeHandle);
-        var item = Instances.CreateEditor().MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "Caltalor");
+        var menus = Instances.CreateEditor().MainMenuStrip.Items;
+        // The host makes its editor and canvas once per process: when another test made them before the plug-in was
+        // loaded, a new canvas is announced as the host announces each one (the plug-in then adds its menu).
+        if (!menus.OfType<ToolStripMenuItem>().Any(i => i.Text == "Caltalor"))
+            ((Delegate)typeof(Instances).GetField("CanvasCreated", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).DynamicInvoke(Instances.ActiveCanvas);
+        // Each load of the plug-in adds its menu to each new canvas: the last one is the loaded plug-in's.
+        var item = menus.OfType<ToolStripMenuItem>().Last(i => i.Text == "Caltalor");
         foreach (var name in path) item = item.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == name);
         return item;
     }
 
     /// <summary>
     /// Does what opens a modal dialog, then plays the user in it (fills it, presses its buttons, closes it) and
-    /// returns once that is done; what the user found wrong fails the test.
+    /// returns once that is done; what the user found wrong fails the test. The plug-in's awaits resume on the thread
+    /// pool: the test's thread runs no message loop for the editor (WinForms' context posts to the thread that first
+    /// made a control, which may be another test's).
     /// </summary>
     public static void InDialog(Action open, Action<Widget> play)
     {
+        var context = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(null);
         var played = new TaskCompletionSource<bool>();
         HeadlessPlatform.ModalShowing = dialog =>
         {
@@ -84,20 +95,17 @@ internal static class User
         finally
         {
             HeadlessPlatform.ModalShowing = null;
+            SynchronizationContext.SetSynchronizationContext(context);
         }
     }
 
-    /// <summary>
-    /// Waits (up to 20 s) for what the service's answer brings about, while the editor's thread goes on handling its
-    /// messages as the host's does (the plug-in's awaits resume there).
-    /// </summary>
+    /// <summary>Waits (up to 20 s) for what the service's answer brings about.</summary>
     public static void Sees(Func<bool> condition, string what)
     {
         var until = DateTime.UtcNow.AddSeconds(20);
         while (!condition())
         {
             Assert.True(DateTime.UtcNow < until, "the user never saw " + what);
-            System.Windows.Forms.Application.DoEvents();
             Thread.Sleep(20);
         }
     }
