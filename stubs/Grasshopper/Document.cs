@@ -423,10 +423,9 @@ namespace Grasshopper
             }
         }
 
-        /// <summary>Makes the editor and its canvas (once) and raises CanvasCreated.</summary>
+        /// <summary>Makes an editor window and its canvas, makes them the active ones and raises CanvasCreated.</summary>
         public static GH_DocumentEditor CreateEditor()
         {
-            if (DocumentEditor != null) return DocumentEditor;
             DocumentEditor = new GH_DocumentEditor();
             ActiveCanvas = DocumentEditor.Canvas;
             CanvasCreated?.Invoke(ActiveCanvas);

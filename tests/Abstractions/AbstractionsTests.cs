@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Windows.Forms;
 using Grasshopper;
 using Quariro.Net.Abstraction.FormsWrappers;
@@ -14,15 +13,6 @@ namespace Quariro.Net.Tests.Abstractions;
 /// </summary>
 public class AbstractionsTests
 {
-    // The stand-in makes its editor and canvas once per process and raises CanvasCreated then;
-    // a further canvas raises it the same way.
-    private static void RaiseCanvasCreated()
-    {
-        Instances.CreateEditor();
-        var canvasCreated = (Delegate)typeof(Instances).GetField("CanvasCreated", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        canvasCreated?.DynamicInvoke(Instances.ActiveCanvas);
-    }
-
     [Fact]
     public void CanvasCreated_HandlerRunsWithTheWrappedCanvas_UntilRemoved()
     {
@@ -31,12 +21,11 @@ public class AbstractionsTests
         CanvasCreatedEventHandler handler = canvas => seen.Add(canvas);
 
         instances.CanvasCreated += handler;
-        RaiseCanvasCreated();
+        var canvas = Instances.CreateEditor().Canvas;
         instances.CanvasCreated -= handler;
-        RaiseCanvasCreated();
+        Instances.CreateEditor();
 
-        var canvas = Assert.Single(seen);
-        Assert.Same(Instances.ActiveCanvas, canvas.Wrapped);
+        Assert.Same(canvas, Assert.Single(seen).Wrapped);
     }
 
     [Fact]

@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Eto;
@@ -51,11 +50,10 @@ internal static class User
     public static ToolStripMenuItem Menu(params string[] path)
     {
         RuntimeHelpers.RunClassConstructor(typeof(PluginHost).TypeHandle);
-        var menus = Instances.CreateEditor().MainMenuStrip.Items;
-        // The host makes its editor and canvas once per process: when another test made them before the plug-in was
-        // loaded, a new canvas is announced as the host announces each one (the plug-in then adds its menu).
+        var menus = (Instances.DocumentEditor ?? Instances.CreateEditor()).MainMenuStrip.Items;
+        // When another test made the editor before the plug-in was loaded, a new editor's canvas gets the plug-in's menu.
         if (!menus.OfType<ToolStripMenuItem>().Any(i => i.Text == "Caltalor"))
-            ((Delegate)typeof(Instances).GetField("CanvasCreated", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).DynamicInvoke(Instances.ActiveCanvas);
+            menus = Instances.CreateEditor().MainMenuStrip.Items;
         // Each load of the plug-in adds its menu to each new canvas: the last one is the loaded plug-in's.
         var item = menus.OfType<ToolStripMenuItem>().Last(i => i.Text == "Caltalor");
         foreach (var name in path) item = item.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == name);

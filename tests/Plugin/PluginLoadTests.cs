@@ -1,6 +1,6 @@
-using System.Reflection;
 using System.Windows.Forms;
 using Grasshopper;
+using Grasshopper.GUI;
 using Grasshopper.Kernel;
 using Quariro.Net.GH.Convert;
 using Quariro.Net.GH.Inside;
@@ -57,15 +57,9 @@ public class PluginLoadTests
         Assert.NotNull(sockets.Get(AuthEnvironment.Production.ToString()));
         Assert.NotNull(sockets.Get(AuthEnvironment.Staging.ToString()));
 
-        // The stand-in makes its editor and canvas once per process and raises CanvasCreated then;
-        // a further canvas raises it the same way.
-        Instances.CreateEditor();
-        var items = Instances.DocumentEditor.MainMenuStrip.Items;
-        var before = items.Count;
-        var canvasCreated = (Delegate)typeof(Instances).GetField("CanvasCreated", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        canvasCreated.DynamicInvoke(Instances.ActiveCanvas);
-
-        var added = items.Cast<ToolStripItem>().Skip(before).ToList();
+        // A new editor's canvas raises CanvasCreated; what it adds stands after the editor's own menus.
+        var before = new GH_DocumentEditor().MainMenuStrip.Items.Count;
+        var added = Instances.CreateEditor().MainMenuStrip.Items.Cast<ToolStripItem>().Skip(before).ToList();
         Assert.NotEmpty(added);
         Assert.All(added, item =>
         {
