@@ -18,8 +18,6 @@ public static class PluginHost
 {
     static PluginHost()
     {
-        // The services point at this machine (the stand-in server), as the README's commands set it.
-        if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("TEST_HOST"))) Environment.SetEnvironmentVariable("TEST_HOST", "127.0.0.1");
         HeadlessPlatform.Initialize();
         Rhino.RhinoApp.Version = new Version(8, 0);
         Rhino.RhinoApp.IsRunningHeadless = false;
