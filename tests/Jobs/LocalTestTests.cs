@@ -48,22 +48,11 @@ public class LocalTestTests
     [Fact]
     public void Equals_KeepsItsTestDescriptionThroughSaveAndOpen()
     {
-        var path = Path.Combine(Path.GetTempPath(), $"caltalor-equals-{Guid.NewGuid():N}.gh");
-        try
-        {
-            var doc = PluginHost.Solve(Expect("reads the name", "beam", "beam", not: false));
-            Assert.True(new GH_DocumentIO(doc).SaveQuiet(path));
-            var io = new GH_DocumentIO();
-            Assert.True(io.Open(path));
+        var doc = PluginHost.SaveAndOpen(PluginHost.Solve(Expect("reads the name", "beam", "beam", not: false)));
 
-            var opened = Assert.IsAssignableFrom<IGH_Component>(Assert.Single(io.Document.Objects));
-            Assert.Equal("reads the name", Assert.IsAssignableFrom<IDiscoverable>(opened).TestDescription);
-            Assert.Equal(new[] { "It", "Actual", "Expected", "Not" }, opened.Params.Input.Select(p => p.Name));
-        }
-        finally
-        {
-            File.Delete(path);
-        }
+        var opened = Assert.IsAssignableFrom<IGH_Component>(Assert.Single(doc.Objects));
+        Assert.Equal("reads the name", Assert.IsAssignableFrom<IDiscoverable>(opened).TestDescription);
+        Assert.Equal(new[] { "It", "Actual", "Expected", "Not" }, opened.Params.Input.Select(p => p.Name));
     }
 
     [Fact]

@@ -47,6 +47,23 @@ public static class PluginHost
         return doc;
     }
 
+    /// <summary>The document saved to a file in the host's format and opened again (the file then deleted).</summary>
+    public static GH_Document SaveAndOpen(GH_Document doc)
+    {
+        var path = Path.Combine(Path.GetTempPath(), $"caltalor-{Guid.NewGuid():N}.gh");
+        try
+        {
+            Assert.True(new GH_DocumentIO(doc).SaveQuiet(path));
+            var io = new GH_DocumentIO();
+            Assert.True(io.Open(path));
+            return io.Document;
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
     /// <summary>An input by name or nickname; a floating parameter is its own input.</summary>
     public static IGH_Param Input(this IGH_DocumentObject obj, string name)
         => obj is IGH_Component c ? Find(c.Params.Input, name) : (IGH_Param)obj;

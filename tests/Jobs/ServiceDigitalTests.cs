@@ -65,22 +65,12 @@ public class ServiceDigitalTests
         Assert.Equal(new[] { 2.5, 4.0 }, service.Items("x-copy").Select(i => ((GH_Number)i).Value));
         Assert.Equal("beam", ((GH_String)service.Item("y-copy")).Value);
 
-        var path = Path.Combine(Path.GetTempPath(), $"caltalor-digital-service-{Guid.NewGuid():N}.gh");
-        try
-        {
-            Assert.True(new GH_DocumentIO(doc).SaveQuiet(path));
-            var io = new GH_DocumentIO();
-            Assert.True(io.Open(path));
-            var opened = Assert.IsAssignableFrom<IGH_Component>(Assert.Single(io.Document.Objects));
-            io.Document.NewSolution(false);
-            User.Sees(() => opened.Phase == GH_SolutionPhase.Computed, "the reply");
-            Assert.Equal("Loaded", opened.Message);
-            Assert.Equal(new[] { 2.5, 4.0 }, opened.Items("x-copy").Select(i => ((GH_Number)i).Value));
-        }
-        finally
-        {
-            File.Delete(path);
-        }
+        var reopened = PluginHost.SaveAndOpen(doc);
+        var opened = Assert.IsAssignableFrom<IGH_Component>(Assert.Single(reopened.Objects));
+        reopened.NewSolution(false);
+        User.Sees(() => opened.Phase == GH_SolutionPhase.Computed, "the reply");
+        Assert.Equal("Loaded", opened.Message);
+        Assert.Equal(new[] { 2.5, 4.0 }, opened.Items("x-copy").Select(i => ((GH_Number)i).Value));
     }
 
     [Fact]
