@@ -38,18 +38,9 @@ namespace Grasshopper.Kernel
             return true;
         }
 
-        /// <summary>Removes a parameter and its wires.</summary>
-        public bool UnregisterParameter(IGH_Param param)
-        {
-            if (!Input.Remove(param) && !Output.Remove(param)) return false;
-            Isolate(param);
-            return true;
-        }
-
         public int IndexOfInputParam(Guid id) => Input.FindIndex(p => p.InstanceGuid == id);
         public int IndexOfInputParam(string name) => Input.FindIndex(p => p.Name == name);
         public int IndexOfOutputParam(Guid id) => Output.FindIndex(p => p.InstanceGuid == id);
-        public int IndexOfOutputParam(string name) => Output.FindIndex(p => p.Name == name);
 
         /// <summary>Removes every parameter, with its wires.</summary>
         public void Clear()
@@ -356,7 +347,6 @@ namespace Grasshopper.Kernel
             protected abstract List<IGH_Param> Parameters { get; }
             protected abstract void Register(IGH_Param param);
 
-            public int ParamCount => Parameters.Count;
             public IGH_Param this[int index] => Parameters[index];
             public IGH_Param Param(int index) => Parameters[index];
 

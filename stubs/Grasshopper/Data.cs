@@ -9,13 +9,11 @@ namespace Grasshopper.Kernel.Data
     {
         private readonly int[] m_indices;
 
-        public GH_Path() : this(0) { }
         public GH_Path(params int[] indices) { m_indices = (int[])(indices ?? new int[0]).Clone(); }
         public GH_Path(GH_Path other) : this(other.m_indices) { }
 
         public int[] Indices => (int[])m_indices.Clone();
         public int Length => m_indices.Length;
-        public int this[int index] => m_indices[index];
 
         public GH_Path AppendElement(int index) => new GH_Path(m_indices.Concat(new[] { index }).ToArray());
 
@@ -41,8 +39,6 @@ namespace Grasshopper.Kernel.Data
     {
         IList<GH_Path> Paths { get; }
         int PathCount { get; }
-        int DataCount { get; }
-        bool IsEmpty { get; }
         IList Branch(GH_Path path);
         IList Branch(int index);
         IGH_StructureEnumerator AllData(bool skipNulls);
@@ -65,10 +61,8 @@ namespace Grasshopper.Kernel.Data
         public GH_Structure() { }
 
         public IList<GH_Path> Paths => m_branches.Keys.ToList();
-        public IList<List<T>> Branches => m_branches.Values.ToList();
         public int PathCount => m_branches.Count;
         public int DataCount => m_branches.Values.Sum(b => b.Count);
-        public bool IsEmpty => DataCount == 0;
 
         public List<T> EnsurePath(GH_Path path)
         {

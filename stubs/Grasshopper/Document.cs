@@ -22,7 +22,6 @@ namespace Grasshopper.Kernel
         private readonly object m_solving = new object();
 
         public IList<IGH_DocumentObject> Objects => m_objects.AsReadOnly();
-        public int ObjectCount => m_objects.Count;
         public bool Enabled { get; set; } = true;
         public string FilePath { get; set; }
 
@@ -270,7 +269,6 @@ namespace Grasshopper.Kernel
     {
         private readonly List<GH_Document> m_documents = new List<GH_Document>();
 
-        public int DocumentCount => m_documents.Count;
         public GH_Document this[int index] => m_documents[index];
 
         public void AddDocument(GH_Document document)
@@ -375,7 +373,6 @@ namespace Grasshopper.Kernel
         private readonly SortedDictionary<string, int> m_values = new SortedDictionary<string, int>();
 
         public int GetValue(string key, int @default) => m_values.TryGetValue(key, out var value) ? value : @default;
-        public void SetValue(string key, int value) => m_values[key] = value;
 
         public bool Write(GH_IWriter writer)
         {
@@ -409,7 +406,6 @@ namespace Grasshopper
 
         public static Kernel.GH_ComponentServer ComponentServer { get; } = new Kernel.GH_ComponentServer();
         public static Kernel.GH_DocumentServer DocumentServer { get; } = new Kernel.GH_DocumentServer();
-        public static Kernel.GH_SettingsServer Settings { get; } = new Kernel.GH_SettingsServer();
         public static GH_DocumentEditor DocumentEditor { get; private set; }
         public static GH_Canvas ActiveCanvas { get; private set; }
 

@@ -20,8 +20,6 @@ namespace Grasshopper.GUI.Canvas
             Text = text;
         }
 
-        public GH_PaletteStyle(Color fill, Color edge) : this(fill, edge, Color.Black) { }
-
         public Color Fill { get; set; }
         public Color Edge { get; set; }
         public Color Text { get; set; }
@@ -187,7 +185,6 @@ namespace Grasshopper.Kernel
         public IGH_DocumentObject DocObject => Owner;
         public virtual IGH_Attributes Parent { get; set; }
         public IGH_Attributes GetTopLevel => Parent == null ? this : Parent.GetTopLevel;
-        public bool IsTopLevel => Parent == null;
         public virtual PointF Pivot { get => m_pivot; set { m_pivot = value; ExpireLayout(); } }
         public RectangleF Bounds { get; set; }
         public bool Selected { get; set; }

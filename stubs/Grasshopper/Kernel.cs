@@ -33,8 +33,6 @@ namespace Grasshopper.Kernel
 
     public class GH_InstanceDescription : IGH_InstanceDescription
     {
-        public GH_InstanceDescription() { }
-
         public GH_InstanceDescription(string name, string nickname, string description, string category, string subCategory)
         {
             Name = name;
@@ -114,7 +112,6 @@ namespace Grasshopper.Kernel
         IGH_DocumentObject DocObject { get; }
         IGH_Attributes Parent { get; set; }
         IGH_Attributes GetTopLevel { get; }
-        bool IsTopLevel { get; }
         PointF Pivot { get; set; }
         RectangleF Bounds { get; set; }
         bool Selected { get; set; }
@@ -160,7 +157,6 @@ namespace Grasshopper.Kernel
 
         public abstract Guid ComponentGuid { get; }
         protected virtual Bitmap Icon => null;
-        public Bitmap Icon_24x24 => Icon;
         public virtual GH_Exposure Exposure => GH_Exposure.primary;
 
         /// <summary>Made on first use by CreateAttributes.</summary>

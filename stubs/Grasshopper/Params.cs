@@ -231,7 +231,6 @@ namespace Grasshopper.Kernel.Parameters
         public override Guid ComponentGuid => new Guid("5A6F2E0C-7E5B-4F3D-9C51-2B7A1C0D4E14");
 
         /// <summary>Named values the parameter's menu offers as its persistent value.</summary>
-        public IList<KeyValuePair<string, int>> NamedValues => m_named;
         public void AddNamedValue(string name, int value) => m_named.Add(new KeyValuePair<string, int>(name, value));
 
         public override void AppendAdditionalMenuItems(System.Windows.Forms.ToolStripDropDown menu)

@@ -405,9 +405,6 @@ namespace Grasshopper.Kernel.Types
     public interface IGH_GeometricGoo : IGH_Goo
     {
         Guid ReferenceID { get; set; }
-        bool IsReferencedGeometry { get; }
-        BoundingBox Boundingbox { get; }
-        IGH_GeometricGoo DuplicateGeometry();
     }
 
     public abstract class GH_GeometricGoo<T> : GH_Goo<T>, IGH_GeometricGoo
@@ -418,9 +415,6 @@ namespace Grasshopper.Kernel.Types
 
         /// <summary>The id of the object the geometry was referenced from, or Guid.Empty.</summary>
         public Guid ReferenceID { get; set; }
-        public bool IsReferencedGeometry => ReferenceID != Guid.Empty;
-        public abstract BoundingBox Boundingbox { get; }
-        public virtual IGH_GeometricGoo DuplicateGeometry() => (IGH_GeometricGoo)Duplicate();
     }
 
     /// <summary>Geometry goo whose value is a Rhino3dm object, kept as JSON in a document.</summary>
@@ -432,7 +426,6 @@ namespace Grasshopper.Kernel.Types
         protected GH_GeometryGooBase(Guid id) { ReferenceID = id; }
 
         public override bool IsValid => m_value != null && m_value.IsValid;
-        public override BoundingBox Boundingbox => m_value?.GetBoundingBox(true) ?? BoundingBox.Empty;
         public override string ToString() => m_value == null ? $"Null {TypeName}" : $"{TypeName} ({m_value.GetType().Name})";
         internal override string ValueToText() => GooText.Json(m_value);
         internal override bool ValueFromText(string text) { m_value = GooText.FromJson<T>(text); return m_value != null; }
@@ -447,7 +440,6 @@ namespace Grasshopper.Kernel.Types
         public override bool IsValid => m_value.IsValid;
         public override string TypeName => "Point";
         public override string TypeDescription => "A 3D point";
-        public override BoundingBox Boundingbox => new BoundingBox(m_value, m_value);
         public override IGH_Goo Duplicate() => new GH_Point(this);
         public override string ToString() => $"{{{m_value.X.ToString(GooText.C)}, {m_value.Y.ToString(GooText.C)}, {m_value.Z.ToString(GooText.C)}}}";
 
@@ -495,7 +487,6 @@ namespace Grasshopper.Kernel.Types
         public override bool IsValid => m_value.IsValid;
         public override string TypeName => "Line";
         public override string TypeDescription => "A straight line segment";
-        public override BoundingBox Boundingbox => m_value.BoundingBox;
         public override IGH_Goo Duplicate() => new GH_Line(this);
         public override string ToString() => $"Line (L:{m_value.Length.ToString(GooText.C)})";
 
@@ -536,7 +527,6 @@ namespace Grasshopper.Kernel.Types
         public override bool IsValid => m_value.IsValid;
         public override string TypeName => "Arc";
         public override string TypeDescription => "A circular arc";
-        public override BoundingBox Boundingbox => m_value.BoundingBox();
         public override IGH_Goo Duplicate() => new GH_Arc(this);
         public override string ToString() => $"Arc (R:{m_value.Radius.ToString(GooText.C)} A:{m_value.Angle.ToString(GooText.C)})";
 
@@ -580,7 +570,6 @@ namespace Grasshopper.Kernel.Types
         public override bool IsValid => m_value.IsValid;
         public override string TypeName => "Circle";
         public override string TypeDescription => "A circle";
-        public override BoundingBox Boundingbox => m_value.BoundingBox;
         public override IGH_Goo Duplicate() => new GH_Circle(this);
         public override string ToString() => $"Circle (R:{m_value.Radius.ToString(GooText.C)})";
 
@@ -621,7 +610,6 @@ namespace Grasshopper.Kernel.Types
         public override bool IsValid => m_value.IsValid;
         public override string TypeName => "Box";
         public override string TypeDescription => "An oriented box";
-        public override BoundingBox Boundingbox => m_value.BoundingBox;
         public override IGH_Goo Duplicate() => new GH_Box(this);
         public override string ToString() => $"Box (V:{m_value.Volume.ToString(GooText.C)})";
 
@@ -665,7 +653,6 @@ namespace Grasshopper.Kernel.Types
         public override bool IsValid => m_value.IsValid;
         public override string TypeName => "Rectangle";
         public override string TypeDescription => "A rectangle in a plane";
-        public override BoundingBox Boundingbox => m_value.BoundingBox;
         public override IGH_Goo Duplicate() => new GH_Rectangle(this);
         public override string ToString() => $"Rectangle (W:{m_value.Width.ToString(GooText.C)} H:{m_value.Height.ToString(GooText.C)})";
 

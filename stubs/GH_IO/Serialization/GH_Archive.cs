@@ -48,8 +48,6 @@ namespace GH_IO.Serialization
             }
         }
 
-        public byte[] Serialize_Binary() => Encoding.UTF8.GetBytes(Serialize_Xml());
-
         public bool Deserialize_Binary(byte[] data) => Deserialize_Xml(Encoding.UTF8.GetString(data));
 
         public bool WriteToFile(string path)

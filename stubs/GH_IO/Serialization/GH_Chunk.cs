@@ -27,29 +27,19 @@ namespace GH_IO.Serialization
 
         public GH_IReader FindChunk(string name) => _chunks.FirstOrDefault(chunk => chunk.Name == name);
 
-        public bool ChunkExists(string name) => FindChunk(name) != null;
-
-        public bool ItemExists(string name) => _items.Any(item => item.Key == name);
-
         public void SetString(string name, string value) => Set(name, value);
 
         public void SetInt32(string name, int value) => Set(name, value);
 
         public void SetBoolean(string name, bool value) => Set(name, value);
 
-        public void SetDouble(string name, double value) => Set(name, value);
-
         public void SetGuid(string name, Guid value) => Set(name, value);
-
-        public void SetVersion(string name, GH_Version value) => Set(name, value);
 
         public string GetString(string name) => _items.FirstOrDefault(item => item.Key == name).Value as string;
 
         public int GetInt32(string name) => (int)Get(name);
 
         public bool GetBoolean(string name) => (bool)Get(name);
-
-        public double GetDouble(string name) => (double)Get(name);
 
         public Guid GetGuid(string name) => (Guid)Get(name);
 
@@ -85,9 +75,7 @@ namespace GH_IO.Serialization
                 if (item.Value != null)
                 {
                     itemElement.Add(new XAttribute("type", item.Value.GetType().Name));
-                    itemElement.Value = item.Value is IFormattable formattable && !(item.Value is Guid)
-                        ? formattable.ToString(item.Value is double ? "R" : null, CultureInfo.InvariantCulture)
-                        : item.Value.ToString();
+                    itemElement.Value = item.Value is int number ? number.ToString(CultureInfo.InvariantCulture) : item.Value.ToString();
                 }
                 element.Add(itemElement);
             }
@@ -114,11 +102,7 @@ namespace GH_IO.Serialization
                 case nameof(String): return text;
                 case nameof(Int32): return int.Parse(text, CultureInfo.InvariantCulture);
                 case nameof(Boolean): return bool.Parse(text);
-                case nameof(Double): return double.Parse(text, CultureInfo.InvariantCulture);
                 case nameof(Guid): return new Guid(text);
-                case nameof(GH_Version):
-                    var parts = text.Split('.').Select(int.Parse).ToArray();
-                    return new GH_Version(parts[0], parts[1], parts[2]);
                 default: throw new FormatException("Unknown item type '" + type + "'.");
             }
         }

@@ -10,10 +10,6 @@ namespace GH_IO.Serialization
         /// <summary>The first child chunk of that name, or null.</summary>
         GH_IReader FindChunk(string name);
 
-        bool ChunkExists(string name);
-
-        bool ItemExists(string name);
-
         /// <summary>The string kept under that name, or null when there is none.</summary>
         string GetString(string name);
 
@@ -21,8 +17,6 @@ namespace GH_IO.Serialization
         int GetInt32(string name);
 
         bool GetBoolean(string name);
-
-        double GetDouble(string name);
 
         Guid GetGuid(string name);
 

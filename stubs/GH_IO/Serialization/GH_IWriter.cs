@@ -1,6 +1,4 @@
 // Stand-in for the host's GH_IO: writes named values and child chunks into a chunk.
-using GH_IO.Types;
-
 namespace GH_IO.Serialization
 {
     public interface GH_IWriter
@@ -17,10 +15,6 @@ namespace GH_IO.Serialization
 
         void SetBoolean(string name, bool value);
 
-        void SetDouble(string name, double value);
-
         void SetGuid(string name, Guid value);
-
-        void SetVersion(string name, GH_Version value);
     }
 }
