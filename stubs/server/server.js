@@ -2,8 +2,8 @@
 // working replacement for runs and tests on this machine, not the real service.
 // One server on 127.0.0.1:3030 serves the REST routes the plug-in calls and socket.io on /socketio-v2.
 // Users, organisations, projects, assets, digital services and model versions come from data.json beside
-// this file (or the file named as the first argument). A model cannot be run here: each output of a model
-// version names ("returns") the input whose data tree the compute reply gives back for it.
+// this file. A model cannot be run here: each output of a model version names ("returns") the input whose
+// data tree the compute reply gives back for it.
 'use strict';
 const http = require('node:http');
 const fs = require('node:fs');
@@ -13,7 +13,7 @@ const { Server } = require('socket.io');
 
 const HOST = '127.0.0.1';
 const PORT = 3030;
-const data = JSON.parse(fs.readFileSync(process.argv[2] ?? path.join(__dirname, 'data.json'), 'utf8'));
+const data = JSON.parse(fs.readFileSync(path.join(__dirname, 'data.json'), 'utf8'));
 
 // ---- data --------------------------------------------------------------------------------------------
 
@@ -272,7 +272,7 @@ io.on('connection', socket => {
     } catch {
       return reject(400, 'Bad Request', 'payload is not JSON');
     }
-    if ((request?.type !== 'ComputeModelPart' && request?.type !== 2) || !Number.isInteger(request.payload?.id))
+    if (request?.type !== 'ComputeModelPart' || !Number.isInteger(request.payload?.id))
       return reject(400, 'Bad Request', 'payload must be a ComputeModelPart request with a model version id');
     if (typeof orgSlug !== 'string' || !isMember(socket.data.user, orgSlug))
       return reject(403, 'Forbidden', `Not a member of organisation '${orgSlug}'`);
