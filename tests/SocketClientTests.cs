@@ -12,6 +12,22 @@ namespace Quariro.Net.Tests;
 public class SocketClientTests
 {
     [Fact]
+    public async Task EmitWithReplyAsync_ReturnsTheReplySentUnderTheRequestReference()
+    {
+        var socket = new FakeSocket { Ack = new SocketStatusDTO { StatusCode = 200 } };
+        socket.Reply = reference => new SocketResponseDTO { Ok = true, Payload = new byte[] { 1, 2, 3 } };
+        var client = new Quariro.Net.SocketClient.SocketClient(socket, new PayloadHandler(new HttpClient()));
+
+        var response = await client.EmitWithReplyAsync("models", new SocketRequest { OrgSlug = "org", Payload = new byte[] { 9 } }, default);
+
+        Assert.Equal("models", socket.EmittedEvent);
+        Assert.Equal("org", socket.EmittedRequest!.OrgSlug);
+        Assert.Equal(socket.EmittedRequest.Reference, socket.ListenedEvent);
+        Assert.True(response.Ok);
+        Assert.Equal(new byte[] { 1, 2, 3 }, response.Payload);
+    }
+
+    [Fact]
     public async Task EmitWithReplyAsync_ThrowsWhenTheAckStatusIsOver399()
     {
         var socket = new FakeSocket { Ack = new SocketStatusDTO { StatusCode = 400, Error = "bad request" } };
@@ -55,6 +71,8 @@ public class SocketClientTests
     {
         public SocketStatusDTO Ack = new();
         public Func<string, SocketResponseDTO>? Reply;
+        public string? EmittedEvent, ListenedEvent;
+        public SocketRequestDTO? EmittedRequest;
         readonly Dictionary<string, Func<IEventContext, Task>> handlers = new();
 
         public Uri Uri => new("http://localhost:3030");
@@ -74,16 +92,18 @@ public class SocketClientTests
 
         public void Once(string eventName, Func<IEventContext, Task> handler)
         {
+            ListenedEvent = eventName;
             handlers[eventName] = handler;
         }
 
         public async Task EmitAsync(string eventName, IEnumerable<object>? data, Func<IDataMessage, Task>? ack, CancellationToken cancellationToken)
         {
-            var request = (SocketRequestDTO)data!.Single();
+            EmittedEvent = eventName;
+            EmittedRequest = (SocketRequestDTO)data!.Single();
             await ack!(new Message(Ack));
-            if (Reply != null && handlers.TryGetValue(request.Reference!, out var handler))
+            if (Reply != null && handlers.TryGetValue(EmittedRequest.Reference!, out var handler))
             {
-                await handler(new Message(Reply(request.Reference!)));
+                await handler(new Message(Reply(EmittedRequest.Reference!)));
             }
         }
 

@@ -76,6 +76,18 @@ public class ClientTests
         Assert.Equal(200, egress.StatusCode);
     }
 
+    [Fact]
+    public async Task Non2xxReply_ThrowsClientExceptionWithTheBody()
+    {
+        var handler = new RecordingHandler(_ => "{\"detail\":\"Invalid API key\"}", System.Net.HttpStatusCode.Unauthorized);
+
+        var error = await Assert.ThrowsAsync<ClientException>(() => NewClient(handler).GetUser().AsTask());
+
+        Assert.Contains("GET /user/", error.Message);
+        Assert.Contains("Unauthorized", error.Message);
+        Assert.Contains("Invalid API key", error.Message);
+    }
+
     class Recorded(string line, string? authorization, string? orgSlug, string? contentType, byte[] bytes)
     {
         public string Line => line;
@@ -86,7 +98,7 @@ public class ClientTests
         public string Body => System.Text.Encoding.UTF8.GetString(bytes);
     }
 
-    class RecordingHandler(Func<HttpRequestMessage, string> reply) : HttpMessageHandler
+    class RecordingHandler(Func<HttpRequestMessage, string> reply, System.Net.HttpStatusCode status = System.Net.HttpStatusCode.OK) : HttpMessageHandler
     {
         public List<Recorded> Requests { get; } = [];
 
@@ -98,7 +110,7 @@ public class ClientTests
                 request.Headers.TryGetValues("x-org-slug", out var org) ? org.Single() : null,
                 request.Content?.Headers.ContentType?.MediaType,
                 request.Content is null ? [] : await request.Content.ReadAsByteArrayAsync()));
-            return new HttpResponseMessage(System.Net.HttpStatusCode.OK) { Content = new StringContent(reply(request)) };
+            return new HttpResponseMessage(status) { Content = new StringContent(reply(request)) };
         }
     }
 }
