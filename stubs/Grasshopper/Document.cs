@@ -130,32 +130,36 @@ namespace Grasshopper.Kernel
             foreach (var obj in m_objects.ToList()) RemoveObject(obj, false);
         }
 
+        public bool Write(GH_IWriter writer) => WriteObjects(writer, m_objects);
+
         /// <summary>Each object by its ComponentGuid with its own chunk; wires are written by the parameters.</summary>
-        public bool Write(GH_IWriter writer)
+        internal static bool WriteObjects(GH_IWriter writer, IList<IGH_DocumentObject> objects)
         {
-            writer.SetInt32("ObjectCount", m_objects.Count);
+            writer.SetInt32("ObjectCount", objects.Count);
             var ok = true;
-            for (var i = 0; i < m_objects.Count; i++)
+            for (var i = 0; i < objects.Count; i++)
             {
                 var chunk = writer.CreateChunk("Object" + i);
-                chunk.SetGuid("ComponentGuid", m_objects[i].ComponentGuid);
-                chunk.SetString("Name", m_objects[i].Name ?? "");
-                ok &= m_objects[i].Write(chunk.CreateChunk("Container"));
+                chunk.SetGuid("ComponentGuid", objects[i].ComponentGuid);
+                chunk.SetString("Name", objects[i].Name ?? "");
+                ok &= objects[i].Write(chunk.CreateChunk("Container"));
             }
             return ok;
         }
 
-        /// <summary>Replaces the objects with those read, made through the component server, and wires them again.</summary>
+        /// <summary>Replaces the objects with those read.</summary>
         public bool Read(GH_IReader reader)
         {
             Dispose();
-            var read = ReadObjects(reader, out var ok);
-            foreach (var obj in read) AddObject(obj, false);
-            Rewire(read);
+            AddObjects(reader, out var ok);
             return ok;
         }
 
-        internal static List<IGH_DocumentObject> ReadObjects(GH_IReader reader, out bool ok)
+        /// <summary>
+        /// Adds the objects read, made through the component server, and connects the sources their parameters name,
+        /// looking in the read objects first, then in the document.
+        /// </summary>
+        internal List<IGH_DocumentObject> AddObjects(GH_IReader reader, out bool ok)
         {
             ok = true;
             var read = new List<IGH_DocumentObject>();
@@ -166,12 +170,7 @@ namespace Grasshopper.Kernel
                 if (obj == null || !obj.Read(chunk.FindChunk("Container"))) { ok = false; continue; }
                 read.Add(obj);
             }
-            return read;
-        }
-
-        /// <summary>Connects the sources the read parameters name, looking in the read objects first, then in the document.</summary>
-        internal void Rewire(List<IGH_DocumentObject> read)
-        {
+            foreach (var obj in read) AddObject(obj, false);
             var byId = new Dictionary<Guid, IGH_Param>();
             foreach (var param in m_objects.Except(read).Concat(read).SelectMany(ParamsOf)) byId[param.InstanceGuid] = param;
             foreach (var param in read.SelectMany(ParamsOf))
@@ -183,6 +182,7 @@ namespace Grasshopper.Kernel
                 }
                 data.PendingSources.Clear();
             }
+            return read;
         }
     }
 }
@@ -232,16 +232,9 @@ namespace Grasshopper.Kernel
         /// <summary>Copies the objects with these instance ids to the clipboard.</summary>
         public bool Copy(GH_ClipboardType clipboard, IEnumerable<Guid> ids)
         {
-            var ok = true;
             var archive = new GH_Archive();
             var objects = ids.Select(Document.FindObject).Where(o => o != null).ToList();
-            archive.GetRootNode.SetInt32("ObjectCount", objects.Count);
-            for (var i = 0; i < objects.Count; i++)
-            {
-                var chunk = archive.GetRootNode.CreateChunk("Object" + i);
-                chunk.SetGuid("ComponentGuid", objects[i].ComponentGuid);
-                ok &= objects[i].Write(chunk.CreateChunk("Container"));
-            }
+            var ok = GH_Document.WriteObjects(archive.GetRootNode, objects);
             s_clipboards[clipboard] = archive.Serialize_Xml();
             return ok && objects.Count > 0;
         }
@@ -251,9 +244,7 @@ namespace Grasshopper.Kernel
         {
             var archive = new GH_Archive();
             if (!s_clipboards.TryGetValue(clipboard, out var xml) || !archive.Deserialize_Xml(xml)) return false;
-            var read = GH_Document.ReadObjects(archive.GetRootNode, out var ok);
-            foreach (var obj in read) Document.AddObject(obj, false);
-            Document.Rewire(read);
+            var read = Document.AddObjects(archive.GetRootNode, out var ok);
             foreach (var description in read.SelectMany(o => GH_Document.ParamsOf(o).Cast<IGH_InstanceDescription>().Concat(new[] { o })).OfType<GH_InstanceDescription>())
             {
                 description.NewInstanceGuid();
