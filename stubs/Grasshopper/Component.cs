@@ -216,10 +216,26 @@ namespace Grasshopper.Kernel
                 return false;
             }
 
+            /// <summary>The current branch of an item or list input; null when the input has none or no data in it.</summary>
+            private IList BranchOf(int index) => index >= 0 && index < Inputs.Count && Branches[index]?.Count > 0 ? Branches[index] : null;
+
+            /// <summary>Adds the items cast to T (a null as default); false, with an error, at the first that cannot be cast.</summary>
+            private bool AddCast<T>(IList items, List<T> list)
+            {
+                foreach (IGH_Goo goo in items)
+                {
+                    if (goo == null) { list.Add(default); continue; }
+                    if (!GooCast.Cast(goo, out T value)) return Fail(goo, typeof(T));
+                    list.Add(value);
+                }
+                return true;
+            }
+
             public bool GetData<T>(int index, ref T destination)
             {
-                if (index < 0 || index >= Inputs.Count || Branches[index] == null || Branches[index].Count == 0) return false;
-                var goo = (IGH_Goo)Branches[index][Math.Min(Item, Branches[index].Count - 1)];
+                var branch = BranchOf(index);
+                if (branch == null) return false;
+                var goo = (IGH_Goo)branch[Math.Min(Item, branch.Count - 1)];
                 if (goo == null) return false;
                 if (!GooCast.Cast(goo, out T value)) return Fail(goo, typeof(T));
                 destination = value;
@@ -228,14 +244,8 @@ namespace Grasshopper.Kernel
 
             public bool GetDataList<T>(int index, List<T> list)
             {
-                if (index < 0 || index >= Inputs.Count || Branches[index] == null || Branches[index].Count == 0) return false;
-                foreach (IGH_Goo goo in Branches[index])
-                {
-                    if (goo == null) { list.Add(default); continue; }
-                    if (!GooCast.Cast(goo, out T value)) return Fail(goo, typeof(T));
-                    list.Add(value);
-                }
-                return true;
+                var branch = BranchOf(index);
+                return branch != null && AddCast(branch, list);
             }
 
             public bool GetDataTree<T>(int index, out GH_Structure<T> tree) where T : IGH_Goo
@@ -245,13 +255,7 @@ namespace Grasshopper.Kernel
                 var data = Inputs[index].VolatileData;
                 foreach (var path in data.Paths)
                 {
-                    var branch = tree.EnsurePath(path);
-                    foreach (IGH_Goo goo in data.Branch(path))
-                    {
-                        if (goo == null) { branch.Add(default); continue; }
-                        if (!GooCast.Cast(goo, out T value)) return Fail(goo, typeof(T));
-                        branch.Add(value);
-                    }
+                    if (!AddCast(data.Branch(path), tree.EnsurePath(path))) return false;
                 }
                 return true;
             }
