@@ -92,6 +92,14 @@ namespace Grasshopper.Kernel.Types
         public static Plane Plane(double[] v, int i) => new Plane(new Point3d(v[i], v[i + 1], v[i + 2]), new Vector3d(v[i + 3], v[i + 4], v[i + 5]), new Vector3d(v[i + 6], v[i + 7], v[i + 8]));
         public static double[] Plane(Plane p) => new[] { p.OriginX, p.OriginY, p.OriginZ, p.XAxis.X, p.XAxis.Y, p.XAxis.Z, p.YAxis.X, p.YAxis.Y, p.YAxis.Z };
 
+        /// <summary>The end of a CastTo: gives the result as the target; false when there is none.</summary>
+        public static bool Give<Q>(object result, ref Q target)
+        {
+            if (result == null) return false;
+            target = (Q)result;
+            return true;
+        }
+
         /// <summary>Numbers given as any numeric type, or as text.</summary>
         public static bool TryNumber(object source, out double value)
         {
@@ -186,9 +194,7 @@ namespace Grasshopper.Kernel.Types
             if (typeof(Q) == typeof(double) && double.TryParse(m_value, NumberStyles.Float, GooText.C, out var d)) result = d;
             else if (typeof(Q) == typeof(int) && int.TryParse(m_value, NumberStyles.Integer, GooText.C, out var i)) result = i;
             else if (typeof(Q) == typeof(bool) && bool.TryParse(m_value, out var b)) result = b;
-            if (result == null) return false;
-            target = (Q)result;
-            return true;
+            return GooText.Give(result, ref target);
         }
 
         internal override string ValueToText() => m_value;
@@ -221,9 +227,7 @@ namespace Grasshopper.Kernel.Types
             else if (typeof(Q) == typeof(string)) result = ToString();
             else if (typeof(Q) == typeof(bool)) result = m_value != 0;
             else if (typeof(Q) == typeof(GH_Integer)) result = new GH_Integer((int)Math.Round(m_value));
-            if (result == null) return false;
-            target = (Q)result;
-            return true;
+            return GooText.Give(result, ref target);
         }
 
         internal override string ValueToText() => GooText.Nums(m_value);
@@ -256,9 +260,7 @@ namespace Grasshopper.Kernel.Types
             else if (typeof(Q) == typeof(string)) result = ToString();
             else if (typeof(Q) == typeof(bool)) result = m_value != 0;
             else if (typeof(Q) == typeof(GH_Number)) result = new GH_Number(m_value);
-            if (result == null) return false;
-            target = (Q)result;
-            return true;
+            return GooText.Give(result, ref target);
         }
 
         internal override string ValueToText() => m_value.ToString(GooText.C);
@@ -298,9 +300,7 @@ namespace Grasshopper.Kernel.Types
             if (typeof(Q) == typeof(int)) result = m_value ? 1 : 0;
             else if (typeof(Q) == typeof(double)) result = m_value ? 1.0 : 0.0;
             else if (typeof(Q) == typeof(string)) result = ToString();
-            if (result == null) return false;
-            target = (Q)result;
-            return true;
+            return GooText.Give(result, ref target);
         }
 
         internal override string ValueToText() => m_value.ToString();
@@ -470,9 +470,7 @@ namespace Grasshopper.Kernel.Types
             if (typeof(Q) == typeof(Point)) result = new Point(m_value);
             else if (typeof(Q) == typeof(Vector3d)) result = new Vector3d(m_value);
             else if (typeof(Q) == typeof(GeometryBase)) result = new Point(m_value);
-            if (result == null) return false;
-            target = (Q)result;
-            return true;
+            return GooText.Give(result, ref target);
         }
 
         internal override string ValueToText() => GooText.Nums(m_value.X, m_value.Y, m_value.Z);
@@ -510,9 +508,7 @@ namespace Grasshopper.Kernel.Types
             object result = null;
             if (typeof(Q) == typeof(Curve) || typeof(Q) == typeof(LineCurve) || typeof(Q) == typeof(GeometryBase)) result = new LineCurve(m_value);
             else if (typeof(Q) == typeof(GH_Curve)) result = new GH_Curve(new LineCurve(m_value));
-            if (result == null) return false;
-            target = (Q)result;
-            return true;
+            return GooText.Give(result, ref target);
         }
 
         internal override string ValueToText() => GooText.Nums(m_value.FromX, m_value.FromY, m_value.FromZ, m_value.ToX, m_value.ToY, m_value.ToZ);
@@ -548,9 +544,7 @@ namespace Grasshopper.Kernel.Types
             object result = null;
             if (typeof(Q) == typeof(Curve) || typeof(Q) == typeof(ArcCurve) || typeof(Q) == typeof(GeometryBase)) result = new ArcCurve(m_value);
             else if (typeof(Q) == typeof(GH_Curve)) result = new GH_Curve(new ArcCurve(m_value));
-            if (result == null) return false;
-            target = (Q)result;
-            return true;
+            return GooText.Give(result, ref target);
         }
 
         internal override string ValueToText() => GooText.Nums(GooText.Plane(m_value.Plane).Concat(new[] { m_value.Radius, m_value.StartAngle, m_value.EndAngle }).ToArray());
@@ -591,9 +585,7 @@ namespace Grasshopper.Kernel.Types
             object result = null;
             if (typeof(Q) == typeof(Curve) || typeof(Q) == typeof(ArcCurve) || typeof(Q) == typeof(GeometryBase)) result = new ArcCurve(m_value);
             else if (typeof(Q) == typeof(GH_Curve)) result = new GH_Curve(new ArcCurve(m_value));
-            if (result == null) return false;
-            target = (Q)result;
-            return true;
+            return GooText.Give(result, ref target);
         }
 
         internal override string ValueToText() => GooText.Nums(GooText.Plane(m_value.Plane).Concat(new[] { m_value.Radius }).ToArray());
@@ -631,9 +623,7 @@ namespace Grasshopper.Kernel.Types
             object result = null;
             if (typeof(Q) == typeof(BoundingBox)) result = m_value.BoundingBox;
             else if (typeof(Q) == typeof(Brep) || typeof(Q) == typeof(GeometryBase)) result = m_value.ToBrep();
-            if (result == null) return false;
-            target = (Q)result;
-            return true;
+            return GooText.Give(result, ref target);
         }
 
         internal override string ValueToText() => GooText.Nums(GooText.Plane(m_value.Plane).Concat(new[] { m_value.X.Min, m_value.X.Max, m_value.Y.Min, m_value.Y.Max, m_value.Z.Min, m_value.Z.Max }).ToArray());
@@ -674,9 +664,7 @@ namespace Grasshopper.Kernel.Types
             if (typeof(Q) == typeof(Polyline)) result = m_value.ToPolyline();
             else if (typeof(Q) == typeof(Curve) || typeof(Q) == typeof(GeometryBase)) result = m_value.ToPolyline().ToPolylineCurve();
             else if (typeof(Q) == typeof(GH_Curve)) result = new GH_Curve(m_value.ToPolyline().ToPolylineCurve());
-            if (result == null) return false;
-            target = (Q)result;
-            return true;
+            return GooText.Give(result, ref target);
         }
 
         internal override string ValueToText() => GooText.Nums(GooText.Plane(m_value.Plane).Concat(new[] { m_value.X.Min, m_value.X.Max, m_value.Y.Min, m_value.Y.Max }).ToArray());
@@ -722,9 +710,7 @@ namespace Grasshopper.Kernel.Types
             else if (typeof(Q) == typeof(Polyline) && m_value != null && m_value.TryGetPolyline(out var polyline)) result = polyline;
             else if (typeof(Q) == typeof(Arc) && m_value != null && m_value.TryGetArc(out var arc)) result = arc;
             else if (typeof(Q) == typeof(Circle) && m_value != null && m_value.TryGetCircle(out var circle)) result = circle;
-            if (result == null) return false;
-            target = (Q)result;
-            return true;
+            return GooText.Give(result, ref target);
         }
     }
 
@@ -759,9 +745,7 @@ namespace Grasshopper.Kernel.Types
             object result = null;
             if (typeof(Q) == typeof(Surface)) result = m_value.Faces[0].UnderlyingSurface();
             else if (typeof(Q) == typeof(GH_Brep)) result = new GH_Brep(m_value);
-            if (result == null) return false;
-            target = (Q)result;
-            return true;
+            return GooText.Give(result, ref target);
         }
     }
 
