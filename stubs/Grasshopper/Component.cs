@@ -20,21 +20,14 @@ namespace Grasshopper.Kernel
         public List<IGH_Param> Output { get; } = new List<IGH_Param>();
 
         public bool RegisterInputParam(IGH_Param param) => RegisterInputParam(param, Input.Count);
-        public bool RegisterOutputParam(IGH_Param param) => RegisterOutputParam(param, Output.Count);
+        public bool RegisterInputParam(IGH_Param param, int index) => Register(Input, param, index, GH_ParamKind.input);
+        public bool RegisterOutputParam(IGH_Param param) => Register(Output, param, Output.Count, GH_ParamKind.output);
 
-        public bool RegisterInputParam(IGH_Param param, int index)
+        private bool Register(List<IGH_Param> side, IGH_Param param, int index, GH_ParamKind kind)
         {
-            if (param == null || Input.Contains(param)) return false;
-            Input.Insert(Math.Min(index, Input.Count), param);
-            Attach(param, GH_ParamKind.input);
-            return true;
-        }
-
-        public bool RegisterOutputParam(IGH_Param param, int index)
-        {
-            if (param == null || Output.Contains(param)) return false;
-            Output.Insert(Math.Min(index, Output.Count), param);
-            Attach(param, GH_ParamKind.output);
+            if (param == null || side.Contains(param)) return false;
+            side.Insert(Math.Min(index, side.Count), param);
+            Attach(param, kind);
             return true;
         }
 
