@@ -35,8 +35,7 @@ namespace Eto.Headless
                     break;
                 case "ShowModal":
                     ShowModal();
-                    if (!_closed.Task.Wait(HeadlessPlatform.CloseTimeout))
-                        throw new TimeoutException("The dialog '" + Get("Title", typeof(string)) + "' was shown and never closed.");
+                    WaitClosed().GetAwaiter().GetResult();
                     break;
                 case "ShowModalAsync":
                     ShowModal();
