@@ -9,14 +9,14 @@ namespace Caltalor.Example
 {
     internal static class Program
     {
-        private const string Usage = "usage: Caltalor.Example.exe <document> [--save <file>] [--show [seconds]] [--test] [--plugin <dll>]";
+        private const string Usage = "usage: Caltalor.Example.exe <document> [--save <file>] [--show [seconds]] [--test] [--preview] [--plugin <dll>]";
 
         [STAThread]
         private static int Main(string[] args)
         {
             string document = null, save = null, plugin = null;
             double? show = null;
-            var test = false;
+            bool test = false, preview = false;
             for (var i = 0; i < args.Length; i++)
             {
                 switch (args[i])
@@ -24,6 +24,7 @@ namespace Caltalor.Example
                     case "--save" when i + 1 < args.Length: save = args[++i]; break;
                     case "--plugin" when i + 1 < args.Length: plugin = args[++i]; break;
                     case "--test": test = true; break;
+                    case "--preview": preview = true; break;
                     case "--show":
                         show = i + 1 < args.Length && double.TryParse(args[i + 1], out var seconds) ? seconds : 0;
                         if (show > 0) i++;
@@ -54,7 +55,7 @@ namespace Caltalor.Example
             Console.WriteLine("Menu: " + string.Join(" | ", editor.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Select(Describe)));
 
             var doc = Documents.Open(document);
-            Solve(doc);
+            Solve(doc, preview);
             if (save != null)
             {
                 var io = new GH_DocumentIO(doc);
@@ -66,7 +67,7 @@ namespace Caltalor.Example
                 Console.WriteLine();
                 Console.WriteLine($"Saved to {save} and opened again:");
                 doc = io.Document;
-                Solve(doc);
+                Solve(doc, preview);
             }
             if (test)
             {
@@ -90,8 +91,11 @@ namespace Caltalor.Example
         private static string Describe(ToolStripMenuItem menu)
             => menu.DropDownItems.Count == 0 ? menu.Text : $"{menu.Text} ({string.Join(", ", menu.DropDownItems.Cast<ToolStripItem>().Select(i => i is ToolStripSeparator ? "-" : i.Text))})";
 
-        /// <summary>Shows the document on the canvas, solves it and prints every object's outputs and runtime messages.</summary>
-        private static void Solve(GH_Document doc)
+        /// <summary>
+        /// Shows the document on the canvas, solves it and prints every object's outputs and runtime messages (and, with
+        /// preview, what it draws in the viewport).
+        /// </summary>
+        private static void Solve(GH_Document doc, bool preview)
         {
             Instances.DocumentServer.AddDocument(doc);
             Instances.ActiveCanvas.Document = doc;
@@ -116,6 +120,7 @@ namespace Caltalor.Example
                 {
                     foreach (var message in active.RuntimeMessages(level)) Console.WriteLine($"  {level}: {Indent(message, 4)}");
                 }
+                if (preview) Preview.Print(obj);
             }
         }
 

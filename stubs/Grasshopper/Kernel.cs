@@ -397,6 +397,23 @@ namespace Grasshopper.Kernel
         int DefaultCurveThickness { get; }
     }
 
+    /// <summary>What the host hands each preview object when a viewport redraws.</summary>
+    public class GH_PreviewArgs : IGH_PreviewArgs
+    {
+        public GH_PreviewArgs(DisplayPipeline display, RhinoViewport viewport, Color wireColour, int defaultCurveThickness)
+        {
+            Display = display;
+            Viewport = viewport;
+            WireColour = wireColour;
+            DefaultCurveThickness = defaultCurveThickness;
+        }
+
+        public DisplayPipeline Display { get; }
+        public RhinoViewport Viewport { get; }
+        public Color WireColour { get; }
+        public int DefaultCurveThickness { get; }
+    }
+
     public class GH_PreviewWireArgs
     {
         public GH_PreviewWireArgs(RhinoViewport viewport, DisplayPipeline pipeline, Color color, int thickness)

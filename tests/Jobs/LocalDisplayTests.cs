@@ -20,16 +20,36 @@ public class LocalDisplayTests
         PluginHost.Solve(arrow);
         var value = Assert.IsType<ArrowGoo>(arrow.Item()).Value;
         Assert.Equal((Line, "load", 2.0), (value.Line, value.Text, value.Size));
+
+        // In the viewport: the text, the head (a cone at the end, as high as the size) and the line.
+        var drawn = arrow.Drawn();
+        Assert.Equal(new[] { "Text", "Cone", "Line" }, drawn.Select(d => d.Kind));
+        Assert.Equal(("load", 2.0), (((Rhino.Display.Text3d)drawn[0].Geometry).Text, ((Rhino.Display.Text3d)drawn[0].Geometry).Height));
+        var head = (Cone)drawn[1].Geometry;
+        Assert.Equal((Line.To, 2.0, 2.0 / 3), (head.ApexPoint, head.Height, head.Radius));
+        Assert.Equal(Line, drawn[2].Geometry);
     }
 
     [Fact]
     public void LineDimension_LabelsTheLineWithItsLength()
     {
         var dimension = PluginHost.Create("Line Dimension").Set("Line", Line);
-        PluginHost.Solve(dimension);
+        var large = PluginHost.Create("Line Dimension").Set("Line", Line).Set("Size", 2.0);
+        PluginHost.Solve(dimension, large);
         var value = Assert.IsType<DimensionLineGoo>(dimension.Item()).Value;
         Assert.Equal((Line, "5.00", 1.0), (value.Line, value.Text, value.Size));
+
+        // In the viewport: the length as text, and from each end a piece of line (here as long as the size, the label
+        // leaving no more room) with a cone.
+        var drawn = large.Drawn();
+        Assert.Equal(new[] { "Text", "Line", "Line", "Cone", "Cone" }, drawn.Select(d => d.Kind));
+        Assert.Equal("5.00", ((Rhino.Display.Text3d)drawn[0].Geometry).Text);
+        var pieces = drawn.Skip(1).Take(2).Select(d => (Line)d.Geometry).ToList();
+        Assert.Equal(new[] { (Line.From, new Point3d(1.2, 1.6, 0)), (Line.To, new Point3d(1.8, 2.4, 0)) }, pieces.Select(l => (l.From, Round(l.To))));
+        Assert.Equal(new[] { (Line.From, 2.0), (Line.To, 2.0) }, drawn.Skip(3).Select(d => (((Cone)d.Geometry).ApexPoint, ((Cone)d.Geometry).Height)));
     }
+
+    static Point3d Round(Point3d p) => new(Math.Round(p.X, 9), Math.Round(p.Y, 9), Math.Round(p.Z, 9));
 
     [Fact]
     public void AngularDimension_MakesADimensionOnTheArc()

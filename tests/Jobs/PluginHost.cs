@@ -100,6 +100,23 @@ public static class PluginHost
     /// <summary>The single item of an output.</summary>
     public static IGH_Goo Item(this IGH_DocumentObject obj, string output = null) => Assert.Single(obj.Items(output));
 
+    /// <summary>
+    /// The host's preview pass over an object (its outputs, or itself): each preview object not hidden draws its wires,
+    /// then its meshes, into a new viewport's pipeline; the calls recorded, in order.
+    /// </summary>
+    public static List<(string Kind, object Geometry)> Drawn(this IGH_DocumentObject obj)
+    {
+        var drawn = new List<(string, object)>();
+        foreach (var preview in (obj is IGH_Component c ? c.Params.Output.Cast<object>() : new[] { obj }).OfType<IGH_PreviewObject>().Where(p => !p.Hidden))
+        {
+            var args = new GH_PreviewArgs(new Rhino.Display.DisplayPipeline(), new Rhino.Display.RhinoViewport(), System.Drawing.Color.DarkRed, 2);
+            preview.DrawViewportWires(args);
+            preview.DrawViewportMeshes(args);
+            drawn.AddRange(args.Display.Drawn.Select(d => (d.Kind, d.Geometry)));
+        }
+        return drawn;
+    }
+
     public static IList<string> Errors(this IGH_DocumentObject obj) => ((IGH_ActiveObject)obj).RuntimeMessages(GH_RuntimeMessageLevel.Error);
     public static IList<string> Warnings(this IGH_DocumentObject obj) => ((IGH_ActiveObject)obj).RuntimeMessages(GH_RuntimeMessageLevel.Warning);
 }
