@@ -1,9 +1,10 @@
 // Stand-in for the maker's calculation service (its REST API and its socket.io compute gateway): a small
 // working replacement for runs and tests on this machine, not the real service.
-// One server on 127.0.0.1:3030 serves the REST routes the plug-in calls and socket.io on /socketio-v2.
-// Users, organisations, projects, assets, digital services and model versions come from data.json beside
-// this file. A model cannot be run here: each output of a model version names ("returns") the input whose
-// data tree the compute reply gives back for it.
+// One server on 127.0.0.1:3030 serves the REST routes the plug-in and its SDK call and socket.io on /socketio-v2.
+// Users, organisations, projects, assets, digital services, models and their versions, resource types and
+// resources come from data.json beside this file; assets and resources then live in memory. A model cannot be
+// run here: each output of a model version names ("returns") the input whose data tree the compute reply gives
+// back for it.
 'use strict';
 const http = require('node:http');
 const fs = require('node:fs');
@@ -23,6 +24,10 @@ const isMember = (user, orgSlug) => roleOf(user, data.orgs.find(org => org.slug 
 // Projects, and all that lives in them, are seen only by members of the project's organisation.
 const visibleProject = (user, match) => data.projects.find(project => match(project) && isMember(user, project.org));
 const visibleServices = user => data.digitalServices.filter(service => visibleProject(user, p => p.slug === service.project));
+const visibleModels = user => data.models.filter(model => visibleProject(user, p => p.slug === model.project));
+// A resource type of a project the user sees.
+const visibleType = (user, slug, typeSlug) =>
+  visibleProject(user, p => p.slug === slug) && data.resourceTypes.find(t => t.project === slug && t.slug === typeSlug);
 // A model version belongs to the project of the digital service whose version runs it.
 const projectOfModelVersion = id => {
   const version = data.digitalServiceVersions.find(v => v.modelVersion === id);
@@ -47,6 +52,10 @@ function addAsset(project, assetPath, isPrivate, id = nextAssetId, file = null) 
 for (const a of data.assets ?? [])
   addAsset(a.project, a.path, a.private, a.id, a.content == null ? null : { bytes: Buffer.from(a.content), contentType: a.contentType });
 
+// Resources live in memory: seeded from the data file, then created, patched, replaced and deleted by their routes.
+const resources = new Map(data.resources.map(r => [r.id, { ...r, fields: { ...r.fields } }]));
+let nextResourceId = Math.max(0, ...resources.keys()) + 1;
+
 // ---- JSON shapes (as the SDK's model classes read them) ------------------------------------------------
 
 const projectJson = (p, base) => ({ url: `${base}/projects/${p.slug}/`, id: p.id, slug: p.slug, title: p.title, org: p.org });
@@ -56,30 +65,53 @@ const assetJson = (a, base) => ({
 });
 const withoutReturns = outputs => Object.fromEntries(Object.entries(outputs).map(([key, { returns, ...output }]) => [key, output]));
 const modelVersionJson = v => ({ ...v, info: { ...v.info, outputs: withoutReturns(v.info.outputs) } });
+const orgJson = (org, user, query, base) => ({
+  url: `${base}/orgs/${org.slug}`, id: org.id, slug: org.slug, name: org.name, role: query.get('resolve') === 'role' ? roleOf(user, org) : null,
+});
+const modelJson = ({ graph, ...model }) => model;
+const graphJson = (m, base) => ({ url: `${base}/graphs/${m.id}/`, id: m.id, name: m.name, project: m.project, ...m.graph });
+const resourceTypeJson = ({ project, ...type }, base) => ({ url: `${base}/projects/${project}/resourcetypes/${type.slug}/`, ...type });
+const resourceJson = (r, base) => ({ url: `${base}/projects/${r.project}/resources/${r.type}/${r.id}/`, id: r.id, ...r.fields });
+// The fields a request body gives a resource (its url and id are the stand-in's); null when it is no JSON object.
+const fieldsOf = body => body !== null && typeof body === 'object' && !Array.isArray(body) ? (({ url, id, ...fields }) => fields)(body) : null;
+const notAResource = [400, { message: 'A resource must be a JSON object' }];
 const notFound = what => [404, { message: `${what} not found` }];
+
+// One page of a list: page_size (100 when not given) and page from the query; next and previous repeat the query.
+function paged(all, query, url) {
+  const size = Math.max(1, parseInt(query.get('page_size'), 10) || 100);
+  const page = Math.max(1, parseInt(query.get('page'), 10) || 1);
+  const link = n => `${url}?${new URLSearchParams({ ...Object.fromEntries(query), page_size: size, page: n })}`;
+  return {
+    count: all.length,
+    next: page * size < all.length ? link(page + 1) : null,
+    previous: page > 1 ? link(page - 1) : null,
+    results: all.slice((page - 1) * size, page * size),
+  };
+}
 
 // ---- REST --------------------------------------------------------------------------------------------
 
 const routes = [
   ['GET', /^\/user$/, ({ user }) => [200, { username: user.username, email: user.email }]],
 
-  ['GET', /^\/orgs$/, ({ user, query, base }) => {
-    const size = Math.max(1, parseInt(query.get('page_size'), 10) || 100);
-    const page = Math.max(1, parseInt(query.get('page'), 10) || 1);
-    const resolve = query.get('resolve') === 'role';
-    const all = data.orgs.map(org => ({ url: `${base}/orgs/${org.slug}`, id: org.id, slug: org.slug, name: org.name, role: resolve ? roleOf(user, org) : null }));
-    const link = n => `${base}/orgs?${new URLSearchParams({ ...(resolve ? { resolve: 'role' } : {}), page_size: size, page: n })}`;
-    return [200, {
-      count: all.length,
-      next: page * size < all.length ? link(page + 1) : null,
-      previous: page > 1 ? link(page - 1) : null,
-      results: all.slice((page - 1) * size, page * size),
-    }];
+  ['GET', /^\/orgs$/, ({ user, query, base }) => [200, paged(data.orgs.map(org => orgJson(org, user, query, base)), query, `${base}/orgs`)]],
+
+  // Every organisation is listed to every user (above), so each can be read; its role as the list resolves it.
+  ['GET', /^\/orgs\/([^/]+)$/, ({ user, params: [slug], query, base }) => {
+    const org = data.orgs.find(o => o.slug === slug);
+    return org ? [200, orgJson(org, user, query, base)] : notFound(`Organisation '${slug}'`);
   }],
 
   ['GET', /^\/projects\/([^/]+)$/, ({ user, params: [slug], base }) => {
     const project = visibleProject(user, p => p.slug === slug);
     return project ? [200, projectJson(project, base)] : notFound(`Project '${slug}'`);
+  }],
+
+  ['GET', /^\/projects\/([^/]+)\/assets\/(private|public)\/(.+)$/, ({ user, params: [slug, visibility, assetPath], base }) => {
+    const project = visibleProject(user, p => p.slug === slug);
+    const asset = project && [...assets.values()].find(a => a.project === project.id && a.path === assetPath && a.private === (visibility === 'private'));
+    return asset ? [200, assetJson(asset, base)] : notFound(`Asset '${assetPath}' of project '${slug}'`);
   }],
 
   ['POST', /^\/assets\/(private|public)\/new_upload$/, ({ user, params: [visibility], body, base }) => {
@@ -118,8 +150,68 @@ const routes = [
     return version ? [200, modelVersionJson(version)] : notFound(`Model version ${id}`);
   }],
 
+  // The status is matched whatever its case (the SDK sends it lower-cased).
+  ['GET', /^\/model-versions$/, ({ user, query }) => {
+    const model = query.get('model'), status = query.get('status'), version = query.get('version');
+    const results = data.modelVersions.filter(v => visibleModelVersion(user, v.id) && (model === null || v.model === Number(model))
+      && (status === null || v.status.toLowerCase() === status.toLowerCase()) && (version === null || v.version === Number(version)));
+    return [200, { count: results.length, results: results.map(modelVersionJson) }];
+  }],
+
+  ['GET', /^\/models$/, ({ user, query }) => {
+    const name = query.get('name'), project = query.get('project');
+    const results = visibleModels(user).filter(m => (name === null || m.name === name) && (project === null || m.project === project));
+    return [200, { count: results.length, results: results.map(modelJson) }];
+  }],
+
+  ['GET', /^\/graphs\/(\d+)$/, ({ user, params: [id], base }) => {
+    const model = visibleModels(user).find(m => m.id === Number(id));
+    return model ? [200, graphJson(model, base)] : notFound(`Graph ${id}`);
+  }],
+
+  ['GET', /^\/projects\/([^/]+)\/resourcetypes\/([^/]+)$/, ({ user, params: [slug, typeSlug], base }) => {
+    const type = visibleType(user, slug, typeSlug);
+    return type ? [200, resourceTypeJson(type, base)] : notFound(`Resource type '${typeSlug}' of project '${slug}'`);
+  }],
+
+  ...['GET', 'POST'].map(method => [method, /^\/projects\/([^/]+)\/resources\/([^/]+)$/, resourcesOfType]),
+  ...['GET', 'PATCH', 'PUT', 'DELETE'].map(method => [method, /^\/projects\/([^/]+)\/resources\/([^/]+)\/(\d+)$/, oneResource]),
+
   ['POST', /^\/services\/egress\/http\/request$/, egress],
 ];
+
+// POST creates a resource of the type (a new id and url); GET lists them a page at a time, and every query parameter
+// but page and page_size keeps the resources whose field of that name has that value.
+function resourcesOfType({ user, params: [slug, typeSlug], query, body, base, req }) {
+  if (!visibleType(user, slug, typeSlug)) return notFound(`Resource type '${typeSlug}' of project '${slug}'`);
+  if (req.method === 'POST') {
+    const fields = fieldsOf(body);
+    if (!fields) return notAResource;
+    const resource = { id: nextResourceId++, project: slug, type: typeSlug, fields };
+    resources.set(resource.id, resource);
+    return [201, resourceJson(resource, base)];
+  }
+  const filters = [...query].filter(([name]) => name !== 'page' && name !== 'page_size');
+  const all = [...resources.values()].filter(r => r.project === slug && r.type === typeSlug
+    && filters.every(([name, value]) => String(r.fields[name]) === value));
+  return [200, paged(all.map(r => resourceJson(r, base)), query, `${base}/projects/${slug}/resources/${typeSlug}/`)];
+}
+
+// GET reads a resource, PATCH merges the body's fields into it, PUT replaces its fields with the body's, DELETE removes it.
+function oneResource({ user, params: [slug, typeSlug, id], body, base, req }) {
+  const resource = visibleType(user, slug, typeSlug) && resources.get(Number(id));
+  if (!resource || resource.project !== slug || resource.type !== typeSlug) return notFound(`Resource ${id} of type '${typeSlug}'`);
+  if (req.method === 'DELETE') {
+    resources.delete(resource.id);
+    return [204];
+  }
+  if (req.method !== 'GET') {
+    const fields = fieldsOf(body);
+    if (!fields) return notAResource;
+    resource.fields = req.method === 'PATCH' ? { ...resource.fields, ...fields } : fields;
+  }
+  return [200, resourceJson(resource, base)];
+}
 
 const VERBS = ['GET', 'HEAD', 'POST', 'DELETE', 'PATCH', 'PUT', 'OPTIONS'];
 
@@ -193,7 +285,7 @@ async function handle(req, res) {
     const match = req.method === method && pathname.match(pattern);
     if (!match) continue;
     let body;
-    if (method === 'POST') {
+    if (['POST', 'PATCH', 'PUT'].includes(method)) {
       try { body = JSON.parse(bytes.toString('utf8')); } catch { return sendJson(res, 400, { message: 'The body must be JSON' }); }
     }
     const params = match.slice(1).map(decodeURIComponent);
