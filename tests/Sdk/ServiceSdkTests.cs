@@ -11,7 +11,9 @@ namespace Quariro.Net.Tests.Sdk;
 /// <summary>The SDK's calls that the plug-in does not make, as alice against the service stand-in (stubs/server).</summary>
 public class ServiceSdkTests
 {
-    readonly Client client = new(new StandIn(), new AuthContext { Token = "alice-key", Type = AuthType.ApiKey, Environment = AuthEnvironment.Production });
+    readonly Client client = As("alice-key");
+
+    static Client As(string key) => new(new StandIn(), new AuthContext { Token = key, Type = AuthType.ApiKey, Environment = AuthEnvironment.Production });
 
     [Fact]
     public async Task AssetsByProjectAndPath()
@@ -78,6 +80,7 @@ public class ServiceSdkTests
     {
         var error = await Assert.ThrowsAsync<ClientException>(() => client.GetGraph(9).AsTask());
         Assert.StartsWith("GET /graphs/9/ returned NotFound", error.Message);
+        Assert.Equal("other-echo", (await As("bob-key").GetGraph(9)).Name);
     }
 
     [JsonObject(ItemNullValueHandling = NullValueHandling.Ignore)]
