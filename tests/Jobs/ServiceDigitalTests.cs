@@ -16,9 +16,14 @@ namespace Quariro.Net.Tests.Jobs;
 /// </summary>
 public class ServiceDigitalTests
 {
-    /// <summary>Right-click, "Update", type the name and press Accept; the dialog's message when it stays open (then Cancel).</summary>
+    /// <summary>
+    /// Right-click, "Update", type the name and press Accept; the dialog's message when it stays open (then Cancel).
+    /// Once the dialog has closed, the plug-in's continuation loads the service and solves the component again (off this
+    /// thread here, where the host runs it on its own): the component is expired first, so that solution tells when it is done.
+    /// </summary>
     static string Update(IGH_Component component, string name)
     {
+        component.ExpireSolution(false);
         var menu = new ContextMenuStrip();
         component.AppendMenuItems(menu);
         var update = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Update");
@@ -36,7 +41,7 @@ public class ServiceDigitalTests
             message = string.IsNullOrEmpty(warning.Text) ? null : warning.Text;
             if (!closed) HeadlessPlatform.Click(dialog.Find<Button>(b => b.Text == "Cancel"));
         });
-        if (message == null) User.Sees(() => component.Params.Input.Count > 0, "the service loaded");
+        if (message == null) User.Sees(() => component.Phase == GH_SolutionPhase.Computed, "the service loaded and solved");
         return message;
     }
 
