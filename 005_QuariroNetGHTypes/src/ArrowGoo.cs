@@ -20,18 +20,18 @@ namespace Quariro.Net.GH.Types
         }
 
         /// <summary>
-        /// Reads Value without a null check, so the goo needs a value before IsValid is asked.
+        /// An empty goo is invalid.
         /// </summary>
-        public override bool IsValid => Value.Line.IsValid;
+        public override bool IsValid => Value != null && Value.Line.IsValid;
 
         public override string TypeName => "Arrow";
 
         public override string TypeDescription => "Caltalor Arrow";
 
         /// <summary>
-        /// Returns an empty box.
+        /// Box covers the arrow's line.
         /// </summary>
-        public override BoundingBox ClippingBox => new BoundingBox();
+        public override BoundingBox ClippingBox => Value.Line.BoundingBox;
 
         Vector3d Direction => Value.Line.Direction;
 
@@ -48,6 +48,10 @@ namespace Quariro.Net.GH.Types
 
         public override string ToString()
         {
+            if (Value == null)
+            {
+                return "InvalidArrow";
+            }
             return "Arrow (" + Format(Direction.X) + "," + Format(Direction.Y) + "," + Format(Direction.Z) + ")";
         }
 

@@ -30,8 +30,8 @@ namespace Quariro.Net.GH.Types
 
         public override IGH_Goo Duplicate()
         {
-            // Duplicate returns a fresh empty context, not a copy of this value.
-            return new AuthContextGoo(new GHAuthContext());
+            // The copy shares the same context instance.
+            return new AuthContextGoo(m_value);
         }
 
         /// <summary>

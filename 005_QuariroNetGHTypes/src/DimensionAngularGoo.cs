@@ -19,18 +19,18 @@ namespace Quariro.Net.GH.Types
         }
 
         /// <summary>
-        /// Reads Value without a null check.
+        /// An empty goo is invalid.
         /// </summary>
-        public override bool IsValid => Value.Arc.IsValid;
+        public override bool IsValid => Value != null && Value.Arc.IsValid;
 
         public override string TypeName => "Angular Dimension";
 
         public override string TypeDescription => "Caltalor Angular Dimension";
 
         /// <summary>
-        /// Returns an empty box.
+        /// Box covers the arc.
         /// </summary>
-        public override BoundingBox ClippingBox => new BoundingBox();
+        public override BoundingBox ClippingBox => Value.Arc.BoundingBox();
 
         public override void DrawViewportWires(IGH_PreviewWireArgs args)
         {
@@ -46,7 +46,7 @@ namespace Quariro.Net.GH.Types
         public override string ToString()
         {
             // Shows the generated text, e.g. "Angular dimension (90°)".
-            return "Angular dimension (" + Value.Text + ")";
+            return "Angular dimension (" + Value?.Text + ")";
         }
 
     }

@@ -13,9 +13,9 @@ namespace Quariro.Net.GH.Types
     public class DimensionLineGoo : CaltalorPreviewDataGoo<IDimensionLine>
     {
         /// <summary>
-        /// Reads Value without a null check.
+        /// An empty goo is invalid.
         /// </summary>
-        public override bool IsValid => Value.Line.IsValid;
+        public override bool IsValid => Value != null && Value.Line.IsValid;
 
         /// <summary>
         /// Box covers the line only, not the label or cones.
@@ -40,7 +40,7 @@ namespace Quariro.Net.GH.Types
 
         public override string ToString()
         {
-            return "Dimension (" + Value.Text + ")";
+            return "Dimension (" + Value?.Text + ")";
         }
 
         public override void DrawViewportWires(IGH_PreviewWireArgs args)

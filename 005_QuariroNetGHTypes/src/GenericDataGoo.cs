@@ -16,8 +16,9 @@ namespace Quariro.Net.GH.Types
 
         public override IGH_Goo Duplicate()
         {
-            // Rebuilds the array so the copy does not share JTokens with the original.
-            return new JSONArrayGoo(JArray.FromObject(m_value));
+            // Rebuilds the array so the copy does not share JTokens with the original; an empty goo
+            // gives an empty copy.
+            return new JSONArrayGoo(m_value is null ? null : JArray.FromObject(m_value));
         }
 
         public override string ToString()
@@ -49,9 +50,9 @@ namespace Quariro.Net.GH.Types
         }
 
         /// <summary>
-        /// A null value in the source makes this constructor fail.
+        /// A null value in the source gives an empty copy.
         /// </summary>
-        public JSONObjectGoo(JSONObjectGoo other) : base(JObject.FromObject(other.m_value))
+        public JSONObjectGoo(JSONObjectGoo other) : base(other.m_value is null ? null : JObject.FromObject(other.m_value))
         { }
 
         public override string ToString()

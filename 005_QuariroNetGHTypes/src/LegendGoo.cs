@@ -28,7 +28,10 @@ namespace Quariro.Net.GH.Types
         {
             get
             {
-                // Reads Value without a null check.
+                if (Value == null)
+                {
+                    return "No data";
+                }
                 if (Value.Colors == null || Value.Colors.Count() == 0)
                 {
                     return "Colors can't be empty";

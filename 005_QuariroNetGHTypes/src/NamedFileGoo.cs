@@ -18,8 +18,8 @@ namespace Quariro.Net.GH.Types
 
         public override IGH_Goo Duplicate()
         {
-            // Duplicate returns an empty NamedFile, not a copy of this value.
-            return new NamedFileGoo(new NamedFile());
+            // The copy shares the same NamedFile instance.
+            return new NamedFileGoo(m_value);
         }
 
         /// <summary>

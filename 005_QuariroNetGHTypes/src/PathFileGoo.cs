@@ -41,7 +41,7 @@ namespace Quariro.Net.GH.Types
         }
 
         /// <summary>
-        /// A null path makes the value invalid, though IsValidWhyNot doesn't report it.
+        /// A null path or file makes the value invalid.
         /// </summary>
         public override bool IsValid => m_value != null && m_value.Path != null && m_value.File != null;
 
@@ -66,6 +66,10 @@ namespace Quariro.Net.GH.Types
                 if (Value.File == null)
                 {
                     return "Value is not valid";
+                }
+                if (Value.Path == null)
+                {
+                    return "No path";
                 }
                 return string.Empty;
             }

@@ -17,9 +17,9 @@ namespace Quariro.Net.GH.Types
         }
 
         /// <summary>
-        /// Rebuilds the JObject so the copy does not share tokens.
+        /// Rebuilds the JObject so the copy does not share tokens; a null value gives an empty copy.
         /// </summary>
-        public ResourceGoo(ResourceGoo other) : base(JObject.FromObject(other.m_value))
+        public ResourceGoo(ResourceGoo other) : base(other.m_value is null ? null : JObject.FromObject(other.m_value))
         { }
 
         public override string ToString()

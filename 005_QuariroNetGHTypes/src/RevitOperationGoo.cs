@@ -31,7 +31,7 @@ namespace Quariro.Net.GH.Types
             return $"RevitOperation({m_value.Type})";
         }
         /// <summary>
-        /// Unlike the base, an unsupported target type throws instead of returning false.
+        /// As in the base, an unsupported target type returns false.
         /// </summary>
         public override bool CastTo<Q>(ref Q target)
         {
@@ -49,9 +49,8 @@ namespace Quariro.Net.GH.Types
             }
             else
             {
-                // target is default here, so for reference types GetType throws a null reference
-                // exception.
-                throw new Exception(target.GetType().ToString());
+                target = default;
+                return false;
             }
 
         }

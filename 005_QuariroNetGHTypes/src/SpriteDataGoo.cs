@@ -61,13 +61,13 @@ namespace Quariro.Net.GH.Types
         }
         public override bool IsValid
         {
-            // A null value and non-text sprites count as valid; only a text sprite whose Data is
-            // not SpriteTextData fails.
-            get => m_value is null || m_value.Type != SpriteDataType.text || m_value.Data is SpriteTextData;
+            // Non-text sprites count as valid; a null value and a text sprite whose Data is not
+            // SpriteTextData fail.
+            get => m_value is not null && (m_value.Type != SpriteDataType.text || m_value.Data is SpriteTextData);
         }
         public bool IsTextSprite
         {
-            // With a null value IsValid is true, so the Type read here throws on an empty goo.
+            // IsValid is false for a null value, so Type is only read on a value.
             get => IsValid && m_value.Type == SpriteDataType.text;
         }
         public override IGH_Goo Duplicate()

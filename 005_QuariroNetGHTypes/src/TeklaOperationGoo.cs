@@ -45,9 +45,9 @@ namespace Quariro.Net.GH.Types
                     target = (Q)((object)Value);
                 return true;
             }
-            // Every other target type throws and never returns false; target.GetType() itself
-            // throws when target is null.
-            throw new Exception(target.GetType().ToString());
+            // Every other target type returns false.
+            target = default;
+            return false;
         }
         public override bool CastFrom(object source)
         {

@@ -3,6 +3,7 @@ using Newtonsoft.Json.Linq;
 using Quariro.Net.GH.Types;
 using Quariro.Net.GH.Types.Augment;
 using Quariro.Net.Model;
+using Quariro.Net.Model.Bim;
 using Quariro.Net.Model.Geometry;
 using Rhino.Geometry;
 using Xunit;
@@ -58,6 +59,26 @@ public class GooTests
         JToken token = null;
         Assert.True(json.CastTo(ref token));
         Assert.Equal(1, (int)token["a"]);
+
+        // The operation goo decline other targets as the base does, rather than throwing.
+        Assert.False(((IGH_Goo)new RevitOperationGoo(new RevitOperation())).CastTo(out DataObjectGoo _));
+        Assert.False(((IGH_Goo)new TeklaOperationGoo(new TeklaOperation())).CastTo(out DataObjectGoo _));
+    }
+
+    [Fact]
+    public void EmptyGoo_IsInvalidAndCopiesEmpty()
+    {
+        IGH_Goo[] empty = [new ArrowGoo(), new DimensionLineGoo(), new DimensionAngularGoo(), new LegendGoo(), new SpriteDataGoo()];
+        foreach (var goo in empty)
+        {
+            Assert.False(goo.IsValid);
+            Assert.NotNull(goo.ToString());
+        }
+        Assert.Equal("No data", new LegendGoo().IsValidWhyNot);
+
+        Assert.Null(((JSONArrayGoo)new JSONArrayGoo().Duplicate()).Value);
+        Assert.Null(((JSONObjectGoo)new JSONObjectGoo().Duplicate()).Value);
+        Assert.Null(((ResourceGoo)new ResourceGoo().Duplicate()).Value);
     }
 
     [Fact]
@@ -73,6 +94,18 @@ public class GooTests
 
         Assert.Equal("{\"a\":1}", objCopy.Value.ToString(Newtonsoft.Json.Formatting.None));
         Assert.Equal("[1,2]", arrCopy.Value.ToString(Newtonsoft.Json.Formatting.None));
+
+        var auth = new GHAuthContext { Token = "t", Verified = true, Enabled = true, User = new User { Email = "a@b.c" } };
+        Assert.Equal("AuthContext(a@b.c)", new AuthContextGoo(auth).Duplicate().ToString());
+        var named = new NamedFile { Name = "n.txt", File = new File { Data = [1] } };
+        Assert.Equal("NamedFile(n.txt)", new NamedFileGoo(named).Duplicate().ToString());
+    }
+
+    [Fact]
+    public void ArrowGoo_ClipsAroundItsLine()
+    {
+        var line = new Line(new Point3d(10, 10, 0), new Point3d(13, 14, 0));
+        Assert.True(new ArrowGoo(new Arrow(line, 1)).ClippingBox.Contains(line.To));
     }
 
     [Fact]
