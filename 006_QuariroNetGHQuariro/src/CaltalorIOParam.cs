@@ -111,9 +111,9 @@ public class CaltalorIOParamAttributes : GH_FloatingParamAttributes
         GH_PaletteStyle palette_warning_standard = null;
 
         // GH_Skin palettes are shared static state for the whole canvas. They are swapped only for
-        // this channel and put back right after base.Render, so other objects keep the normal
-        // skin.
-        if (channel == GH_CanvasChannel.Wires)
+        // the Objects channel, where the capsule is drawn, and put back right after base.Render,
+        // so other objects keep the normal skin.
+        if (channel == GH_CanvasChannel.Objects)
         {
             palette_error_selected = GH_Skin.palette_error_selected;
             palette_error_standard = GH_Skin.palette_error_standard;
@@ -143,7 +143,7 @@ public class CaltalorIOParamAttributes : GH_FloatingParamAttributes
 
         // All twelve palettes are restored, including ones left unchanged, so the skin ends
         // exactly as it was before this call.
-        if (channel == GH_CanvasChannel.Wires)
+        if (channel == GH_CanvasChannel.Objects)
         {
             GH_Skin.palette_error_selected = palette_error_selected;
             GH_Skin.palette_error_standard = palette_error_standard;

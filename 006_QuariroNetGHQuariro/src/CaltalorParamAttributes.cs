@@ -42,9 +42,9 @@ namespace Quariro.Net.GH.Quariro
             GH_PaletteStyle warning_selected = null;
             GH_PaletteStyle warning_standard = null;
             
-            // Swapping and restoring happen only on the Wires channel, so both blocks must test
-            // the same channel or the palettes would be left changed.
-            if (channel == GH_CanvasChannel.Wires)
+            // Swapping and restoring happen only on the Objects channel, where the capsule is
+            // drawn, so both blocks must test the same channel or the palettes would be left changed.
+            if (channel == GH_CanvasChannel.Objects)
             {
                 error_selected = GH_Skin.palette_error_selected;
                 error_standard = GH_Skin.palette_error_standard;
@@ -70,7 +70,7 @@ namespace Quariro.Net.GH.Quariro
             // temporary palettes.
             base.Render(canvas, graphics, channel);
             // Set skin colors back, to avoid weird drawing issues on other components
-            if (channel == GH_CanvasChannel.Wires)
+            if (channel == GH_CanvasChannel.Objects)
             {
                 GH_Skin.palette_error_selected = error_selected;
                 GH_Skin.palette_error_standard = error_standard;

@@ -62,11 +62,14 @@ public class LocalJsonTests
         var parse = PluginHost.Create("Json From Text").Set("Text", Beam);
         var name = PluginHost.Create("Item From Json With Default").Wire("Json Object", parse).Set("Key", "name").Set("Default", "unnamed");
         var width = PluginHost.Create("Item From Json With Default").Wire("Json Object", parse).Set("Key", "width").Set("Default", 0.3);
-        PluginHost.Solve(parse, name, width);
+        // The Default input is optional: unplugged, a missing key gives null.
+        var depth = PluginHost.Create("Item From Json With Default").Wire("Json Object", parse).Set("Key", "depth");
+        PluginHost.Solve(parse, name, width, depth);
 
         Assert.Equal("beam", Assert.IsType<GH_String>(name.Item()).Value);
         Assert.Equal(0.3, Assert.IsType<GH_Number>(width.Item()).Value);
-        Assert.Empty(name.Errors().Concat(width.Errors()));
+        Assert.Null(depth.Item());
+        Assert.Empty(name.Errors().Concat(width.Errors()).Concat(depth.Errors()).Concat(depth.Warnings()));
     }
 
     [Fact]

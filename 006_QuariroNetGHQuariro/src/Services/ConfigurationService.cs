@@ -39,6 +39,9 @@ namespace Quariro.Net.GH.Quariro.Services
         public IAuthContext GetAuthContext()
         {
             var profile = GetCaltalorProfile();
+            if (profile.Auth == null)
+                throw new ConfigurationException("Unable to find authentication in Caltalor user profile.\n" +
+                                                 "Ensure you have logged in using the Caltalor CLI.");
             return new AuthContext
             {
                 Environment = profile.Target,
@@ -80,9 +83,9 @@ namespace Quariro.Net.GH.Quariro.Services
         private static CaltalorProfile ReadCaltalorProfile(CaltalorConfigFile config)
         {
             logger.Debug("Reading Caltalor profile");
-            // With duplicate aliases the first match wins; a null profile list is not handled
-            // here.
-            return config.Config.Profiles.FirstOrDefault(p => p.Alias == config.Config.CurrentProfile)
+            // With duplicate aliases the first match wins; an empty file (no config) finds no
+            // profile; a null profile list is not handled here.
+            return config?.Config.Profiles.FirstOrDefault(p => p.Alias == config.Config.CurrentProfile)
                    ?? throw new ConfigurationException("Unable to find user profile in configuration file");
         }
         

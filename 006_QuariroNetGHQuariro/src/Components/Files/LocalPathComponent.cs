@@ -46,6 +46,11 @@ public class LocalPathComponent : QuariroComponent
         // Uses the directory of the document file, so the document must have been saved for this
         // to resolve.
         var modelPath = System.IO.Path.GetDirectoryName(OnPingDocument().FilePath);
+        if (modelPath == null)
+        {
+            AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Save the document first: the path is relative to its folder");
+            return;
+        }
         var absPath = System.IO.Path.Combine(modelPath!, path);
 
         // Only existing files pass; a directory path fails this check.

@@ -29,9 +29,7 @@ namespace Quariro.Net.GH.Quariro.Components.Json
         {
             pManager.AddParameter(new JsonObjectParam(), "Json Object", "JSON", "The object from which to retrieve the value", GH_ParamAccess.item);
             pManager.AddTextParameter("Key", "Key", "The key of which to get the value", GH_ParamAccess.item);
-            // This input is not marked optional even though its description calls it optional, so
-            // Grasshopper may warn when it is unplugged.
-            pManager.AddGenericParameter("Default", "Default", "Optionally set a default return value if the key does not exist, by default this value is null", GH_ParamAccess.item);
+            pManager[pManager.AddGenericParameter("Default", "Default", "Optionally set a default return value if the key does not exist, by default this value is null", GH_ParamAccess.item)].Optional = true;
         }
 
         protected override void RegisterOutputParams(GH_OutputParamManager pManager)

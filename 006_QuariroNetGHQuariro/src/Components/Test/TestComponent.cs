@@ -73,7 +73,7 @@ public abstract class TestComponent : QuariroComponent, IDiscoverable
         var variable = actual.ScriptVariable();
 
         if (variable is GeometryBase geo)
-            return GeometryBase.GeometryEquals(geo, (GeometryBase)expected.ScriptVariable());
+            return expected.ScriptVariable() is GeometryBase other && GeometryBase.GeometryEquals(geo, other);
         else if (variable is Arc arc)
             return Equals(arc, expected, epsilon);
         else if (variable is Box box)

@@ -67,8 +67,7 @@ namespace Quariro.Net.GH.Plugin.Components.Files
 
     
         /// <summary>
-        /// Input 0 may be left unset, in which case data stays null and is passed on to the encoder
-        /// unchanged.
+        /// An unset or empty input 0 makes no file.
         /// </summary>
         protected override void SolveInstance(IGH_DataAccess DA)
         {
@@ -76,7 +75,7 @@ namespace Quariro.Net.GH.Plugin.Components.Files
             string data = null;
             int encoding = 0;
 
-            DA.GetData(0, ref data);
+            if (!DA.GetData(0, ref data)) return;
             DA.GetData(1, ref encoding);
 
             // The integer is cast to the enum without a range check, so a number with no named
