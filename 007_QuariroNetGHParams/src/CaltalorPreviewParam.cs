@@ -26,9 +26,9 @@ namespace Quariro.Net.GH.Params
         public bool IsPreviewCapable => true;
 
         /// <summary>
-        /// Never assigned, so this always returns the default BoundingBox.
+        /// The union of the drawn items' boxes.
         /// </summary>
-        public BoundingBox ClippingBox { get; }
+        public BoundingBox ClippingBox => AllVolatileData.Cast<T>().Aggregate(BoundingBox.Empty, (box, goo) => BoundingBox.Union(box, goo.ClippingBox));
 
         /// <summary>
         /// Draws every non-null item in every branch with the viewport's wire colour and thickness.

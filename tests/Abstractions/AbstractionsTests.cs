@@ -29,6 +29,15 @@ public class AbstractionsTests
     }
 
     [Fact]
+    public void ComponentServer_FindsNoLibraryForAnObjectNoLibrarySupplies()
+    {
+        var unlisted = new GH_DocumentObjectWrapper(new Unlisted());
+        Assert.Null(new GrasshopperWrapper().Instances.ComponentServer.FindAssemblyByObject(unlisted));
+    }
+
+    class Unlisted : Grasshopper.Kernel.Parameters.Param_Number { }
+
+    [Fact]
     public void MenuItemWrappers_AddedThroughTheEditorWrapper_AreInTheRealMainMenuStrip()
     {
         Instances.CreateEditor();

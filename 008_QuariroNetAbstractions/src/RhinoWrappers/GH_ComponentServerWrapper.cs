@@ -26,9 +26,10 @@ namespace Quariro.Net.Abstractions.RhinoWrappers
         public ReadOnlyCollection<IGH_AssemblyInfo> Libraries => _instance.Libraries.Select(lib => new GH_AssemblyInfoWrapper(lib)).Cast<IGH_AssemblyInfo>().ToList().AsReadOnly();
         public IGH_AssemblyInfo FindAssemblyByObject(IIGH_DocumentObject docObject)
         {
-            // The object passed in must wrap a host document object or the cast throws; the host
-            // result is wrapped without a null check.
-            return new GH_AssemblyInfoWrapper(_instance.FindAssemblyByObject((Grasshopper.Kernel.IGH_DocumentObject)docObject.Wrapped));
+            // The object passed in must wrap a host document object or the cast throws; an object
+            // that no loaded library supplies gives null.
+            var library = _instance.FindAssemblyByObject((Grasshopper.Kernel.IGH_DocumentObject)docObject.Wrapped);
+            return library is null ? null : new GH_AssemblyInfoWrapper(library);
         }
     }
 }
