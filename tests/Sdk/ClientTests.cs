@@ -88,6 +88,18 @@ public class ClientTests
         Assert.Contains("Invalid API key", error.Message);
     }
 
+    [Fact]
+    public async Task Download_ErrorReply_ThrowsAndTheNextCallFetchesAgain()
+    {
+        var handler = new RecordingHandler(_ => "file", System.Net.HttpStatusCode.ServiceUnavailable);
+        var download = new Downloadable(handler) { DownloadUrl = "https://files.example/a.bin" };
+
+        await Assert.ThrowsAsync<HttpRequestException>(() => download.DownloadAsync().AsTask());
+        handler.Status = System.Net.HttpStatusCode.OK;
+
+        Assert.Equal("file", System.Text.Encoding.UTF8.GetString(await download.DownloadAsync()));
+    }
+
     class Recorded(string line, string? authorization, string? orgSlug, string? contentType, byte[] bytes)
     {
         public string Line => line;
@@ -101,6 +113,7 @@ public class ClientTests
     class RecordingHandler(Func<HttpRequestMessage, string> reply, System.Net.HttpStatusCode status = System.Net.HttpStatusCode.OK) : HttpMessageHandler
     {
         public List<Recorded> Requests { get; } = [];
+        public System.Net.HttpStatusCode Status { get; set; } = status;
 
         protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
@@ -110,7 +123,7 @@ public class ClientTests
                 request.Headers.TryGetValues("x-org-slug", out var org) ? org.Single() : null,
                 request.Content?.Headers.ContentType?.MediaType,
                 request.Content is null ? [] : await request.Content.ReadAsByteArrayAsync()));
-            return new HttpResponseMessage(status) { Content = new StringContent(reply(request)) };
+            return new HttpResponseMessage(Status) { Content = new StringContent(reply(request)) };
         }
     }
 }

@@ -76,6 +76,13 @@ public class ComputeSerializationTests
         var back = JsonConvert.DeserializeObject<RhinoComputeModelPartRequest>(json)!;
         Assert.Equal((7, true, "area"), (back.Payload.Id, back.Payload.Strict, back.Payload.Output.Single()));
         AssertTargets(back.Payload.Input.ToList());
+
+        var builder = new FlatBufferBuilder(256);
+        builder.Finish(request.Payload.ToFlatbuffers(builder).Value);
+        var fromFb = new ComputeModelPartRequest();
+        fromFb.FromFlatbuffers(FB.RhinoRequest.GetRootAsRhinoRequest(builder.DataBuffer));
+        Assert.Equal((7, true, "area"), (fromFb.Id, fromFb.Strict, fromFb.Output.Single()));
+        AssertTargets(fromFb.Input.ToList());
     }
 
     [Fact]
@@ -101,6 +108,22 @@ public class ComputeSerializationTests
         response.FromFlatbuffers(fbResponse);
 
         AssertTargets(response.Result);
+    }
+
+    [Fact]
+    public void DataTarget_FromFlatbuffers_KeepsAnEmptyBranchApartFromAnAbsentOne()
+    {
+        // The empty vector is built first, so it ends the buffer as another writer may leave it.
+        var b = new FlatBufferBuilder(64);
+        var empty = FB.DataBranch.CreateObjectsVector(b, []);
+        var branches = new[] { FB.DataBranch.CreateDataBranch(b, b.CreateString("{0}"), empty), FB.DataBranch.CreateDataBranch(b, b.CreateString("{1}")) };
+        b.Finish(FB.DataTarget.CreateDataTarget(b, b.CreateString("t"), FB.DataTarget.CreateStructVector(b, branches)).Value);
+
+        var target = new DataTarget();
+        target.FromFlatbuffers(FB.DataTarget.GetRootAsDataTarget(b.DataBuffer));
+
+        Assert.Empty(target.Struct["{0}"]);
+        Assert.Null(target.Struct["{1}"]);
     }
 
     [Fact]

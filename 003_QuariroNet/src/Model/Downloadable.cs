@@ -35,9 +35,8 @@ namespace Quariro.Net.Model
                 var result = await _client
                     .GetAsync(DownloadUrl)
                     .ConfigureAwait(false);
-                
-                // The status code is not checked, so an error response body is cached as the
-                // result.
+                result.EnsureSuccessStatusCode();
+
                 _result = await result
                     .Content
                     .ReadAsByteArrayAsync()
@@ -54,7 +53,17 @@ namespace Quariro.Net.Model
             {
                 using Stream downloadStream = await _client.GetStreamAsync(DownloadUrl);
                 using FileStream fileStream = new(path, FileMode.CreateNew);
-                await downloadStream.CopyToAsync(fileStream);
+                try
+                {
+                    await downloadStream.CopyToAsync(fileStream);
+                }
+                catch
+                {
+                    // A partial file would be taken as complete on the next call.
+                    fileStream.Dispose();
+                    System.IO.File.Delete(path);
+                    throw;
+                }
             }
 
             return path;

@@ -68,17 +68,17 @@ public class EnumerableVectorConverter<T> : JsonConverter
 	}
 
 	/// <summary>
-	/// A single value comes back as the bare element, not a one-item tuple; five items throw even
-	/// though TupleToArray writes them.
+	/// Builds a tuple of the array's length, one to five items, the same shapes TupleToArray writes.
 	/// </summary>
 	private object ArrayToTuple<V>(V[] value)
 	{
 		return value.Count() switch
 		{
-			1 => value[0],
+			1 => new ValueTuple<V>(value[0]),
 			2 => new ValueTuple<V, V>(value[0], value[1]),
 			3 => new ValueTuple<V, V, V>(value[0], value[1], value[2]),
 			4 => new ValueTuple<V, V, V, V>(value[0], value[1], value[2], value[3]),
+			5 => new ValueTuple<V, V, V, V, V>(value[0], value[1], value[2], value[3], value[4]),
 			_ => throw new NotImplementedException($"Tuple length {value.Count()}"),
 		};
 	}

@@ -66,17 +66,17 @@ public class EnumerableVectorIntConverter<T> : JsonConverter
 	}
 
 	/// <summary>
-	/// Length 1 yields the bare element and length 5 throws, so reads accept fewer shapes than
-	/// writes produce.
+	/// Builds a tuple of the array's length, one to five items, the same shapes TupleToArray writes.
 	/// </summary>
 	private object ArrayToTuple<V>(V[] value)
 	{
 		return value.Count() switch
 		{
-			1 => value[0],
+			1 => new ValueTuple<V>(value[0]),
 			2 => new ValueTuple<V, V>(value[0], value[1]),
 			3 => new ValueTuple<V, V, V>(value[0], value[1], value[2]),
 			4 => new ValueTuple<V, V, V, V>(value[0], value[1], value[2], value[3]),
+			5 => new ValueTuple<V, V, V, V, V>(value[0], value[1], value[2], value[3], value[4]),
 			_ => throw new NotImplementedException($"Tuple length {value.Count()}"),
 		};
 	}

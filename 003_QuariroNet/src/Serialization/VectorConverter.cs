@@ -23,7 +23,7 @@ public class VectorConverter<T, K> : JsonConverter
 		}
 
 		var array = serializer.Deserialize<JArray>(reader)!;
-		// Only 1 to 4 items are accepted; the cast to T fails if the array length does not match
+		// Only 1 to 5 items are accepted; the cast to T fails if the array length does not match
 		// T's arity.
 		return (T)ArrayToTuple(array.ToObject<K[]>()!);
 	}
@@ -51,10 +51,11 @@ public class VectorConverter<T, K> : JsonConverter
 	{
 		return value.Count() switch
 		{
-			1 => value[0],
+			1 => new ValueTuple<V>(value[0]),
 			2 => new ValueTuple<V, V>(value[0], value[1]),
 			3 => new ValueTuple<V, V, V>(value[0], value[1], value[2]),
 			4 => new ValueTuple<V, V, V, V>(value[0], value[1], value[2], value[3]),
+			5 => new ValueTuple<V, V, V, V, V>(value[0], value[1], value[2], value[3], value[4]),
 			_ => throw new NotImplementedException($"Tuple length {value.Count()}"),
 		};
 	}

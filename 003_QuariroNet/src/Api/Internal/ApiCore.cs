@@ -142,18 +142,24 @@ public abstract class ApiCore
     }
 
     private async ValueTask<string> CallAsync(HttpMethod method, Uri requestUri, string authorization, HttpContent content = null)
-        => await (await SendAsync(method, requestUri, authorization, content).ConfigureAwait(false)).Content.ReadAsStringAsync().ConfigureAwait(false);
+    {
+        using var response = await SendAsync(method, requestUri, authorization, content).ConfigureAwait(false);
+        return await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+    }
 
     /// <summary>
     /// The response body is read as a stream and passed to the library's own serializer, while
     /// request bodies are written with JsonConvert.
     /// </summary>
     private async ValueTask<T> CallAsync<T>(HttpMethod method, Uri requestUri, string authorization, HttpContent content = null, params (string name, string value)[] headers) where T : class
-        => Serialization.JsonSerializer.Deserialize<T>(await (await SendAsync(method, requestUri, authorization, content, headers).ConfigureAwait(false)).Content.ReadAsStreamAsync().ConfigureAwait(false));
+    {
+        using var response = await SendAsync(method, requestUri, authorization, content, headers).ConfigureAwait(false);
+        return Serialization.JsonSerializer.Deserialize<T>(await response.Content.ReadAsStreamAsync().ConfigureAwait(false));
+    }
 
     private async ValueTask<HttpResponseMessage> SendAsync(HttpMethod method, Uri requestUri, string authorization, HttpContent content, params (string name, string value)[] additionalHeaders)
     {
-        var request = new HttpRequestMessage(method, requestUri)
+        using var request = new HttpRequestMessage(method, requestUri)
         {
             Content = content,
             Headers =

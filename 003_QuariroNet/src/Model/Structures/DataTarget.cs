@@ -36,12 +36,13 @@ public class DataTarget : IWrappedFlatbuffers<Quariro.Net.Serialization.Flatbuff
 
 
     /// <summary>
-    /// Returns null when the branch has no first object, which covers both an absent objects vector
-    /// and an empty one, so the empty-list case below is only reached if the first check passes.
+    /// Returns null for an absent objects vector and an empty list for an empty one.
     /// </summary>
     private List<DataObject>? DeserializeDataBranch(Quariro.Net.Serialization.Flatbuffers.DataBranch fbDataBranch)
     {
-        if (!fbDataBranch.Objects(0).HasValue)
+        // Only presence is asked here: index -1 falls on the vector's own length, so an empty
+        // vector is not read past its end.
+        if (!fbDataBranch.Objects(-1).HasValue)
         {
             return null;
         }

@@ -62,7 +62,8 @@ namespace Quariro.Net.Model.Services.Matrix.Mxml
         [XmlArray("nodes")]
         public NodeId[] NodeIds 
         { 
-            get => _nodeMapping.Values.ToArray();
+            // Node objects at one point share a record, which is written once.
+            get => _nodeMapping.Values.Distinct().ToArray();
             set => throw new NotImplementedException();
         } 
 
