@@ -170,9 +170,7 @@ namespace Quariro.Net.GH.Convert
             // casts from the imported object.
             if (!(goo.CastFrom(obj ?? dataObject.Data)))
             {
-                // Throws NullReferenceException instead when a primitive's Data is null and the
-                // cast fails, since GetType is called on it.
-                throw new GrasshopperTypeError(dataObject, String.Format("Invalid cast from {0}",dataObject.Data.GetType()));
+                throw new GrasshopperTypeError(dataObject, String.Format("Invalid cast from {0}",dataObject.Data?.GetType().ToString() ?? "null"));
             }
             return goo;
         }

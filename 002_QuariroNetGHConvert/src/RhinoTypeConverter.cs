@@ -96,10 +96,13 @@ namespace Quariro.Net.GH.Convert
         }
 
         /// <summary>
-        /// Rebuilds a curve through the control points only; knots and weights from the data are
-        /// not used here.
+        /// Builds the curve from its knots and weighted points; data without knots is rebuilt
+        /// through the control points only.
         /// </summary>
         private static Curve ToRhinoGeometry(NURBSCurveData curve) {
+            if (curve.Knots.Length > 0) {
+                return ToNurbsCurve(curve.Degree, curve.Knots, curve.Points.Select(p => (new Point3d(p.X, p.Y, p.Z), p.Weight)).ToArray());
+            }
             return Curve.CreateControlPointCurve(
                 curve.Points.Select(p => new Point3d(p.Item1, p.Item2, p.Item3)),
                 curve.Degree
@@ -108,9 +111,23 @@ namespace Quariro.Net.GH.Convert
 
         /// <summary>
         /// The point array is read as UCount by VCount, so its length must equal UCount times
-        /// VCount.
+        /// VCount. Knots and weights are kept when the data has knots.
         /// </summary>
         private static NurbsSurface ToRhinoGeometry(NURBSSurfaceData surface) {
+            if (surface.UKnots.Length > 0 && surface.VKnots.Length > 0) {
+                var nurbs = NurbsSurface.Create(3, surface.Points.Any(p => p.Weight != 1), surface.UDegree + 1, surface.VDegree + 1, surface.UCount, surface.VCount);
+                for (int i = 0; i < surface.Points.Length; i++) {
+                    var (x, y, z, weight) = surface.Points[i];
+                    nurbs.Points.SetPoint(i / surface.VCount, i % surface.VCount, new Point3d(x, y, z), weight);
+                }
+                for (int i = 0; i < surface.UKnots.Length; i++) {
+                    nurbs.KnotsU[i] = surface.UKnots[i];
+                }
+                for (int i = 0; i < surface.VKnots.Length; i++) {
+                    nurbs.KnotsV[i] = surface.VKnots[i];
+                }
+                return nurbs;
+            }
             return NurbsSurface.CreateFromPoints(
                 surface.Points.Select(d => new Point3d(d.Item1, d.Item2, d.Item3)).ToArray(),
                 surface.UCount, surface.VCount, surface.UDegree, surface.VDegree
@@ -128,25 +145,61 @@ namespace Quariro.Net.GH.Convert
         }
 
         private static Brep ToRhinoGeometry(BrepFaceData face) {
-            var rhinoBrep = Brep.CreateFromSurface(ToRhinoGeometry(face.UnderlyingSurface));
+            var surface = ToRhinoGeometry(face.UnderlyingSurface);
+            var rhinoBrep = face.IsTrimmed ? new Brep() : Brep.CreateFromSurface(surface);
             if (face.IsTrimmed) {
-                rhinoBrep.AddTrimCurve(ToRhinoGeometry(face.OuterLoop));
+                var rhinoFace = rhinoBrep.Faces.Add(rhinoBrep.AddSurface(surface));
+                AddTrimLoop(rhinoBrep, rhinoFace, BrepLoopType.Outer, ToRhinoGeometry(face.OuterLoop));
                 face.InnerLoops.ToList().ForEach(loop =>
-                    rhinoBrep.AddTrimCurve(ToRhinoGeometry(loop))
+                    AddTrimLoop(rhinoBrep, rhinoFace, BrepLoopType.Inner, ToRhinoGeometry(loop))
                 );
+                // Lazy, so the vertex and edge tolerances given above stay; the trims' are set.
+                rhinoBrep.SetTolerancesBoxesAndFlags(true, true, true, true, true, true, true, true);
             }
 
             return rhinoBrep;
         }
 
         /// <summary>
-        /// Loop points are 2D parameters, so Z is fixed at 0.
+        /// A loop of one trim along the closed parameter curve; its edge is the curve with each
+        /// control point moved onto the surface, exact on a flat, evenly parameterised one.
+        /// </summary>
+        private static void AddTrimLoop(Brep brep, BrepFace face, BrepLoopType type, Curve curve) {
+            var edge = curve.ToNurbsCurve();
+            for (int i = 0; i < edge.Points.Count; i++) {
+                edge.Points.SetPoint(i, face.PointAt(edge.Points[i].Location.X, edge.Points[i].Location.Y), edge.Points[i].Weight);
+            }
+            var vertex = brep.Vertices.Add(edge.PointAtStart, 0);
+            brep.Trims.Add(brep.Edges.Add(vertex, vertex, brep.AddEdgeCurve(edge), 0), false, brep.Loops.Add(type, face), brep.AddTrimCurve(curve));
+        }
+
+        /// <summary>
+        /// Loop points are 2D parameters, so Z is fixed at 0; with knots the third value is the
+        /// point's weight.
         /// </summary>
         private static Curve ToRhinoGeometry(LoopData loop) {
+            if (loop.Knots.Length > 0) {
+                return ToNurbsCurve(loop.Degree, loop.Knots, loop.Points.Select(pt => (new Point3d(pt.Item1, pt.Item2, 0), pt.Item3)).ToArray());
+            }
             return Curve.CreateControlPointCurve(
                 loop.Points.Select(pt => new Point3d(pt.Item1, pt.Item2, 0)),
                 loop.Degree
             );
+        }
+
+        /// <summary>
+        /// Knots as Rhino holds them (point count + degree - 1); each point is a location and its
+        /// weight.
+        /// </summary>
+        private static NurbsCurve ToNurbsCurve(int degree, double[] knots, (Point3d Location, double Weight)[] points) {
+            var nurbs = new NurbsCurve(3, points.Any(p => p.Weight != 1), degree + 1, points.Length);
+            for (int i = 0; i < points.Length; i++) {
+                nurbs.Points.SetPoint(i, points[i].Location, points[i].Weight);
+            }
+            for (int i = 0; i < knots.Length; i++) {
+                nurbs.Knots[i] = knots[i];
+            }
+            return nurbs;
         }
 
         /// <summary>
@@ -256,12 +309,8 @@ namespace Quariro.Net.GH.Convert
             return (color.R, color.G, color.B);
         }
 
-        /// <summary>
-        /// Truncates toward zero, so UV 0.75 becomes 0 and nearly all in-range coordinates are
-        /// lost.
-        /// </summary>
-        private static (int, int) ParseUVVector(Point2f point) {
-            return ((int)point.X, (int)point.Y);
+        private static (double, double) ParseUVVector(Point2f point) {
+            return (point.X, point.Y);
         }
 
         /// <summary>

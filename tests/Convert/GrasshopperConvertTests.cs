@@ -1,3 +1,4 @@
+using Google.FlatBuffers;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 using Newtonsoft.Json;
@@ -85,6 +86,52 @@ public class GrasshopperConvertTests
         Assert.Equal(("steel", 7, 2, new Point3d(1, 2, 3)), (pointBack.Material, pointBack.Id, pointBack.Layers.Single(), pointBack.Value));
         var arrowBack = Assert.IsType<ArrowDataGoo>(back[1]);
         Assert.Equal((ColorType.rgb, (255, 128, 0), 2.0), (arrowBack.Value.Color.Type, arrowBack.Value.Color.RGB, arrowBack.Value.Length));
+    }
+
+    [Fact]
+    public void Geometry_FromTheModel_KeepsKnotsWeightsTrimsAndTextures()
+    {
+        var circle = NurbsCurve.CreateFromCircle(new Circle(Plane.WorldXY, 2));
+        var mesh = new Mesh();
+        mesh.Vertices.AddVertices(new[] { new Point3d(0, 0, 0), new Point3d(1, 0, 0), new Point3d(0, 1, 0) });
+        mesh.Faces.AddFace(0, 1, 2);
+        mesh.TextureCoordinates.SetTextureCoordinates(new[] { new Point2f(0.25, 0.5), new Point2f(0.75, 0.5), new Point2f(0.25, 1) });
+
+        var back = RoundTrip(Tree((new GH_Path(0), new IGH_Goo[] { new GH_Curve(circle), new GH_Mesh(mesh) })), ExportTarget.External)
+            .Branch(new GH_Path(0)).Cast<IGH_Goo>().ToList();
+
+        var curve = Assert.IsType<AugmentedCurveGoo>(back[0]).Value;
+        Assert.True(Assert.IsType<NurbsCurve>(curve).IsRational);
+        Assert.True(curve.PointAt(1.0).EpsilonEquals(circle.PointAt(1.0), 1e-9));
+        Assert.Equal(mesh.TextureCoordinates, Assert.IsType<AugmentedMeshGoo>(back[1]).Value.TextureCoordinates);
+        var builder = new FlatBufferBuilder(256);
+        builder.Finish(((MeshData)RhinoTypeConverter.ExportToQuariro(mesh)).ToFlatbuffers(builder).Value);
+        var fromBytes = new MeshData();
+        fromBytes.FromFlatbuffers(Quariro.Net.Serialization.Flatbuffers.MeshData.GetRootAsMeshData(builder.DataBuffer));
+        Assert.Equal(new[] { (0.25, 0.5), (0.75, 0.5), (0.25, 1.0) }, fromBytes.TextureCoordinates);
+
+        // A 10 by 10 square trimmed to 1..9 with a hole at 4..6; loops are surface parameters (u, v, weight).
+        static LoopData Loop(params (double, double, double)[] points) =>
+            new() { Degree = 1, Knots = new double[] { 0, 1, 2, 3, 4 }, Points = points };
+        var face = new BrepFaceData
+        {
+            UnderlyingSurface = new NURBSSurfaceData
+            {
+                UCount = 2, VCount = 2, UDegree = 1, VDegree = 1, UKnots = new double[] { 0, 10 }, VKnots = new double[] { 0, 10 },
+                Points = new[] { (0.0, 0.0, 0.0, 1.0), (0, 10, 0, 1), (10, 0, 0, 1), (10, 10, 0, 1) }
+            },
+            IsTrimmed = true,
+            OuterLoop = Loop((1, 1, 1), (9, 1, 1), (9, 9, 1), (1, 9, 1), (1, 1, 1)),
+            InnerLoops = new[] { Loop((4, 4, 1), (4, 6, 1), (6, 6, 1), (6, 4, 1), (4, 4, 1)) }
+        };
+
+        var brep = Assert.IsType<Brep>(RhinoTypeConverter.ImportGeometry(new BrepData { Faces = new[] { face } }));
+
+        var trimmed = brep.Faces.Single();
+        Assert.Equal("Outer Inner", string.Join(" ", trimmed.Loops.Select(loop => loop.LoopType)));
+        var outer = trimmed.OuterLoop.To3dCurve().GetBoundingBox(true);
+        Assert.True(outer.Min.EpsilonEquals(new Point3d(1, 1, 0), 1e-9) && outer.Max.EpsilonEquals(new Point3d(9, 9, 0), 1e-9));
+        Assert.True(brep.IsValid);
     }
 
     [Fact]

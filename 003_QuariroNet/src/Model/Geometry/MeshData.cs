@@ -24,8 +24,8 @@ namespace Quariro.Net.Model.Geometry
 		[JsonConverter(typeof(EnumerableVectorIntConverter<(int, int, int)>))]
 		public (int, int, int)[] Faces { get; set; } = new (int, int, int)[0];
 
-		[JsonConverter(typeof(EnumerableVectorIntConverter<(int, int)>))]
-		public (int, int)[] TextureCoordinates { get; set; } = new (int, int)[0];
+		[JsonConverter(typeof(EnumerableVectorConverter<(double, double)>))]
+		public (double, double)[] TextureCoordinates { get; set; } = new (double, double)[0];
 
 		[JsonConverter(typeof(EnumerableVectorIntConverter<(int, int, int)>))]
 		public (int, int, int)[] Colors { get; set; } = new (int, int, int)[0];
@@ -42,7 +42,7 @@ namespace Quariro.Net.Model.Geometry
 			Faces = DecodeArray.ReversedRange(fbMesh.FacesLength).Select(i => fbMesh.Faces(i).Value)
 				.Select(f => (f.N1, f.N2, f.N3)).ToArray();
 			TextureCoordinates = DecodeArray.ReversedRange(fbMesh.TextureCoordinatesLength).Select(i => fbMesh.TextureCoordinates(i).Value)
-				.Select(t => ((int)t.C1, (int)t.C2)).ToArray();
+				.Select(t => (t.C1, t.C2)).ToArray();
 			Colors = DecodeArray.ReversedRange(fbMesh.ColorsLength).Select(i => fbMesh.Colors(i).Value)
 				.Select(c => (c.N1, c.N2, c.N3)).ToArray();
 			if (fbMesh.GeometryCommon != null)
