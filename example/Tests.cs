@@ -1,4 +1,4 @@
-// Runs the document's Equals tests through the plug-in's test runner (009's DocumentTest) and prints the result tree.
+// Runs the document's Equals tests through the plug-in's test runner (Quariro.Net.GH.Test's DocumentTest) and prints the result tree.
 using Grasshopper.Kernel;
 using Quariro.Net.GH.Test;
 using Quariro.Net.GH.Test.Grasshopper;

@@ -1,5 +1,5 @@
 // Stand-in for ANOTHER plug-in's component, not Grasshopper's own: the remote-solve component named "Hops", by whose
-// name 009's DocumentTest groups the tests downstream of it. It solves nothing remotely: it passes its input tree on
+// name Quariro.Net.GH.Test's DocumentTest groups the tests downstream of it. It solves nothing remotely: it passes its input tree on
 // as its output, so objects can be wired downstream of it. The component server offers it with the host's objects.
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Quariro.Net.Tests.Jobs;
 
-/// <summary>Equals (its results, its saved description, its test colour) and 009's DocumentTest running a document's Equals.</summary>
+/// <summary>Equals (its results, its saved description, its test colour) and Quariro.Net.GH.Test's DocumentTest running a document's Equals.</summary>
 public class LocalTestTests
 {
     /// <summary>An Equals with its inputs typed in; Not and Epsilon are added the way the user adds them (variable parameters).</summary>

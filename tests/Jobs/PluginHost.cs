@@ -11,7 +11,7 @@ namespace Quariro.Net.Tests.Jobs;
 /// <summary>
 /// The plug-in as the example host joins it: the host stand-in started (Eto platform, Rhino 8 with its user
 /// interface), the plug-in loaded once through the component server (its PriorityLoad runs, then its objects and
-/// 007's parameters are offered), objects created by name, placed in a stand-in document, wired, solved, and
+/// Quariro.Net.GH.Params' parameters are offered), objects created by name, placed in a stand-in document, wired, solved, and
 /// their output trees read.
 /// </summary>
 public static class PluginHost
