@@ -70,7 +70,6 @@ public class DataTarget : IWrappedFlatbuffers<Quariro.Net.Serialization.Flatbuff
     {
         return branches.Select((KeyValuePair<string, List<DataObject>> branch) =>
         {
-            FlatBufferBuilder builder2 = builder;
             StringOffset pathOffset = builder.CreateString(branch.Key);
             VectorOffset value;
             if (branch.Value != null)
@@ -81,10 +80,9 @@ public class DataTarget : IWrappedFlatbuffers<Quariro.Net.Serialization.Flatbuff
             {
                 // A default VectorOffset leaves the objects field unset, so a null branch is read
                 // back as null rather than an empty list.
-                VectorOffset nullValue = default(VectorOffset);
-                value = nullValue;
+                value = default(VectorOffset);
             }
-            return Quariro.Net.Serialization.Flatbuffers.DataBranch.CreateDataBranch(builder2, pathOffset, value);
+            return Quariro.Net.Serialization.Flatbuffers.DataBranch.CreateDataBranch(builder, pathOffset, value);
         }).ToArray();
     }
 }
