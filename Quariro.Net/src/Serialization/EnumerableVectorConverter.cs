@@ -23,13 +23,11 @@ public class EnumerableVectorConverter<T> : JsonConverter
 
 		// Each inner array becomes a tuple of its length, so every inner array must match T's
 		// arity or the Cast fails.
-		var result = serializer.Deserialize<JArray>(reader)!
+		return serializer.Deserialize<JArray>(reader)!
 			.Cast<JArray>()
 			.Select(jarr => ArrayToTuple(jarr.ToObject<double[]>()!))
 			.Cast<T>()
 			.ToArray();
-
-		return result;
 	}
 
 	public override void WriteJson(JsonWriter writer, object? value, Newtonsoft.Json.JsonSerializer serializer)

@@ -22,13 +22,11 @@ public class EnumerableVectorIntConverter<T> : JsonConverter
 
 		// Fractional values in the JSON must convert to int here; each inner array's length sets
 		// the tuple arity.
-		var result = serializer.Deserialize<JArray>(reader)!
+		return serializer.Deserialize<JArray>(reader)!
 			.Cast<JArray>()
 			.Select(jarr => ArrayToTuple(jarr.ToObject<int[]>()!))
 			.Cast<T>()
 			.ToArray();
-
-		return result;
 	}
 
 	public override void WriteJson(JsonWriter writer, object? value, Newtonsoft.Json.JsonSerializer serializer)
