@@ -32,14 +32,12 @@ public class InputInfo : Serialization.Flatbuffers.Abstractions.IWrappedFlatbuff
         var nicknameOffset = builder.CreateString(Nickname);
         var guidOffset = builder.CreateString(InstanceGUID.ToString());
 
-        var offset = Serialization.Flatbuffers.InputParameterInfo.CreateInputParameterInfo(
+        return Serialization.Flatbuffers.InputParameterInfo.CreateInputParameterInfo(
             builder,
             keyOffset: keyOffset,
             nicknameOffset: nicknameOffset,
             guidOffset: guidOffset,
             enabled: Enabled
         );
-
-        return offset;
     }
 }

@@ -37,7 +37,7 @@ public class OutputInfo : Serialization.Flatbuffers.Abstractions.IWrappedFlatbuf
         var nicknameOffset = builder.CreateString(Nickname);
         var guidOffset = builder.CreateString(InstanceGUID.ToString());
 
-        var offset = Serialization.Flatbuffers.OutputParameterInfo.CreateOutputParameterInfo(
+        return Serialization.Flatbuffers.OutputParameterInfo.CreateOutputParameterInfo(
             builder,
             keyOffset: keyOffset,
             nicknameOffset: nicknameOffset,
@@ -45,7 +45,5 @@ public class OutputInfo : Serialization.Flatbuffers.Abstractions.IWrappedFlatbuf
             enabled: Enabled,
             type_hint: (OutputTypeHint)TypeHint
         );
-
-        return offset;
     }
 }
