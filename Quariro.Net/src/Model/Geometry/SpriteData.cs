@@ -77,22 +77,22 @@ namespace Quariro.Net.Model.Geometry
 		/// Any data type other than NONE is decoded as text, because text is the only payload kind
 		/// handled here.
 		/// </summary>
-		public void FromFlatbuffers(Serialization.Flatbuffers.SpriteData fbSpriteText)
+		public void FromFlatbuffers(Serialization.Flatbuffers.SpriteData fbSprite)
 		{
-			Type = (SpriteDataType)fbSpriteText.DataType;
-			Center = (fbSpriteText.Center(0), fbSpriteText.Center(1));
+			Type = (SpriteDataType)fbSprite.DataType;
+			Center = (fbSprite.Center(0), fbSprite.Center(1));
 
-			if (fbSpriteText.DataType != Serialization.Flatbuffers.SpriteDataType.NONE)
+			if (fbSprite.DataType != Serialization.Flatbuffers.SpriteDataType.NONE)
 			{
 				var textData = new SpriteTextData();
-				textData.FromFlatbuffers(fbSpriteText.DataAsSpriteTextData());
+				textData.FromFlatbuffers(fbSprite.DataAsSpriteTextData());
 				Data = textData;
 			}
 			
-			if (fbSpriteText.GeometryCommon != null) 
-				FromFlatbuffers(fbSpriteText.GeometryCommon.Value);
-			if (fbSpriteText.WithMaterial != null) 
-				FromFlatbuffers(fbSpriteText.WithMaterial.Value);
+			if (fbSprite.GeometryCommon != null) 
+				FromFlatbuffers(fbSprite.GeometryCommon.Value);
+			if (fbSprite.WithMaterial != null) 
+				FromFlatbuffers(fbSprite.WithMaterial.Value);
 
 		}
 
