@@ -93,9 +93,9 @@ public class GenericObject : IGenericObject
     /// <summary>
     /// Layers are read back one by one, because the accessor takes an index.
     /// </summary>
-    private int[]? LayersFromFlatbuffers(FBGeometryCommon fbPoint3D)
-        => fbPoint3D.LayersLength > 0
-            ? Enumerable.Range(0, fbPoint3D.LayersLength).Select(index => (int)fbPoint3D.Layers(index)).ToArray()
+    private int[]? LayersFromFlatbuffers(FBGeometryCommon fbObject)
+        => fbObject.LayersLength > 0
+            ? Enumerable.Range(0, fbObject.LayersLength).Select(index => (int)fbObject.Layers(index)).ToArray()
             : null;
 
     /// <summary>
