@@ -30,23 +30,23 @@ public class ComputeByModelPayload : IFlatbuffersRhinoRequest, IWrappedFlatbuffe
         // than replacing them.
         if (payload.InputsLength > 0)
         {
-            List<DataTarget> Input = new List<DataTarget>();
+            List<DataTarget> inputs = new List<DataTarget>();
             for (int i = 0; i < payload.InputsLength; i++)
             {
                 DataTarget dataTarget = new DataTarget();
                 dataTarget.FromFlatbuffers(payload.Inputs(i).Value);
-                Input.Add(dataTarget);
+                inputs.Add(dataTarget);
             }
-            this.Input = Input;
+            Input = inputs;
         }
         if (payload.OutputsLength > 0)
         {
-            List<string> Output = new List<string>();
+            List<string> outputs = new List<string>();
             for (int j = 0; j < payload.OutputsLength; j++)
             {
-                Output.Add(payload.Outputs(j));
+                outputs.Add(payload.Outputs(j));
             }
-            this.Output = Output;
+            Output = outputs;
         }
         this.ExportTarget = (ExportTarget)payload.ExportTarget;
         Strict = payload.Strict;
