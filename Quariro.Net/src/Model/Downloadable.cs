@@ -32,12 +32,12 @@ namespace Quariro.Net.Model
             // call.
             if (null == _result)
             {
-                var result = await _client
+                var response = await _client
                     .GetAsync(DownloadUrl)
                     .ConfigureAwait(false);
-                result.EnsureSuccessStatusCode();
+                response.EnsureSuccessStatusCode();
 
-                _result = await result
+                _result = await response
                     .Content
                     .ReadAsByteArrayAsync()
                     .ConfigureAwait(false);
