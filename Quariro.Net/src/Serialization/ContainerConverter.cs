@@ -12,9 +12,9 @@ public abstract class ContainerConverter<T, V> : JsonConverter
 	where T : Enum
 	where V : class, IContainer<T>, new()
 {
-	public override bool CanConvert(Type obj)
+	public override bool CanConvert(Type objectType)
 	{
-		return typeof(V).IsAssignableFrom(obj);
+		return typeof(V).IsAssignableFrom(objectType);
 	}
 
 	public override bool CanWrite => false;
