@@ -59,9 +59,9 @@ public class ComputeModelSuccess: IComputeModelSuccess,
             var results = new List<DataTarget>();
             for (var i = 0; i < response.ResultLength; i++)
             {
-                var input = new DataTarget();
-                input.FromFlatbuffers(response.Result(i).Value);
-                results.Add(input);
+                var dataTarget = new DataTarget();
+                dataTarget.FromFlatbuffers(response.Result(i).Value);
+                results.Add(dataTarget);
             }
 
             Result = results;
