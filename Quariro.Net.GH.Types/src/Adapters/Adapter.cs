@@ -66,9 +66,9 @@ namespace Quariro.Net.GH.Types.Adapters
     /// <summary>
     /// Adapter method for <see cref="DisplayPipeline.DrawArc(Rhino.Geometry.Arc, System.Drawing.Color)"/>.
     /// </summary>
-    /// <param name="cone"></param>
+    /// <param name="arc"></param>
     /// <param name="color"></param>
-    public void DrawArc(Rhino.Geometry.Arc cone, System.Drawing.Color color) { _adaptee.DrawArc(cone, color); }
+    public void DrawArc(Rhino.Geometry.Arc arc, System.Drawing.Color color) { _adaptee.DrawArc(arc, color); }
 
     /// <summary>
     /// Adapter method for <see cref="DisplayPipeline.DrawCone(Rhino.Geometry.Cone, System.Drawing.Color)"/>.
