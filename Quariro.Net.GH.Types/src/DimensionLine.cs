@@ -57,12 +57,12 @@ namespace Quariro.Net.GH.Types
 
         private Line[] GenerateLines()
         {
-            var centerGapSize = GetDisplayLineLength();
+            var displayLineLength = GetDisplayLineLength();
 
             return new Line[]
             {
-               new Line(_line.From, _line.Direction, centerGapSize),
-               new Line(_line.To, -_line.Direction, centerGapSize)
+               new Line(_line.From, _line.Direction, displayLineLength),
+               new Line(_line.To, -_line.Direction, displayLineLength)
             };
         }
 
