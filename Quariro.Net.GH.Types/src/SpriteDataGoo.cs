@@ -36,10 +36,10 @@ namespace Quariro.Net.GH.Types
         }
 
         /// <summary>
-        /// The cast selects the GH_Goo copy constructor, so the copy is built from the other goo's
+        /// Goes through the GH_Goo copy constructor, so the copy is built from the other goo's
         /// value.
         /// </summary>
-        public SpriteDataGoo(SpriteDataGoo other) : base((GH_Goo<SpriteData>)other)
+        public SpriteDataGoo(SpriteDataGoo other) : base(other)
         {
         }
 

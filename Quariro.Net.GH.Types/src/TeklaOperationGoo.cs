@@ -20,7 +20,7 @@ namespace Quariro.Net.GH.Types
         {
         }
 
-        public TeklaOperationGoo(TeklaOperationGoo other) : base((GH_Goo<TeklaOperation>)other)
+        public TeklaOperationGoo(TeklaOperationGoo other) : base(other)
         {
         }
 

@@ -37,7 +37,7 @@ namespace Quariro.Net.GH.Types
         /// Builds the copy through the GH_Goo copy constructor; the base copies the augmented
         /// properties.
         /// </summary>
-        public Text3DDataGoo(Text3DDataGoo other) : base((GH_Goo<Text3D>)other)
+        public Text3DDataGoo(Text3DDataGoo other) : base(other)
         {
         }
 
