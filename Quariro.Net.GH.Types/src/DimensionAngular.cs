@@ -62,14 +62,14 @@ namespace Quariro.Net.GH.Types
             viewport.GetCameraFrame(out Plane plane);
             pipeline.Draw3dText(_label.Text3d, color, _label.Plane(plane, _arc.MidPoint));
 
-            foreach (var c in _cones)
+            foreach (var cone in _cones)
             {
-                pipeline.DrawCone(c, color);
+                pipeline.DrawCone(cone, color);
             }
 
-            foreach (var a in _arcs)
+            foreach (var arc in _arcs)
             {
-                pipeline.DrawArc(a, color);
+                pipeline.DrawArc(arc, color);
             }
         }
 
