@@ -1,10 +1,9 @@
 using DependencyInjection.Abstractions;
 using IServiceProvider = DependencyInjection.Abstractions.IServiceProvider;
 using log4net;
-using Quariro.Net.Abstraction;
-using Quariro.Net.Abstraction.FormsWrappers;
 using Quariro.Net.Abstractions;
 using Quariro.Net.Abstractions.EtoWrappers;
+using Quariro.Net.Abstractions.FormsWrappers;
 using Quariro.Net.Abstractions.RhinoWrappers;
 using Quariro.Net.GH.Convert;
 using Quariro.Net.GH.Inside;

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using Grasshopper;
-using Quariro.Net.Abstraction.FormsWrappers;
 using Quariro.Net.Abstractions;
+using Quariro.Net.Abstractions.FormsWrappers;
 using Quariro.Net.Abstractions.RhinoWrappers;
 using Xunit;
 

@@ -1,7 +1,6 @@
 using Grasshopper.Kernel;
 using GH_IO.Types;
 using log4net;
-using Quariro.Net.Abstraction.RhinoWrappers;
 using System;
 using System.Collections.Generic;
 

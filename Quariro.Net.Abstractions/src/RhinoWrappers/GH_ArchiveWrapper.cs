@@ -1,6 +1,5 @@
 using Grasshopper.Kernel.Parameters;
 using GH_IO.Serialization;
-using Quariro.Net.Abstraction.RhinoWrappers;
 
 namespace Quariro.Net.Abstractions.RhinoWrappers
 {

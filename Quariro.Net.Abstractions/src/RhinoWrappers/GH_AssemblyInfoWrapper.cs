@@ -1,4 +1,3 @@
-using Quariro.Net.Abstraction.RhinoWrappers;
 using System;
 
 namespace Quariro.Net.Abstractions.RhinoWrappers

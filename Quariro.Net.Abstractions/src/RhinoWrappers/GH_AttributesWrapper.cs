@@ -1,5 +1,3 @@
-using Quariro.Net.Abstraction.RhinoWrappers;
-
 namespace Quariro.Net.Abstractions.RhinoWrappers
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using GH_IO.Serialization;
-using Quariro.Net.Abstraction.RhinoWrappers;
 
 namespace Quariro.Net.Abstractions.RhinoWrappers
 {

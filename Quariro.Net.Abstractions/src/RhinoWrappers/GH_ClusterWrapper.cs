@@ -1,6 +1,5 @@
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Special;
-using Quariro.Net.Abstraction.RhinoWrappers;
 using Quariro.Net.Abstractions.RhinoWrappers;
 
 namespace Quariro.Net.Abstractions.RhinoWrappers

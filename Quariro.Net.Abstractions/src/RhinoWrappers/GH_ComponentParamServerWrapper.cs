@@ -1,5 +1,4 @@
 using Grasshopper.Kernel;
-using Quariro.Net.Abstraction.RhinoWrappers;
 using Quariro.Net.Abstractions.RhinoWrappers;
 using System.Collections.Generic;
 using System.Linq;

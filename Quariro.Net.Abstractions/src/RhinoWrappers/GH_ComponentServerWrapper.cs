@@ -1,4 +1,3 @@
-using Quariro.Net.Abstraction.RhinoWrappers;
 using Quariro.Net.Abstractions.RhinoWrappers;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

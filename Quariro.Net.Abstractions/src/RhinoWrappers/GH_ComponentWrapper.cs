@@ -1,5 +1,4 @@
 using Grasshopper.Kernel;
-using Quariro.Net.Abstraction.RhinoWrappers;
 using Quariro.Net.Abstractions.RhinoWrappers;
 
 namespace Quariro.Net.Abstractions.RhinoWrappers

@@ -3,7 +3,6 @@ using Grasshopper.Kernel.Special;
 using GH_IO.Serialization;
 using GH_IO.Types;
 using log4net;
-using Quariro.Net.Abstraction.RhinoWrappers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

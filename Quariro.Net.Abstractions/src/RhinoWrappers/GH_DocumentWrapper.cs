@@ -2,7 +2,6 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Special;
 using GH_IO.Serialization;
 using log4net;
-using Quariro.Net.Abstraction.RhinoWrappers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

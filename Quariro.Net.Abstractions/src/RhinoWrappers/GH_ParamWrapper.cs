@@ -1,7 +1,6 @@
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Parameters;
-using Quariro.Net.Abstraction.RhinoWrappers;
 using Quariro.Net.Abstractions.RhinoWrappers;
 using System.Collections.Generic;
 using System.Linq;

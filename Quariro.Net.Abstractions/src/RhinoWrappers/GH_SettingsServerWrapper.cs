@@ -1,6 +1,5 @@
 using GH_IO.Serialization;
 using Grasshopper.Kernel;
-using Quariro.Net.Abstraction.RhinoWrappers;
 
 namespace Quariro.Net.Abstractions.RhinoWrappers
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Grasshopper.Kernel.Data;
-using Quariro.Net.Abstraction.RhinoWrappers;
 
 namespace Quariro.Net.Abstractions.RhinoWrappers
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using Quariro.Net.Abstraction.FormsWrappers;
 using Quariro.Net.Abstractions;
 using Quariro.Net.Abstractions.EtoWrappers;
 using Quariro.Net.Abstractions.FormsWrappers;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 using log4net;
-using Quariro.Net.Abstraction.FormsWrappers;
 using Quariro.Net.Abstractions.EtoWrappers;
 using Quariro.Net.Abstractions.FormsWrappers;
 

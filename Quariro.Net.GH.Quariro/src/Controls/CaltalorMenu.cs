@@ -1,4 +1,3 @@
-using Quariro.Net.Abstraction.FormsWrappers;
 using Quariro.Net.Abstractions.FormsWrappers;
 using System.Windows.Forms;
 

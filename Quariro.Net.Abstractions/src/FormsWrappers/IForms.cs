@@ -1,6 +1,4 @@
-using Quariro.Net.Abstractions.FormsWrappers;
-
-namespace Quariro.Net.Abstraction.FormsWrappers
+namespace Quariro.Net.Abstractions.FormsWrappers
 {
     /// <summary>
     /// Factory for Windows Forms menu items and images, so callers never construct them directly.

@@ -1,4 +1,4 @@
-namespace Quariro.Net.Abstraction.RhinoWrappers
+namespace Quariro.Net.Abstractions.RhinoWrappers
 {
     /// <summary>
     /// Denotes how a <see cref="Quariro.Net.Abstractions.RhinoWrappers.IIGH_Param"/> should behave in relation to external data sources.

@@ -1,10 +1,9 @@
 using Eto.Forms;
 using Grasshopper.GUI;
-using Quariro.Net.Abstractions.FormsWrappers;
 using System.Windows.Forms;
 using Image = System.Drawing.Image;
 
-namespace Quariro.Net.Abstraction.FormsWrappers
+namespace Quariro.Net.Abstractions.FormsWrappers
 {
     /// <summary>
     /// Factory for Windows Forms menu items, separators and images, each returned inside its
