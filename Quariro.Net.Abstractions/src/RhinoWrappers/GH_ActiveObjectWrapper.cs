@@ -59,12 +59,10 @@ namespace Quariro.Net.Abstractions.RhinoWrappers
             DocumentObjectTypeConverter converter = GetDocumentObjectTypeConverter(source);
             if (converter != null)
             {
-                var result = converter.Invoke(source);
-                return result;
+                return converter.Invoke(source);
             }
             // Fallback when no converter matches the source type.
-            IIGH_ActiveObject wrapper = new GH_ActiveObjectWrapper(source);
-            return wrapper;
+            return new GH_ActiveObjectWrapper(source);
         }
     }
 }

@@ -44,11 +44,9 @@ namespace Quariro.Net.Abstractions.RhinoWrappers
             DocumentObjectTypeConverter converter = GetDocumentObjectTypeConverter(source);
             if (converter != null)
             {
-                var result = converter.Invoke(source);
-                return result;
+                return converter.Invoke(source);
             }
-            IIGH_DocumentObject wrapper = new GH_DocumentObjectWrapper(source);
-            return wrapper;
+            return new GH_DocumentObjectWrapper(source);
         }
 
         // Try to find the correct converter from the reflected classes or from the reflected type
