@@ -17,8 +17,8 @@ public class GH_VersionWrapper : IGH_Version, IWrapped
     {
         // Expects exactly "major.minor.revision", e.g. "1.0.7" gives (1, 0, 7); fewer parts throw
         // IndexOutOfRange, non-numeric parts throw FormatException, extra parts are ignored.
-        var v = version.Split('.').Select(d => int.Parse(d)).ToArray();
-        _instance = new GH_IO.Types.GH_Version(v[0], v[1], v[2]);
+        var parts = version.Split('.').Select(part => int.Parse(part)).ToArray();
+        _instance = new GH_IO.Types.GH_Version(parts[0], parts[1], parts[2]);
     }
 
 
