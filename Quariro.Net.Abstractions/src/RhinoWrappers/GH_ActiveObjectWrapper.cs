@@ -1,7 +1,6 @@
 using Grasshopper.Kernel;
 using GH_IO.Types;
 using log4net;
-using Quariro.Net.Abstraction.RhinoWrappers;
 using System;
 using System.Collections.Generic;
 
@@ -60,12 +59,10 @@ namespace Quariro.Net.Abstractions.RhinoWrappers
             DocumentObjectTypeConverter converter = GetDocumentObjectTypeConverter(source);
             if (converter != null)
             {
-                var result = converter.Invoke(source);
-                return result;
+                return converter.Invoke(source);
             }
             // Fallback when no converter matches the source type.
-            IIGH_ActiveObject wrapper = new GH_ActiveObjectWrapper(source);
-            return wrapper;
+            return new GH_ActiveObjectWrapper(source);
         }
     }
 }
