@@ -1,7 +1,6 @@
 namespace Quariro.Net.Abstractions.EtoWrappers.EtoDrawing;
 /// <summary>
-/// Passes the Eto bitmap to ImageWrapper, whose field is a System.Drawing image, so this must
-/// convert for the call to compile.
+/// Passes the Eto bitmap to ImageWrapper, which wraps any Eto image.
 /// </summary>
 public class BitmapWrapper : ImageWrapper, IBitmap
 {
