@@ -16,5 +16,5 @@ namespace Quariro.Net.GH.Quariro
 	/// <summary>
 	/// Factory for a parameter's canvas attributes drawn with the given background colour.
 	/// </summary>
-	public delegate IGH_Attributes CreateParamAtttributes(IGH_Param param, System.Drawing.Color backgroundColor);
+	public delegate IGH_Attributes CreateParamAttributes(IGH_Param param, System.Drawing.Color backgroundColor);
 }

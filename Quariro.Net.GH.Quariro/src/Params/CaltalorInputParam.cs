@@ -28,7 +28,7 @@ Supported types:
 - String
 - Number";
 
-    private readonly CreateParamAtttributes _attributesCreator;
+    private readonly CreateParamAttributes _attributesCreator;
 
     /// <summary>
     /// Parameterless constructor used by Grasshopper; it uses the standard Caltalor attributes.
@@ -42,7 +42,7 @@ Supported types:
     /// Lets callers supply their own attributes factory. This path skips the name and description
     /// base constructor.
     /// </summary>
-    public CaltalorInputParam(CreateParamAtttributes attributesCreator)
+    public CaltalorInputParam(CreateParamAttributes attributesCreator)
     {
         _attributesCreator = attributesCreator;
     }

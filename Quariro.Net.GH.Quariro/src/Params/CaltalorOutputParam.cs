@@ -27,7 +27,7 @@ Supported types:
 - LineDimension, AngularDimension, TextTag, TextArrow
 - All Grasshopper geometry types, except SubD";
 
-    private readonly CreateParamAtttributes _attributesCreator;
+    private readonly CreateParamAttributes _attributesCreator;
 
     public CaltalorOutputParam() : base("Data Output", componentDescription)
     {
@@ -38,7 +38,7 @@ Supported types:
     /// Takes an attributes factory and skips the base constructor that sets the name and
     /// description.
     /// </summary>
-    public CaltalorOutputParam(CreateParamAtttributes attributesCreator)
+    public CaltalorOutputParam(CreateParamAttributes attributesCreator)
     {
         _attributesCreator = attributesCreator;
     }

@@ -21,7 +21,7 @@ Set the nickname of the component following the rules:
 - the first character must be alphanumerical
 - nickname must be unique for all output components";
 
-    private readonly CreateParamAtttributes _attributesCreator;
+    private readonly CreateParamAttributes _attributesCreator;
 
     public override GH_Exposure Exposure => GH_Exposure.secondary;
 
@@ -33,7 +33,7 @@ Set the nickname of the component following the rules:
         _attributesCreator = CaltalorParamAttributes.Create;
     }
 
-    public CaltalorTextOutputParam(CreateParamAtttributes attributesCreator)
+    public CaltalorTextOutputParam(CreateParamAttributes attributesCreator)
     {
         _attributesCreator = attributesCreator;
     }
