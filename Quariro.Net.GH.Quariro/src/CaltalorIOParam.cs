@@ -52,25 +52,25 @@ public abstract class CaltalorIOParam<T> : CaltalorParam<IGH_Goo>, IQuariroParam
 
     public override bool Read(GH_IReader reader)
     {
-        var nomChunk = reader.FindChunk("CaltalorParamSettings");
+        var settingsChunk = reader.FindChunk("CaltalorParamSettings");
         // The chunk is optional; when it is absent the constructor defaults stay in place.
-        if (nomChunk != null)
+        if (settingsChunk != null)
         {
             // Stored names are parsed back by name, so renaming a member of T or InputAccessType
             // makes older documents throw here, while reordering members is harmless.
-            _settings.Type = (T)Enum.Parse(typeof(T), nomChunk.GetString("Type"));
-            _settings.Access = (InputAccessType)Enum.Parse(typeof(InputAccessType), nomChunk.GetString("Access"));
+            _settings.Type = (T)Enum.Parse(typeof(T), settingsChunk.GetString("Type"));
+            _settings.Access = (InputAccessType)Enum.Parse(typeof(InputAccessType), settingsChunk.GetString("Access"));
         }
         return base.Read(reader);
     }
 
     public override bool Write(GH_IWriter writer)
     {
-        var nomChunk = writer.CreateChunk("CaltalorParamSettings");
+        var settingsChunk = writer.CreateChunk("CaltalorParamSettings");
         // Names rather than numbers are written, so the saved value follows the member name, not
         // its position.
-        nomChunk.SetString("Type", _settings.Type.ToString());
-        nomChunk.SetString("Access", _settings.Access.ToString());
+        settingsChunk.SetString("Type", _settings.Type.ToString());
+        settingsChunk.SetString("Access", _settings.Access.ToString());
         return base.Write(writer);
     }
 
