@@ -130,13 +130,13 @@ public class CaltalorIOParamAttributes : GH_FloatingParamAttributes
 
             // The edge colour is taken from the current normal palette, and WhiteSmoke is the
             // third style colour.
-            var st = palette_normal_standard.Edge;
-            var ss = Color.WhiteSmoke;
+            var edgeColor = palette_normal_standard.Edge;
+            var textColor = Color.WhiteSmoke;
             // Only the unselected hidden, normal and transparent styles get this parameter's
             // background. The selected, error, warning and locked styles still use the skin's own.
-            GH_Skin.palette_hidden_standard = new GH_PaletteStyle(m_background, st, ss);
-            GH_Skin.palette_normal_standard = new GH_PaletteStyle(m_background, st, ss);
-            GH_Skin.palette_trans_standard = new GH_PaletteStyle(m_background, st, ss);
+            GH_Skin.palette_hidden_standard = new GH_PaletteStyle(m_background, edgeColor, textColor);
+            GH_Skin.palette_normal_standard = new GH_PaletteStyle(m_background, edgeColor, textColor);
+            GH_Skin.palette_trans_standard = new GH_PaletteStyle(m_background, edgeColor, textColor);
         }
 
         base.Render(canvas, graphics, channel);
