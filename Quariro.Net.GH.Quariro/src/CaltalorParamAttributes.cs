@@ -60,10 +60,10 @@ namespace Quariro.Net.GH.Quariro
                 warning_standard = GH_Skin.palette_warning_standard;
                 // Setup new skin colors
                 var edgeColor = normal_standard.Edge;
-                var background = Color.WhiteSmoke;
-                GH_Skin.palette_hidden_standard = new GH_PaletteStyle(m_background, edgeColor, background);
-                GH_Skin.palette_normal_standard = new GH_PaletteStyle(m_background, edgeColor, background);
-                GH_Skin.palette_trans_standard = new GH_PaletteStyle(m_background, edgeColor, background);
+                var textColor = Color.WhiteSmoke;
+                GH_Skin.palette_hidden_standard = new GH_PaletteStyle(m_background, edgeColor, textColor);
+                GH_Skin.palette_normal_standard = new GH_PaletteStyle(m_background, edgeColor, textColor);
+                GH_Skin.palette_trans_standard = new GH_PaletteStyle(m_background, edgeColor, textColor);
             }
 
             // The base render must run between the swap and the restore so it draws with the
