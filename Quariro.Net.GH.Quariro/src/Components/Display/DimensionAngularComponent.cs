@@ -22,13 +22,13 @@ public class DimensionAngularComponent: DisplayComponent
   protected override System.Drawing.Bitmap Icon => Properties.Resources.LogoIcon;
 
   static readonly string componentDocs = $"Create an angular annotation on an arc.";
-  static readonly string inputLineDocs = $"Dimension base arc";
+  static readonly string inputArcDocs = $"Dimension base arc";
   static readonly string inputTextDocs = $"Dimension text";
   static readonly string inputSizeDocs = $"Dimension size, affecting the font size and arrow-head cone sizes";
 
   protected override void RegisterInputParams(GH_Component.GH_InputParamManager pManager)
   {
-    pManager.AddArcParameter("Arc", "A", inputLineDocs, GH_ParamAccess.item);
+    pManager.AddArcParameter("Arc", "A", inputArcDocs, GH_ParamAccess.item);
     pManager[pManager.AddTextParameter("Text", "T", inputTextDocs, GH_ParamAccess.item)].Optional = true;
     pManager[pManager.AddNumberParameter("Size", "S", inputSizeDocs, GH_ParamAccess.item, 1d)].Optional = true;
   }
