@@ -30,17 +30,17 @@ namespace Quariro.Net.GH.Quariro.Components.Json
 
         protected override void SolveInstance(IGH_DataAccess DA)
         {
-            var item = new List<object>();
-            DA.GetDataList(0, item);
+            var items = new List<object>();
+            DA.GetDataList(0, items);
 
             JArray jArray = new JArray();
             // Items that cannot be converted are skipped with a warning, so the output can be
             // shorter than the input and indices need not line up.
-            foreach (var i in item)
+            foreach (var item in items)
             {
                 try
                 {
-                    jArray.Add(ObjectToJToken(i));
+                    jArray.Add(ObjectToJToken(item));
                 }
                 catch (Exception ex)
                 {
