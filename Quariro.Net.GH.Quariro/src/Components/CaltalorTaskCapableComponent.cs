@@ -84,10 +84,9 @@ public abstract class CaltalorTaskCapableComponent<Input, Result> : GH_TaskCapab
         // context.
         return Task.Run(async () =>
         {
-            var input2 = input;
             var result = await this.PerformAction(input);
 
-            return (input2, result);
+            return (input, result);
         });
     }
 
