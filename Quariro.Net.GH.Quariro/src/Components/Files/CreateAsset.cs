@@ -110,9 +110,7 @@ namespace Quariro.Net.GH.Quariro.Components.Files
 			// otherwise the path is passed unchanged.
 			var newPath = input.Randomize ? string.Join("/", _guid.NewGuid().ToString(), input.Path) : input.Path;
 			// The trailing true is passed on every call; the caller has no input to change it.
-			var asset = await client.CreateAsset(project.Id, newPath, input.File, input.IsPrivate, true);
-			
-			return asset;
+			return await client.CreateAsset(project.Id, newPath, input.File, input.IsPrivate, true);
 		}
 
 		private static readonly ILog logger = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
