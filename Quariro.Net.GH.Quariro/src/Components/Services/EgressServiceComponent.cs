@@ -135,7 +135,7 @@ namespace Quariro.Net.GH.Quariro.Components.Services
             logger.Info($"Calling {input.Verb} {input.Url}");
             // The organisation is resolved at call time, so a missing organisation throws from
             // inside the action instead of while collecting inputs.
-            var result = await ((IEgressClient)_caltalorClientService.GetClient()).EgressRequest(input, GetCurrentProfileDefaultOrgOrThrow());
+            var result = await _caltalorClientService.GetClient().EgressRequest(input, GetCurrentProfileDefaultOrgOrThrow());
             return result;
         }
 
