@@ -135,8 +135,7 @@ namespace Quariro.Net.GH.Quariro.Components.Services
             logger.Info($"Calling {input.Verb} {input.Url}");
             // The organisation is resolved at call time, so a missing organisation throws from
             // inside the action instead of while collecting inputs.
-            var result = await _caltalorClientService.GetClient().EgressRequest(input, GetCurrentProfileDefaultOrgOrThrow());
-            return result;
+            return await _caltalorClientService.GetClient().EgressRequest(input, GetCurrentProfileDefaultOrgOrThrow());
         }
 
         protected override void SetOutput(EgressHTTPResponse result, IGH_DataAccess DA)
