@@ -80,8 +80,7 @@ public class ProfileViewModel : ViewModel, IProfileViewModel
             // Written to the field directly so restoring the saved slug does not save it back to
             // the profile.
             _orgSlug = _configService.GetCurrentProfile().DefaultOrg;
-            var user = await _clientService.GetClient().GetUser();
-            _user = user;
+            _user = await _clientService.GetClient().GetUser();
 
             // Load organizations after setting user
             await RebuildOrganizations();
