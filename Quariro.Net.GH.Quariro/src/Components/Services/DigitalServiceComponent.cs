@@ -98,7 +98,7 @@ namespace Quariro.Net.GH.Quariro.Components.Services
             // drops errors left by an earlier load.
             ClearRuntimeMessages();
 
-            if (result is not null && result.Result == DialogResult.Ok && result.ModelInfo is not null && result is not null)
+            if (result is not null && result.Result == DialogResult.Ok && result.ModelInfo is not null)
             {
                 LoadModelInfo(result.ModelInfo, result.ModelVersionId);
             }
