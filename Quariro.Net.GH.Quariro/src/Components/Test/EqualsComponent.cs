@@ -110,7 +110,7 @@ public class EqualsComponent : TestComponent, IGH_VariableParameterComponent
         // if Not is already added, add epsilon
         if (Params.IndexOfInputParam("Not") != -1)
         {
-            var epsilon = new Param_Number
+            return new Param_Number
             {
                 NickName = "Epsilon",
                 Name = "Epsilon",
@@ -118,12 +118,10 @@ public class EqualsComponent : TestComponent, IGH_VariableParameterComponent
                 Access = GH_ParamAccess.item,
                 Optional = true
             };
-
-            return epsilon;
         }
         else
         {
-            var invert = new Param_Boolean
+            return new Param_Boolean
             {
                 NickName = "Not",
                 Name = "Not",
@@ -131,8 +129,6 @@ public class EqualsComponent : TestComponent, IGH_VariableParameterComponent
                 Access = GH_ParamAccess.item,
                 Optional = true
             };
-
-            return invert;
         }
     }
 
