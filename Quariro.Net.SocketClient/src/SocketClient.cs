@@ -14,9 +14,9 @@ public class SocketClient : ISocketClient, IDisposable {
 
 	public bool Connected => client.Connected;
 
-	public SocketClient(ISocketIOWithLifecycleEvents sio, IPayloadHandler payload) {
+	public SocketClient(ISocketIOWithLifecycleEvents sio, IPayloadHandler handler) {
 		client = sio;
-		payloadHandler = payload;
+		payloadHandler = handler;
 
 		client.OnConnected += OnConnected;
 		client.OnDisconnected += OnDisconnected;
@@ -86,7 +86,7 @@ public class SocketClient : ISocketClient, IDisposable {
 			tcs.TrySetCanceled(cancellationToken);
 		});
 
-		void onDisconnected(object? _, string args) {
+		void onDisconnected(object? _, string reason) {
 			tcs.TrySetResult(true);
 		}
 
@@ -199,8 +199,8 @@ public class SocketClient : ISocketClient, IDisposable {
 		logger.Debug($"Ping {client.Uri} id:{client.Id}");
 	}
 
-	private void OnPong(object? _, TimeSpan args) {
-		logger.Debug($"Pong {client.Uri} id:{client.Id}, elapsed: {args.TotalMilliseconds}ms");
+	private void OnPong(object? _, TimeSpan elapsed) {
+		logger.Debug($"Pong {client.Uri} id:{client.Id}, elapsed: {elapsed.TotalMilliseconds}ms");
 	}
 
 	private void OnError(object? _, string error) {
