@@ -35,7 +35,7 @@ namespace Quariro.Net.GH.Convert.Converters
         /// </summary>
         public ArrowGoo ToGrasshopper(DataObject dataObject) {
             if(dataObject.Data is Arrow2Data arrow) {
-                return new ArrowGoo((IArrow)ToRhino(arrow));
+                return new ArrowGoo(ToRhino(arrow));
             }
             else {
                 throw new GrasshopperTypeError(dataObject, $"Invalid cast from {dataObject.Data.GetType()}");

@@ -15,7 +15,7 @@ public class LegendConverter
         return new DataObject
         {
             Type = DataObjectType.Legend,
-            Data = ((Grasshopper.Kernel.Types.GH_Goo<ILegend>)goo).Value
+            Data = goo.Value
         };
     }
 

@@ -58,7 +58,7 @@ namespace Quariro.Net.GH.Convert.Converters
         {
             // No label creator is passed, so the tag is built from text, origin and size alone.
             var tag = new Tag(d.Text, new Point3d(d.Origin.Item1, d.Origin.Item2, d.Origin.Item3), 
-                d.Size, (TextLabelCreator)null);
+                d.Size, null);
 
             return tag;
         }
