@@ -51,13 +51,11 @@ public class LineConverter : ILineConverter
 
     public LineData LineToLineData(Line line)
     {
-        var data = new LineData
+        return new LineData
         {
             From = (line.FromX, line.FromY, line.FromZ),
             To = (line.ToX, line.ToY, line.ToZ)
         };
-
-        return data;
     }
 
     private Line LineDataToLine(LineData line)

@@ -49,7 +49,7 @@ public class RectangleConverter : IRectangleConverter
     /// </summary>
     private RectangleData FromRhino(Rectangle3d rectangle)
     {
-        var result = new RectangleData
+        return new RectangleData
         {
             Width = rectangle.Width,
             Height = rectangle.Height,
@@ -57,8 +57,6 @@ public class RectangleConverter : IRectangleConverter
             YInterval = (rectangle.Y.Min, rectangle.Y.Max),
             Matrix = MatrixConverter.ToCaltalor(rectangle.Plane)
         };
-
-        return result;
     }
 
     /// <summary>

@@ -20,13 +20,11 @@ namespace Quariro.Net.GH.Convert.Converters
         /// </summary>
         public DataObject ToCaltalor(TagGoo goo)
         {
-            var dp = new DataObject
+            return new DataObject
             {
                 Type = DataObjectType.Tag,
                 Data = FromRhino(goo.Value)
             };
-            
-            return dp;
         }
 
         static TagData FromRhino(ITag value)
@@ -50,17 +48,14 @@ namespace Quariro.Net.GH.Convert.Converters
                 throw new GrasshopperTypeError(dataObject,
                     $"Invalid cast from {dataObject.Data.GetType()}");
 
-            var gooProperties = new TagGoo(ToRhino(tagData));
-            return gooProperties;
+            return new TagGoo(ToRhino(tagData));
         }
 
         static Tag ToRhino(TagData d)
         {
             // No label creator is passed, so the tag is built from text, origin and size alone.
-            var tag = new Tag(d.Text, new Point3d(d.Origin.Item1, d.Origin.Item2, d.Origin.Item3), 
+            return new Tag(d.Text, new Point3d(d.Origin.Item1, d.Origin.Item2, d.Origin.Item3), 
                 d.Size, null);
-
-            return tag;
         }
 
     }
