@@ -115,7 +115,7 @@ namespace Quariro.Net.GH.Convert
                     {
                         // Throws NotImplementedException rather than GrasshopperTypeError for
                         // kinds other than curve, surface, brep, mesh and subd.
-                        goo = ResolveGeometicGoo(rhinoJsonData.Type);
+                        goo = ResolveGeometricGoo(rhinoJsonData.Type);
                         obj = RhinoTypeConverter.ImportGeometry(rhinoJsonData);
                     }
                     else
@@ -355,7 +355,7 @@ namespace Quariro.Net.GH.Convert
                         Data =  AugmentIGH_GooToGenericObject(meshGoo,  RhinoTypeConverter.ExportToQuariro(meshGoo.Value))
                     };
             }
-            if (goo is GH_SubD subDoo)
+            if (goo is GH_SubD subDGoo)
             {
                 // SubD is exported only for Rhino7, the Rhino JSON target (Rhino and Revit). For every
                 // other target it falls through each test below and ends in the Notimplemented error.
@@ -366,7 +366,7 @@ namespace Quariro.Net.GH.Convert
                             Type = DataObjectType.RhinoJson,
                             Data = new RhinoJsonData{
                                     Type = DataObjectType.SubD, 
-                                    RawJson = RhinoTypeConverter.ExportToRhino(subDoo.Value)
+                                    RawJson = RhinoTypeConverter.ExportToRhino(subDGoo.Value)
                                 }
                         };
                 }              
@@ -428,10 +428,10 @@ namespace Quariro.Net.GH.Convert
                 var converter = new DimensionAngularConverter();
                 return converter.ToCaltalor(dimensionAngleGoo);
             }
-             if (goo is TagGoo TagGoo)
+             if (goo is TagGoo tagGoo)
             {
                 var converter = new TagConverter();
-                return converter.ToCaltalor(TagGoo);
+                return converter.ToCaltalor(tagGoo);
             }
             if (goo is AssetDataGoo assetGoo)
             {
@@ -463,7 +463,7 @@ namespace Quariro.Net.GH.Convert
         /// Creates an empty geometry goo for the kind named inside a RhinoJsonData; its value is
         /// filled in later by CastFrom.
         /// </summary>
-        private IGH_GeometricGoo ResolveGeometicGoo(DataObjectType type)
+        private IGH_GeometricGoo ResolveGeometricGoo(DataObjectType type)
         {
             switch(type)
             {
