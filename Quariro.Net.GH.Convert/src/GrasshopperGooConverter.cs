@@ -492,26 +492,26 @@ namespace Quariro.Net.GH.Convert
         {
             //Switch for Geometry Augment
             if (goo is IAugmentedGoo augmented
-                    && data is IGenericObject genericGeometryGoo)
+                    && data is IGenericObject genericObject)
             {
-                genericGeometryGoo.Id = augmented.Id;
-                genericGeometryGoo.Key = augmented.Key;
-                genericGeometryGoo.Layers = augmented.Layers;
-                genericGeometryGoo.ReceiveShadow = augmented.ReceiveShadow;
-                genericGeometryGoo.CastShadow = augmented.CastShadow;
-                genericGeometryGoo.Visible = augmented.Visible;
+                genericObject.Id = augmented.Id;
+                genericObject.Key = augmented.Key;
+                genericObject.Layers = augmented.Layers;
+                genericObject.ReceiveShadow = augmented.ReceiveShadow;
+                genericObject.CastShadow = augmented.CastShadow;
+                genericObject.Visible = augmented.Visible;
                 // A null matrix is left unset on the target and is not written as null.
                 if (augmented.Matrix is not null)
                 {
-                    genericGeometryGoo.Matrix = RhinoTypeConverter.ToQuariroGeometry(augmented.Matrix);
+                    genericObject.Matrix = RhinoTypeConverter.ToQuariroGeometry(augmented.Matrix);
                 }
             }
 
             //Switch for Material Augment
             if (goo is IAugmentedMaterialGoo augmentedMaterial
-                    && data is IGenericMaterialObject genericObject)
+                    && data is IGenericMaterialObject genericMaterialObject)
             {
-                genericObject.Material = augmentedMaterial.Material;
+                genericMaterialObject.Material = augmentedMaterial.Material;
             }
 
 
