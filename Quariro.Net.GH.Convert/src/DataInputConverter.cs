@@ -132,16 +132,16 @@ namespace Quariro.Net.GH.Convert
         /// </summary>
         public static IDataInput CreateDataInput(IEnumerable<Point3d> data, string name)
         {
-            var d = new List<Object>();
+            var points = new List<Object>();
             foreach (var pt in data)
             {
-                d.Add(RhinoTypeConverter.ExportToQuariro(pt));
+                points.Add(RhinoTypeConverter.ExportToQuariro(pt));
             }
 
             return new DataInput
             {
                 Name = name,
-                Data = d,
+                Data = points,
                 Type = oft.Points
             };
         }

@@ -57,13 +57,13 @@ namespace Quariro.Net.GH.Convert
         /// </summary>
         private GH_Path ToGrasshopperType(string path)
         {
-            var structure = path
+            var parts = path
                 .Replace(" ", "")
                 .Replace("{", "")
                 .Replace("}", "")
                 .Split(';');
             var nums = new List<int>();
-            foreach (var str in structure)
+            foreach (var str in parts)
             {
                 if (str != String.Empty)
                 {

@@ -85,8 +85,8 @@ namespace Quariro.Net.GH.Convert
         /// make the deserialization fail.
         /// </summary>
         public static Dictionary<string, string> ExportToRhino(GeometryBase data) {
-            var stream = data.ToJSON(Rhino7SerializationOpts);
-            return JsonConvert.DeserializeObject<Dictionary<string, string>>(stream);
+            var json = data.ToJSON(Rhino7SerializationOpts);
+            return JsonConvert.DeserializeObject<Dictionary<string, string>>(json);
         }
 
         // --- RHINO
@@ -301,8 +301,8 @@ namespace Quariro.Net.GH.Convert
             return (point.X, point.Y, point.Z);
         }
 
-        private static (double, double, double) ParseNormalVector(Vector3f point) {
-            return (point.X, point.Y, point.Z);
+        private static (double, double, double) ParseNormalVector(Vector3f vector) {
+            return (vector.X, vector.Y, vector.Z);
         }
 
         private static (int, int, int) ParseColor(Color color) {

@@ -49,9 +49,9 @@ public class PolylineConverter : IPolylineConverter
                 $"Invalid cast from {dataObject.Data.GetType()}");
         }
 
-        var line = new GH_Curve();
-        line.CastFrom(ToRhinoGeometry(data));
-        return line;
+        var curve = new GH_Curve();
+        curve.CastFrom(ToRhinoGeometry(data));
+        return curve;
     }
 
     /// <summary>
