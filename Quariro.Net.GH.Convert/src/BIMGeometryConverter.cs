@@ -78,7 +78,7 @@ namespace Quariro.Net.GH.Convert
         public static Curve GetCurveFromPointsGoo(IList<IGH_GeometricGoo> listInput)
         {
             Curve crv;
-            var pts = listInput.Select(GetPointsFromGoo);
+            var pts = listInput.Select(GetPointFromGoo);
             // The count is of inputs, not unique points, so duplicates pass this test and are
             // caught by the length check below.
             if (listInput.Count() == 2)
@@ -103,7 +103,7 @@ namespace Quariro.Net.GH.Convert
             return crv;
         }
 
-        public static Point3d GetPointsFromGoo(IGH_GeometricGoo goo)
+        public static Point3d GetPointFromGoo(IGH_GeometricGoo goo)
         {
             if (goo is GH_Point ghPoint)
             {
