@@ -8,7 +8,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Grasshopper.Kernel.Types;
-using oft = Quariro.Net.Model.Bim.DataInputType;
 using Newtonsoft.Json.Linq;
 using Rhino;
 using Rhino.Geometry;
@@ -43,7 +42,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.Integer
+                Type = DataInputType.Integer
             };
         }
 
@@ -53,7 +52,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.Double
+                Type = DataInputType.Double
             };
         }
 
@@ -63,7 +62,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.DoubleArray
+                Type = DataInputType.DoubleArray
             };
         }
 
@@ -73,7 +72,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.Boolean
+                Type = DataInputType.Boolean
             };
         }
 
@@ -112,7 +111,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = _polylineConverter.PolylineCurveToPolylineData(data),
-                Type = oft.Polyline
+                Type = DataInputType.Polyline
             };
         }
 
@@ -122,7 +121,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = _lineConverter.LineToLineData(data.Line),
-                Type = oft.Line
+                Type = DataInputType.Line
             };
         }
 
@@ -142,7 +141,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = points,
-                Type = oft.Points
+                Type = DataInputType.Points
             };
         }
 
@@ -152,7 +151,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.String
+                Type = DataInputType.String
             };
         }
 
@@ -162,7 +161,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.StringArray
+                Type = DataInputType.StringArray
             };
         }
 
@@ -172,7 +171,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.TeklaOperation
+                Type = DataInputType.TeklaOperation
             };
         }
 
@@ -182,7 +181,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.TeklaOperationArray
+                Type = DataInputType.TeklaOperationArray
             };
         }
 
@@ -205,7 +204,7 @@ namespace Quariro.Net.GH.Convert
             {
                 Name = name,
                 Data = data,
-                Type = oft.ComponentAttribute
+                Type = DataInputType.ComponentAttribute
             };
         }
 
