@@ -97,12 +97,22 @@ internal static class User
         }
     }
 
-    /// <summary>Waits (up to 20 s) for what the service's answer brings about.</summary>
+    /// <summary>
+    /// Waits (up to 20 s) for what the service's answer brings about. Until then, a look that fails is a look too soon:
+    /// the answer's bindings update one by one on the thread pool, and the profile may be half written.
+    /// </summary>
     public static void Sees(Func<bool> condition, string what)
     {
         var until = DateTime.UtcNow.AddSeconds(20);
-        while (!condition())
+        while (true)
         {
+            try
+            {
+                if (condition()) return;
+            }
+            catch (Exception) when (DateTime.UtcNow < until)
+            {
+            }
             Assert.True(DateTime.UtcNow < until, "the user never saw " + what);
             Thread.Sleep(20);
         }
